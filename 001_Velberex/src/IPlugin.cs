@@ -1,0 +1,42 @@
+using System.Diagnostics;
+
+namespace Velberex;
+
+public interface IPlugin {
+	/// <summary>
+	/// Must be unique among loaded plugins, compared case-insensitively. It also names the settings
+	/// file, "&lt;Identifier&gt;.json".
+	/// </summary>
+	string Identifier { get; }
+
+	string Name { get; }
+
+	/// <summary>
+	/// Reads the file version of the assembly that defines the implementing type, so it reports the
+	/// plugin's DLL and not the framework's.
+	/// </summary>
+	string Version => FileVersionInfo.GetVersionInfo( GetType().Assembly.Location ).FileVersion;
+
+	string Category { get; }
+
+	/// <summary>
+	/// Defaults to null, so implementers may leave it out.
+	/// </summary>
+	string? ImageRef => null;
+
+	UrlRef? Website { get; }
+
+	/// <summary>
+	/// When called, the IPlugin implementation should execute its own intialised and return a result.
+	/// </summary>
+	/// <param name="framework">An instance of the main Framework class</param>
+	/// <param name="pluginSettings">A PluginSettings object if one has been specified in SettingsType, or the user had at least once configured the plugin (so the settings file already exists)</param>
+	/// <returns>A PluginInitializationResult object, specifying whether the initialisation succeeded or not</returns>
+	PluginInitializationResult Initialize( IFramework framework, PluginSettings? pluginSettings );
+
+	/// <summary>Use this to specify a custom PluginSettings-derived object, for Framework to provide you with an initialised instance of it via Setup().</summary>
+	PluginSettings? Settings { get; }
+
+	/// <summary>If Settings is populated, specify the type for that PluginSettings-derived object here.</summary>
+	Type? SettingsType { get; }
+}

@@ -1,0 +1,21 @@
+using System.Threading.Tasks;
+
+namespace Velberex.Update.FetcherServices
+{
+    public interface IUpdateFetcherService
+    {
+        /// <summary>
+        /// Returns an unnamed tuple; only the bool is clearly a success flag, the two strings carry
+        /// no names here.
+        /// </summary>
+        Task<(bool, string, string)> GetUpdateInformation(FetcherOptions options = FetcherOptions.None);
+        Task<(bool, Changelog?, string)> GetChangelogInformation(UpdateCatalog catalog);
+        
+        /// <summary>
+        /// Internal members: only this assembly can call Initialize and Shutdown, pairing them with
+        /// the Updater lifecycle.
+        /// </summary>
+        internal (bool result, string description) Initialize(Updater updater);
+        internal void Shutdown();
+    }
+}

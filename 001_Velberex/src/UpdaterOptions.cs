@@ -1,0 +1,10 @@
+namespace Velberex
+{
+    /// <summary>
+    /// Only None exists; new members must be powers of two to combine.
+    /// </summary>
+    [Flags]
+    public enum UpdaterOptions {
+        None = 0,
+    }
+}

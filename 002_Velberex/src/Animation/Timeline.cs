@@ -1,0 +1,13 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Velberex.Animation;
+
+/// <summary>
+/// Has no members besides its constructor.
+/// </summary>
+public class Timeline
+{
+    public Timeline()
+    {
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+namespace Velberex.Windows.Forms.Controls.Metro;
+
+public class MetroComboBoxModifier : IDisposable
+{
+
+    private readonly MetroComboBox comboBox;
+    public MetroComboBoxModifier(MetroComboBox comboBox)
+    {
+        this.comboBox = comboBox;
+    }
+    protected virtual void Dispose(bool disposing)
+    {
+
+        if (comboBox._IsEditLocked)
+        {
+            comboBox.EndUpdate();
+            // Clearing the flag makes later disposal, finalizer included, skip EndUpdate, so each
+            // locked batch ends exactly once.
+            comboBox._IsEditLocked = false;
+        }
+    }
+    public void Dispose()
+    {
+        // このコードを変更しないでください。クリーンアップ コードを 'Dispose(bool disposing)' メソッドに記述します
+        Dispose(disposing: true);
+        // Once disposed, the finalizer has nothing left to end.
+        GC.SuppressFinalize(this);
+    }
+    ~MetroComboBoxModifier()
+    {
+        // このコードを変更しないでください。クリーンアップ コードを 'Dispose(bool disposing)' メソッドに記述します
+        Dispose(disposing: false);
+    }
+}

@@ -1,0 +1,11 @@
+namespace NT.Core.Events;
+
+/// <summary>
+/// Severity levels for history items, lowest to highest.
+/// </summary>
+public enum HistoryItemSeverity
+{
+    Information,
+    Warning,
+    Error
+}

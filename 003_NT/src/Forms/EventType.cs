@@ -1,0 +1,11 @@
+namespace NT.Forms;
+
+/// <summary>
+/// Unknown is the default when AddMonitorEvent is given no type.
+/// </summary>
+public enum EventType
+{
+    Unknown,
+    Wake,
+    Ping
+}

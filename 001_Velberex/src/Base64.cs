@@ -64,7 +64,7 @@ public struct Base64
     /// Constructs a new <see cref="Base64"/> container with the data converted from a byte array read from a given <see cref="FileRef"/> instance.
     /// </summary>
     /// <param name="file">The file to read and encode.</param>
-    public Base64(FileRef? file)
+    public Base64(FileRef file)
     {
         // An unreadable or missing file leaves the container empty rather than throwing.
         if (!file.CheckRead())

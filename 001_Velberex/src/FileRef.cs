@@ -545,7 +545,7 @@ namespace Velberex
                     byte[] buffer = new byte[length];
                     // One read may return fewer bytes than asked, and the rest of the buffer is
                     // left as zeros.
-                    await fs.ReadAsync(buffer.AsMemory(0, length));
+                    await fs.ReadAsync(buffer, 0, length);
                     return (true, buffer, null);
                 }
             }
@@ -611,7 +611,8 @@ namespace Velberex
 
         public async Task WriteAllTextAsync(string contents, Encoding encoding = null)
         {
-            await File.WriteAllTextAsync(_Location, contents, encoding ?? Encoding.UTF8);
+            string location = _Location;
+            await Task.Run(() => File.WriteAllText(location, contents, encoding ?? Encoding.UTF8));
         }
 
         public CheckResult Check()

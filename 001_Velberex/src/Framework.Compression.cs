@@ -24,7 +24,7 @@ public class Compress
                 FileMode.Create);
             // The GZip stream leaves the output file open so the finally block controls disposal
             // order.
-            gStream = new GZipStream(outFile, CompressionLevel.SmallestSize, true);
+            gStream = new GZipStream(outFile, CompressionLevel.Optimal, true);
             var read = new byte[4096];
             while (true)
             {
@@ -95,7 +95,7 @@ public class Compress
         {
             // Leaving output open lets callers such as GZipCompressBytes read it after
             // compression.
-            gStream = new GZipStream(output, CompressionLevel.SmallestSize, true);
+            gStream = new GZipStream(output, CompressionLevel.Optimal, true);
             // The length is cast to int, so inputs beyond Int32.MaxValue bytes are not supported
             // here.
             input.ToStream(gStream, 4096, (int)input.Length);

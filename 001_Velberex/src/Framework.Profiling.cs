@@ -5,9 +5,6 @@ using System.Diagnostics;
 using System.Runtime;
 using System.Text;
 using System.Threading;
-using Velberex.Struct;
-using MathExtender;
-using MathExtender.Struct;
 
 using Handle = System.IntPtr;
 namespace Velberex;
@@ -100,7 +97,7 @@ public static class Benchmark
         // Starting an existing identifier replaces its unit, discarding the earlier timing.
         Units[identifier] = new(identifier)
         {
-            MemoryStartUsed = GC.GetTotalAllocatedBytes(true)
+            MemoryStartUsed = GC.GetTotalMemory(false)
         };
 
         // The stopwatch starts last so the allocation snapshot and dictionary insert are not
@@ -125,7 +122,7 @@ public static class Benchmark
         var unit = Units[identifier];
         unit.Stopwatch.Stop();
         // This stores the total allocated at stop time, not the difference from MemoryStartUsed.
-        unit.MemoryUsed = GC.GetTotalAllocatedBytes(true);
+        unit.MemoryUsed = GC.GetTotalMemory(false);
             
         return unit;
     }

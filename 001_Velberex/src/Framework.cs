@@ -151,6 +151,8 @@ public class Framework<PathsType, SettingsType> : IFramework where PathsType : P
         get { return _Options; }
     }
 
+    IFramework IFramework.Instance { get { return Framework.Instance; } }
+
     Paths IFramework.Paths { get { return this.Paths; } }
 
     public Plugins Plugins

@@ -12,17 +12,17 @@ public interface IPlugin {
 	string Name { get; }
 
 	/// <summary>
-	/// Reads the file version of the assembly that defines the implementing type, so it reports the
-	/// plugin's DLL and not the framework's.
+	/// The plugin's version, usually the file version of the plugin's DLL
+	/// (<c>FileVersionInfo.GetVersionInfo( GetType().Assembly.Location ).FileVersion</c>).
 	/// </summary>
-	string Version => FileVersionInfo.GetVersionInfo( GetType().Assembly.Location ).FileVersion;
+	string Version { get; }
 
 	string Category { get; }
 
 	/// <summary>
-	/// Defaults to null, so implementers may leave it out.
+	/// Null when the plugin has no image.
 	/// </summary>
-	string? ImageRef => null;
+	string? ImageRef { get; }
 
 	UrlRef? Website { get; }
 

@@ -1132,7 +1132,7 @@ namespace Velberex
             // Checked first because a circle lying wholly inside the rectangle crosses none of the
             // edges tested below. RectangleF.Contains excludes the right and bottom edges, but a
             // centre on those edges is still caught by the edge tests at distance zero.
-            if (rectangle.Contains((PointF)circle))
+            if (rectangle.Contains(new PointF(circle.X, circle.Y)))
                 return true;
 
             // Top edge here, then the left, right and bottom edges; the first edge within reach

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using Velberex.ObjectModel;
-using MathExtender;
 namespace Velberex;
 /// <summary>A base class that implements compatibility with the <see cref="Json"/> class and conversion of the given module into JSON.</summary>
 [JsonPolymorphic]
@@ -119,7 +117,7 @@ public class SerializableObject
                 }
             };
 
-            string json    = JsonSerializer.Serialize(this, option);
+            string json    = JsonSerializer.Serialize(this, GetType(), option);
 
             File.WriteAllText(json);
             // Only the framework's active settings object has its modified flag cleared, and only

@@ -3,5 +3,5 @@ namespace Velberex
     /// <summary>
     /// This is a two-way choice, so its value is either Horizontal or Vertical.
     /// </summary>
-    public enum TabOrientation { Horizontal, Vertical }
+    public enum TabOrientation { Horizontal, Vertical, Right = Vertical }
 }

@@ -122,13 +122,13 @@ public class Updater : FrameworkSubObject
   /// throw. Returns the fetcher's message on failure, and a null message once the catalog has been
   /// processed.
   /// </summary>
-  public virtual async Task<(bool success, string? message)> CheckForUpdate(FetcherOptions options = FetcherOptions.None)
+  public virtual async Task<(bool ok, string? error)> CheckForUpdate(FetcherOptions options = FetcherOptions.None)
   {
     // we have to do this because by default Framework.Paths.UpdateUrl is not initialized until init
     UpdateCatalogUrl ??= Framework.Paths.UpdateUrl is UrlRef updateUrl ? (string)updateUrl : null;
 
 
-    (bool success, Update.UpdateCatalog? catalog, string? message) = await FetcherService!.GetUpdateInformation(options);
+    (bool success, string? catalog, string? message) = await FetcherService!.GetUpdateInformation(options);
 
     // A successful fetch with no catalog is treated as a failure, so the updater service never
     // receives a null catalog.

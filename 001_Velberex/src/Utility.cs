@@ -158,7 +158,7 @@ namespace Velberex
         public static string GetExecutablePath()
         {
             // This is null when the path of the running process cannot be determined.
-            return Environment.ProcessPath;
+            return System.Reflection.Assembly.GetEntryAssembly()?.Location;
         }
         /// <summary>
         /// A single instance can be limited compared to perhaps a Guid using CSV data

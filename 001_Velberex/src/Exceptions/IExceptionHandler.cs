@@ -1,5 +1,3 @@
-using static Velberex.Exceptions.ExceptionCatcher;
-
 namespace Velberex.Exceptions
 {
     /// <summary>
@@ -19,7 +17,7 @@ namespace Velberex.Exceptions
         /// <see langword="true"/> 初始化成功。<br></br>
         /// <see langword="false"/> 初始化失败。
         /// </returns>
-        internal (bool, string) Initialize();
+        internal (bool Success, string? ErrorMessage) Initialize();
 
         /// <summary>
         /// 命令异常处理程序停止处理异常

@@ -17,18 +17,18 @@ namespace Velberex.Exceptions
         /// <see langword="true"/> 初始化成功。<br></br>
         /// <see langword="false"/> 初始化失败。
         /// </returns>
-        (bool successful, string message) Initialize();
+        (bool Success, string? ErrorMessage) Initialize();
 
         /// <summary>
         /// 创建一个报告
         /// </summary>
-        (bool successful, string reportFile, string message) PrepareReport(ExceptionContainer data, ReportOptions options = ReportOptions.None);
+        (bool Success, string? ErrorMessage, string? Body) PrepareReport(ExceptionContainer data, ReportOptions options = ReportOptions.None);
 
         /// <summary>
         /// 提交异常报告
         /// </summary>
         /// <param name="reportData">报告JSON数据</param>
-        (bool successful, string filePath, string webAddr, string message) SubmitReport(string reportData);
+        (bool Success, string? ErrorType, string? ErrorMessage, string? ServerResponse) SubmitReport(string reportData);
 
         /// <summary>
         /// 关闭服务

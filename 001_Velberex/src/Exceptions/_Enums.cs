@@ -6,8 +6,12 @@ namespace Velberex.Exceptions
     [Flags]
     public enum CaptureMode
     {
-        None = 0,
-        FirstChance = 1, NonUi = 2, Ui = 4, 
+        None = 0, Disabled = None,
+        FirstChance = 1, NonUi = 2, Ui = 4,
+        /// <summary>Unhandled exceptions of the application domain (non-UI threads).</summary>
+        CaptureUnhandledDomainExceptions = NonUi, Local = NonUi,
+        /// <summary>Unhandled exceptions of the UI thread, which are shown to the user.</summary>
+        CaptureUnhandledThreadExceptions = Ui, ShowUiAlert = Ui,
         /// <summary>
         /// All is NonUi | Ui = 6 and leaves out FirstChance, so that flag must be added on its own.
         /// </summary>
@@ -21,7 +25,7 @@ namespace Velberex.Exceptions
         /// <summary>
         /// 交互响应
         /// </summary>
-        InteractiveUser,
+        InteractiveUser, Interactive = InteractiveUser,
         /// <summary>
         /// 静默响应
         /// </summary>

@@ -1,3 +1,5 @@
+using System.Text;
+
 namespace Velberex.FileFormats;
 
 public class BinarySequence

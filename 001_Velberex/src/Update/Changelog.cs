@@ -100,7 +100,7 @@ namespace Velberex.Update
 
       try
       {
-        text = await File.ReadAllTextAsync(fileName, new UTF8Encoding());
+        text = await Task.Run(() => File.ReadAllText(fileName, new UTF8Encoding()));
       }
       catch (Exception ex)
       {

@@ -17,7 +17,9 @@ namespace Velberex.Update
         Fixed           = 3,
         Other           = 4,
         None            = 5,
-        Custom          = 6
+        Generic         = None,
+        Custom          = 6,
+        CustomSection   = Custom
     }
 
     public enum OperatorComparison

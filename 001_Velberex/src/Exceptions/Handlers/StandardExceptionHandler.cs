@@ -1,5 +1,3 @@
-using Velberex.Log;
-
 namespace Velberex.Exceptions.Handlers;
 
 public class StandardExceptionHandler : IExceptionHandler

@@ -367,15 +367,15 @@ public class GitHubExceptionService : IExceptionService
     sb.AppendLine("- **Loaded Assemblies**");
     foreach (var assembly in info.LoadedAssemblies)
     {
-      var parts = assembly.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+      var parts = assembly.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Trim()).ToArray();
       sb.Append("  - ");
       
       // Three parts is taken as name, version and token. Only the text after "=" is kept, and the
       // whole part is kept when there is no single "=".
       if (parts.Length == 3)
       {
-        var versionParts = parts[1].Split("=", StringSplitOptions.TrimEntries);
-        var keyParts = parts[2].Split("=", StringSplitOptions.TrimEntries);
+        var versionParts = parts[1].Split('=').Select(p => p.Trim()).ToArray();
+        var keyParts = parts[2].Split('=').Select(p => p.Trim()).ToArray();
         sb.Append('`')
           .Append(parts[0])
           .Append("`, Version=`")
@@ -386,7 +386,7 @@ public class GitHubExceptionService : IExceptionService
       }
       else if (parts.Length == 2)
       {
-        var versionParts = parts[1].Split("=", StringSplitOptions.TrimEntries);
+        var versionParts = parts[1].Split('=').Select(p => p.Trim()).ToArray();
         sb.Append('`')
           .Append(parts[0])
           .Append("`, Version=`")
@@ -485,7 +485,7 @@ public class GitHubExceptionService : IExceptionService
   /// If the <see cref="RepositoryOwner"/> property is <see langword="null"/> or empty; or
   /// If the <see cref="RepositoryName"/> property is <see langword="null"/> or empty.
   /// </exception>
-  public virtual (bool Success, string ErrorMessage, string Data) PrepareReport(ExceptionContainer data, ReportOptions options = ReportOptions.None)
+  public virtual (bool Success, string ErrorMessage, string Body) PrepareReport(ExceptionContainer data, ReportOptions options = ReportOptions.None)
   {
     // Checks everything before any work so a bad call fails with an ArgumentNullException instead
     // of an index or format error further on.
@@ -517,7 +517,7 @@ public class GitHubExceptionService : IExceptionService
   /// The <see langword="string"/> containing JSON data to submit to GitHub. If this is <see langword="null"/>, empty, or consists only of
   /// white-space characters then the submittal fails without contacting GitHub.
   /// </param>
-  public virtual (bool Success, string ErrorMessage, string HFWMessage, string Data) SubmitReport(string data)
+  public virtual (bool Success, string ErrorType, string ErrorMessage, string ServerResponse) SubmitReport(string data)
   {
     // Returns early without any network call when there is nothing to send.
     if (!data.Populated())

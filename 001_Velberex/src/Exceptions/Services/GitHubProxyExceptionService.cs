@@ -120,7 +120,7 @@ public class GitHubProxyExceptionService : GitHubExceptionService
   /// If the <see cref="ScriptAuthToken"/> value is <see langword="null"/> or empty; or
   /// If the <see cref="ScriptRepositoryToken"/> value is <see langword="null"/> or empty.
   /// </exception>
-  public override (bool Success, string ErrorMessage, string HFWMessage, string Data) SubmitReport(string data)
+  public override (bool Success, string ErrorType, string ErrorMessage, string ServerResponse) SubmitReport(string data)
   {
     // Re-check all our parameters and inital setup just to allow for this method being called before this class is used by the exception
     // service...

@@ -1,5 +1,3 @@
-using Velberex.Tools.Exceptions;
-
 namespace Velberex.Exceptions.Services;
 
 public class JsonFileExceptionService : IExceptionService
@@ -13,7 +11,7 @@ public class JsonFileExceptionService : IExceptionService
         return (true, null);
     }
 
-    public (bool Success, string? ErrorMessage, string? SerializedData) PrepareReport(
+    public (bool Success, string? ErrorMessage, string? Body) PrepareReport(
         ExceptionContainer data,
         ReportOptions options = ReportOptions.None
     )

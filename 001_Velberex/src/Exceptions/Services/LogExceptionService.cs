@@ -1,5 +1,3 @@
-using Velberex.Log;
-
 namespace Velberex.Exceptions.Services;
 
 public class LogExceptionService : IExceptionService
@@ -11,7 +9,7 @@ public class LogExceptionService : IExceptionService
         return (true, null);
     }
 
-    public (bool Success, string? ErrorMessage, string? SerializedData) PrepareReport(
+    public (bool Success, string? ErrorMessage, string? Body) PrepareReport(
         ExceptionContainer           data,
         ReportOptions                options = ReportOptions.None
     )

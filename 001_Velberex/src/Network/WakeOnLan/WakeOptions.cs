@@ -12,7 +12,10 @@ namespace Velberex.Network.WakeOnLan
     public enum WakeOptions
     {
         None                  = 0,
+        MacId                 = None,
         WakeViaDirectMessage  = 1 << 0,
-        DoNotFragment         = 1 << 1
+        DoNotFragment         = 1 << 1,
+        AllowNoChecksum       = 1 << 2,
+        SKIP_LOCAL_CHECK      = 1 << 3
     }
 }

@@ -41,9 +41,8 @@ namespace Velberex.Serialization.Json
                 // The runtime type is used so a derived object's members are written too; a copy
                 // of the options is made so the shared Options stay unchanged.
                 await JsonSerializer.SerializeAsync(fs, value, value.GetType(), prettyPrint ? new JsonSerializerOptions(Options) { WriteIndented = true } : Options);
-                // DisposeAsync flushes the stream asynchronously before the using declaration
-                // disposes it again.
-                await fs.DisposeAsync();
+                // The stream is flushed asynchronously before the using declaration disposes it.
+                await fs.FlushAsync();
 
                 return true;
             }

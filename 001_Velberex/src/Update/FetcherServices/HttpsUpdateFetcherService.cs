@@ -1,4 +1,3 @@
-using IO.FileSystem;
 using System.Net.Http;
 using Velberex.Utilities;
 
@@ -11,14 +10,14 @@ public class HttpsUpdateFetcherService : IUpdateFetcherService
 {
     private Updater updater;
 
-    (bool Success, string Message) IUpdateFetcherService.Initialize(Updater update)
+    (bool result, string description) IUpdateFetcherService.Initialize(Updater update)
     {
         updater = update;
         return (true, null);
     }
     void IUpdateFetcherService.Shutdown() { }
 
-    async Task<(bool Success, string Result, string ErrorMessage)> IUpdateFetcherService.GetUpdateInformation(FetcherOptions options)
+    async Task<(bool ok, string? updateCatalogOrErrorJson, string? error)> IUpdateFetcherService.GetUpdateInformation(FetcherOptions options)
     {
         // A null UpdateCatalogIsCompressed counts as uncompressed here, though downloadFile still
         // checks the URL itself.
@@ -26,7 +25,7 @@ public class HttpsUpdateFetcherService : IUpdateFetcherService
 
         // Both a failed download and a successful but empty body end up here, so the message
         // covers either case and falls back when ErrorMessage is null.
-        if (result.Success != true || StringExtensions.Populated(result.Result) != true)
+        if (result.Success != true || StringExtensions.Populated(result.Content) != true)
         {
             return (false, null, $"Server responsed OK but the returned data appears to be empty.\r\n\r\nFILE:    {updater.UpdateCatalogUrl}\r\n\r\nERROR:\r\n    {result.ErrorMessage ?? "- unknown error -"}");
         }
@@ -34,7 +33,7 @@ public class HttpsUpdateFetcherService : IUpdateFetcherService
         return result;
     }
 
-    public async Task<(bool Success, Changelog Changelog, string ErrorMessage)> GetChangelogInformation(Update.UpdateCatalog catalog)
+    public async Task<(bool success, Changelog? changelog, string? errorMessage)> GetChangelogInformation(Update.UpdateCatalog catalog)
     {
         var result = await downloadFile(catalog.ChangelogUrl, catalog.ChangelogUrlIsCompressed == true);
         if (result.Success != true)
@@ -47,7 +46,7 @@ public class HttpsUpdateFetcherService : IUpdateFetcherService
         {
             // Parsing runs on the thread pool; a parse failure is rethrown at the await and turned
             // into a failed result below.
-            await Task.Run(() => { return changelog = Json.Deserialize<Changelog>(result.Result); });
+            await Task.Run(() => { return changelog = Json.Deserialize<Changelog>(result.Content); });
         }
         catch (Exception e)
         {

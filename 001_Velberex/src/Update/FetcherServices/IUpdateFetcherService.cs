@@ -8,8 +8,8 @@ namespace Velberex.Update.FetcherServices
         /// Returns an unnamed tuple; only the bool is clearly a success flag, the two strings carry
         /// no names here.
         /// </summary>
-        Task<(bool, string, string)> GetUpdateInformation(FetcherOptions options = FetcherOptions.None);
-        Task<(bool, Changelog?, string)> GetChangelogInformation(UpdateCatalog catalog);
+        Task<(bool ok, string? updateCatalogOrErrorJson, string? error)> GetUpdateInformation(FetcherOptions options = FetcherOptions.None);
+        Task<(bool success, Changelog? changelog, string? errorMessage)> GetChangelogInformation(UpdateCatalog catalog);
         
         /// <summary>
         /// Internal members: only this assembly can call Initialize and Shutdown, pairing them with

@@ -16,6 +16,6 @@ namespace Velberex.Update.UpdaterServices
         /// <summary>
         /// Options default to None, so callers may pass only the raw data string.
         /// </summary>
-        Task<(bool result, string description)> ProcessUpdateInformation(string data, UpdaterOptions options = UpdaterOptions.None);
+        Task<(bool canContinue, string? error)> ProcessUpdateInformation(string data, UpdaterOptions options = UpdaterOptions.None);
     }
 }

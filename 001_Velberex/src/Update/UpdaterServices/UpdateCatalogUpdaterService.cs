@@ -19,7 +19,7 @@ namespace Velberex.Update.UpdaterServices
         void IUpdaterService.Shutdown()
         { }
 
-        public async Task<(bool success, string? error)> ProcessUpdateInformation(string data, UpdaterOptions options = UpdaterOptions.None)
+        public async Task<(bool canContinue, string? error)> ProcessUpdateInformation(string data, UpdaterOptions options = UpdaterOptions.None)
         {
             if (!data.Populated()) return (false, "Update information appears to be empty.");
 
@@ -43,7 +43,7 @@ namespace Velberex.Update.UpdaterServices
             // The catalog version must be strictly greater than the running version, so an equal
             // version starts no installation; the update setting picks which of the running
             // version values is compared.
-            var updateRequired = Framework.Instance.Update.VersionField == VersionField.AssemblyVersion ? catalog.AppVersion > Framework.Instance.Information!.FileVersion : catalog.AppVersion > Framework.Instance.Information!.Version;
+            var updateRequired = Framework.Instance.Update.VersionField == CheckVersionField.AssemblyVersion ? catalog.AppVersion > Framework.Instance.Information!.Version : catalog.AppVersion > Framework.Instance.Information!.FileVersion;
             // No update needed returns false with a null error, so callers can tell it apart from
             // a failure.
             return updateRequired ? await PerformInstallation(catalog) : (false, null);

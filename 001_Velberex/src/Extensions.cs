@@ -1,0 +1,238 @@
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace Velberex;
+
+/// <summary>
+/// Extension methods for strings; they can also be called statically.
+/// </summary>
+public static class StringExtensions
+{
+    /// <summary>Whether the string holds at least one character.</summary>
+    public static bool Populated([NotNullWhen(true)] this string? value) => !string.IsNullOrEmpty(value);
+
+    /// <summary>Compares two strings, ignoring case when told to.</summary>
+    public static bool SameAs(this string? a, string? b, bool ignoreCase = false)
+        => string.Equals(a, b, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
+
+    public static bool StartsWithSameAs(this string? value, string? start, bool ignoreCase = true)
+        => value != null && start != null && value.StartsWith(start, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
+
+    /// <summary>Whether the string ends with any of the given endings.</summary>
+    public static bool EndsWith(this string? value, string[] endings, StringComparison comparison)
+        => value != null && endings.Any(e => value.EndsWith(e, comparison));
+
+    public static string RemoveChars(this string value, char[] chars)
+        => new(value.Where(c => Array.IndexOf(chars, c) < 0).ToArray());
+
+    /// <summary>Whether a file or a directory exists at the path.</summary>
+    public static bool ExistsOnDisk(this string? path) => File.Exists(path) || Directory.Exists(path);
+
+    public static Task<bool> ExistsOnDiskAsync(this string? path) => Task.Run(() => path.ExistsOnDisk());
+
+    /// <summary>Makes a name usable for a kernel object (a mutex, a pipe): anything but letters, digits, '.', '-' and '_' becomes '_'.</summary>
+    public static string SanitiseKernalName(this string name) => Regex.Replace(name, @"[^\w.\-]", "_");
+
+    public static IEnumerable<string> SplitLines(this string value)
+    {
+        using StringReader reader = new(value);
+        for (string? line = reader.ReadLine(); line != null; line = reader.ReadLine())
+            yield return line;
+    }
+
+    /// <summary>Removes every trailing occurrence of <paramref name="suffix"/>.</summary>
+    public static string TrimEnd(this string value, string suffix)
+    {
+        while (suffix.Length > 0 && value.EndsWith(suffix, StringComparison.Ordinal))
+            value = value.Substring(0, value.Length - suffix.Length);
+        return value;
+    }
+
+    public static string Replace(this string value, string oldValue, string? newValue, StringComparison comparison)
+    {
+        StringBuilder result = new(value.Length);
+        int start = 0;
+        for (int found; (found = value.IndexOf(oldValue, start, comparison)) >= 0; start = found + oldValue.Length)
+            result.Append(value, start, found - start).Append(newValue);
+        return result.Append(value, start, value.Length - start).ToString();
+    }
+
+    public static string[] Split(this string value, char separator, StringSplitOptions options) => value.Split(new[] { separator }, options);
+}
+
+/// <summary>
+/// Extension methods for numbers.
+/// </summary>
+public static class NumberExtensions
+{
+    private static readonly string[] sizeUnits = { "bytes", "KB", "MB", "GB", "TB", "PB", "EB" };
+
+    /// <summary>Formats a number of bytes with the largest unit it reaches, e.g. "1.50 MB".</summary>
+    public static string ToFriendlyFilesize(this ulong bytes, bool showDecimals = true, int decimals = 2)
+    {
+        double value = bytes;
+        int unit = 0;
+        for (; value >= 1024 && unit < sizeUnits.Length - 1; unit++)
+            value /= 1024;
+        return unit == 0 || !showDecimals ? $"{Math.Round(value):N0} {sizeUnits[unit]}" : $"{value.ToString("N" + decimals)} {sizeUnits[unit]}";
+    }
+
+    public static string ToFriendlyFilesize(this long bytes, bool showDecimals = true, int decimals = 2)
+        => bytes < 0 ? "-" + ToFriendlyFilesize((ulong)-bytes, showDecimals, decimals) : ToFriendlyFilesize((ulong)bytes, showDecimals, decimals);
+
+    public static string ToFriendlyFilesize(this int bytes, bool showDecimals = true, int decimals = 2)
+        => ToFriendlyFilesize((long)bytes, showDecimals, decimals);
+
+    /// <summary>Limits a value to the range from <paramref name="min"/> to <paramref name="max"/>.</summary>
+    public static T Clamp<T>(this T value, T min, T max) where T : IComparable<T>
+        => value.CompareTo(min) < 0 ? min : value.CompareTo(max) > 0 ? max : value;
+}
+
+/// <summary>
+/// Extension methods for collections.
+/// </summary>
+public static class CollectionExtensions
+{
+    /// <summary>Whether the collection holds at least one item.</summary>
+    public static bool Populated<T>([NotNullWhen(true)] this IEnumerable<T>? items) => items?.Any() == true;
+
+    public static bool Populated([NotNullWhen(true)] this IPAddress? address) => address != null;
+
+    /// <summary>Sorts strings the way people read them, so "Item 2" comes before "Item 10".</summary>
+    /// <param name="trimAfterFirstSeperator">Compares only the part before the first separator (';' or ':').</param>
+    public static void SortNatural(this List<string> items, bool trimAfterFirstSeperator = false)
+    {
+        string Key(string s) => trimAfterFirstSeperator && s.IndexOfAny(new[] { ';', ':' }) is int i and >= 0 ? s.Substring(0, i) : s;
+        items.Sort((a, b) =>
+        {
+            string[] x = Regex.Split(Key(a), @"(\d+)"), y = Regex.Split(Key(b), @"(\d+)");
+            for (int i = 0; i < Math.Min(x.Length, y.Length); i++)
+            {
+                int result = i % 2 == 1 && x[i].Length != y[i].Length
+                    ? x[i].TrimStart('0').Length.CompareTo(y[i].TrimStart('0').Length)
+                    : string.Compare(x[i], y[i], StringComparison.OrdinalIgnoreCase);
+                if (result != 0) return result;
+            }
+            return x.Length.CompareTo(y.Length);
+        });
+    }
+}
+
+/// <summary>
+/// Extension methods for objects, values and exceptions.
+/// </summary>
+public static class ObjectExtensions
+{
+    public static string ToYesNo(this bool value) => value ? "Yes" : "No";
+
+    public static string ToString(this bool value, string trueText, string falseText) => value ? trueText : falseText;
+
+    /// <summary>Reads a property by its name through reflection.</summary>
+    public static T GetPropertyValue<T>(this object value, string propertyName)
+        => (T)value.GetType().GetProperty(propertyName, BindingFlags.Instance | BindingFlags.Public)!.GetValue(value)!;
+
+    /// <summary>
+    /// Copies the public properties that can be read and written, apart from those marked <see cref="IgnoreAttribute"/>, onto
+    /// <paramref name="target"/>. Values are copied as they are, not cloned.
+    /// </summary>
+    public static void ShallowCopyTo(this object? source, object target)
+    {
+        if (source == null) return;
+
+        foreach (PropertyInfo property in source.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
+        {
+            if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0 &&
+                !property.IsDefined(typeof(IgnoreAttribute), true) && property.DeclaringType!.IsInstanceOfType(target))
+                property.SetValue(target, property.GetValue(source));
+        }
+    }
+
+    /// <summary>Shows the exception to the user as an error alert, with its stack trace when <paramref name="includeStackTrace"/> is set.</summary>
+    public static void Alert(this Exception exception, bool includeStackTrace)
+        => Framework.Instance.Alert(exception.GetType().Name, includeStackTrace ? exception.ToString() : exception.Message, AlertType.Error);
+
+    /// <summary>Copies <paramref name="length"/> bytes of the stream into <paramref name="destination"/>.</summary>
+    public static void ToStream(this Stream source, Stream destination, int bufferSize, int length)
+    {
+        byte[] buffer = new byte[bufferSize];
+        for (int read; length > 0 && (read = source.Read(buffer, 0, Math.Min(bufferSize, length))) > 0; length -= read)
+            destination.Write(buffer, 0, read);
+    }
+
+    /// <summary>Appends a markdown list line "- **header**: value", indented two spaces per level.</summary>
+    public static StringBuilder AppendMarkdownHeaderValueLine(this StringBuilder builder, string header, string? value, char? quote = null, int level = 0)
+        => builder.Append(' ', level * 2).Append("- **").Append(header).Append("**: ").Append(quote).Append(value).Append(quote).AppendLine();
+
+    /// <summary>Appends a markdown list line "- value".</summary>
+    public static StringBuilder AppendMarkdownValueLine(this StringBuilder builder, string value)
+        => builder.Append("- ").AppendLine(value);
+}
+
+/// <summary>
+/// Extension methods that convert drawing values to and from text.
+/// </summary>
+public static class DrawingExtensions
+{
+    /// <summary>Formats the colour as "#RRGGBB", with its alpha first or last as <paramref name="mode"/> says.</summary>
+    public static string ToHex(this Color color, AlphaMode mode)
+    {
+        string rgb = $"{color.R:X2}{color.G:X2}{color.B:X2}";
+        return mode switch
+        {
+            AlphaMode.First => $"#{color.A:X2}{rgb}",
+            AlphaMode.Last => $"#{rgb}{color.A:X2}",
+            AlphaMode.OnlyIfNotOpaque when color.A != 255 => $"#{color.A:X2}{rgb}",
+            _ => $"#{rgb}"
+        };
+    }
+
+    /// <summary>Reads "#RRGGBB" or "#AARRGGBB"; anything else gives <see cref="Color.Empty"/>.</summary>
+    public static Color HexToColor(this string hex)
+    {
+        hex = hex?.TrimStart('#') ?? "";
+        if ((hex.Length != 6 && hex.Length != 8) || !uint.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out uint value))
+            return Color.Empty;
+        return Color.FromArgb(hex.Length == 6 ? (int)(value | 0xFF000000) : (int)value);
+    }
+
+    public static string ToDelimitedString(this Point value) => Join(value.X, value.Y);
+
+    public static string ToDelimitedString(this PointF value) => Join(value.X, value.Y);
+
+    public static string ToDelimitedString(this Size value) => Join(value.Width, value.Height);
+
+    public static string ToDelimitedString(this SizeF value) => Join(value.Width, value.Height);
+
+    public static string ToDelimitedString(this Rectangle value) => Join(value.X, value.Y, value.Width, value.Height);
+
+    public static string ToDelimitedString(this RectangleF value) => Join(value.X, value.Y, value.Width, value.Height);
+
+    public static Point ToPoint(this string value, Point fallback) => Parse(value, 2) is { } n ? new Point((int)n[0], (int)n[1]) : fallback;
+
+    public static PointF ToPointF(this string value, PointF fallback) => Parse(value, 2) is { } n ? new PointF(n[0], n[1]) : fallback;
+
+    public static Size ToSize(this string value, Size fallback) => Parse(value, 2) is { } n ? new Size((int)n[0], (int)n[1]) : fallback;
+
+    public static SizeF ToSizeF(this string value, SizeF fallback) => Parse(value, 2) is { } n ? new SizeF(n[0], n[1]) : fallback;
+
+    public static Rectangle ToRectangle(this string value, Rectangle fallback) => Parse(value, 4) is { } n ? new Rectangle((int)n[0], (int)n[1], (int)n[2], (int)n[3]) : fallback;
+
+    public static RectangleF ToRectangleF(this string value, RectangleF fallback) => Parse(value, 4) is { } n ? new RectangleF(n[0], n[1], n[2], n[3]) : fallback;
+
+    private static string Join(params float[] values) => string.Join(",", values.Select(v => v.ToString(CultureInfo.InvariantCulture)));
+
+    /// <summary>Reads <paramref name="count"/> comma separated numbers, or null when the text holds anything else.</summary>
+    private static float[]? Parse(string? value, int count)
+    {
+        string[] parts = value?.Split(',') ?? Array.Empty<string>();
+        float[] numbers = new float[parts.Length];
+        for (int i = 0; i < parts.Length; i++)
+            if (!float.TryParse(parts[i], NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[i])) return null;
+        return parts.Length == count ? numbers : null;
+    }
+}

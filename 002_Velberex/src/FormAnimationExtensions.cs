@@ -1,4 +1,4 @@
-using Velberex.Win32.Constants;
+using static Velberex.Win32.Constants;
 using Velberex.Animation;
 
 namespace Velberex

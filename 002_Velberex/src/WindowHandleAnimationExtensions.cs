@@ -1,5 +1,5 @@
-using Velberex.Win32.Constants;
-using Velberex.Win32.User32;
+using static Velberex.Win32.Constants;
+using static Velberex.Win32.User32;
 using Velberex.Win32.Structures;
 
 using Velberex.Animation;

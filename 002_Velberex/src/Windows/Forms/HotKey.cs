@@ -7,7 +7,7 @@ namespace Velberex.Windows.Forms
     using System.Drawing;
     using System.Threading;
     using System.Windows.Forms;
-    using Velberex.Win32.Constants;
+    using static Velberex.Win32.Constants;
     using Velberex.Windows.Forms.Components.ShellEvents;
 
     /// <summary>

@@ -6,8 +6,8 @@ using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Velberex.Win32.Constants;
-using Velberex.Win32.Gdi32;
+using static Velberex.Win32.Constants;
+using static Velberex.Win32.Gdi32;
 
 namespace Velberex.Windows.Forms
 {

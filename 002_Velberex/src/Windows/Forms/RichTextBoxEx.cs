@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Velberex.Win32.Structures;
-using Velberex.Win32.User32;
+using static Velberex.Win32.User32;
 using SD = System.Drawing;
 using SW = System.Windows.Forms;
 

@@ -9,7 +9,7 @@ using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Velberex.Win32.User32;
+using static Velberex.Win32.User32;
 
 namespace Velberex.Windows.Forms;
 

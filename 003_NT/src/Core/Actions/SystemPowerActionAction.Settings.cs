@@ -1,8 +1,8 @@
 using System;
 using System.Threading.Tasks;
 using Velberex;
-using Velberex.Win32.Constants;
-using Velberex.Win32.User32;
+using static Velberex.Win32.Constants;
+using static Velberex.Win32.User32;
 using NT.Forms.Editors;
 
 namespace NT.Core.Actions;

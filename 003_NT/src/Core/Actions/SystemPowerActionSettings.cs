@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Text;
 using Velberex;
-using Velberex.Win32.Constants;
+using static Velberex.Win32.Constants;
 
 namespace NT.Core.Actions
 {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Velberex.Windows.Forms.Controls.Metro;
 using Velberex.Windows.Forms.Extensions;
 using Velberex.Windows.Forms.Metro.Renderers;
-using Velberex.Win32.Constants;
+using static Velberex.Win32.Constants;
 using Velberex.Windows.Forms.Metro.Themes;
 
 namespace Velberex.Windows.Forms.Metro;

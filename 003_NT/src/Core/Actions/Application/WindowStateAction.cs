@@ -3,7 +3,7 @@ using NT.Forms.Editors;
 using Velberex;
 using Velberex.Validation;
 using Velberex.Win32;
-using Velberex.Win32.Constants;
+using static Velberex.Win32.Constants;
 using System;
 using System.ComponentModel;
 using System.Security.Cryptography;

@@ -3,12 +3,12 @@ using System.Drawing;
 using Velberex;
 using NT.Common;
 using Utils = NT.Common.Utils;
-using Velberex.Win32.User32;
+using static Velberex.Win32.User32;
 using Velberex.Win32.Structures;
 using NT.Forms;
 using NT.Forms.Editors;
 using Velberex.Windows.Forms.Controls.Metro;
-using Velberex.Win32.Constants;
+using static Velberex.Win32.Constants;
 
 namespace NT.Core.Actions.Application
 {

@@ -1,6 +1,5 @@
 #nullable disable
 
-using Velberex.Numerics.Models;
 
 using System.ComponentModel;
 using System.Drawing;

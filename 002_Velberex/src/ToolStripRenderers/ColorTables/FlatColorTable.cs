@@ -1,4 +1,3 @@
-using Velberex.Numerics.Models;
 
 using System.ComponentModel;
 using System.Drawing;

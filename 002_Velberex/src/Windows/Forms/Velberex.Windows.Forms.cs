@@ -1,7 +1,6 @@
 using Velberex;
 using Velberex.Windows.Forms.Framework.Documentation;
 using Velberex.Exceptions;
-using Velberex.Windows.Forms.Framework.Json;
 using Velberex.Windows.Forms.Components.UserIdle;
 using static Velberex.Benchmark;
 using System.Text.Json.Serialization;

@@ -1,4 +1,3 @@
-using Velberex.ThrowIf;
 using System.ComponentModel;
 using System.Diagnostics;
 

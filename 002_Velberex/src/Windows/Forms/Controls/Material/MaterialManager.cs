@@ -1,4 +1,3 @@
-using Velberex.ThrowIf;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 
-using Velberex.Windows.Forms.Controls.Material.Base;
 
 namespace Velberex.Windows.Forms.Controls.Material;
 

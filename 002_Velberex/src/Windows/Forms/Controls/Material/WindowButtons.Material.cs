@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
-using Velberex.Windows.Forms.Controls.Material.Base;
 
 namespace Velberex.Windows.Forms.Controls.Material;
 

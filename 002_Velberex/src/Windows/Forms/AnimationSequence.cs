@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Velberex.Core;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Velberex.Windows.Forms;

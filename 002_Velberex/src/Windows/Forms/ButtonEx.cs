@@ -14,6 +14,15 @@ namespace Velberex.Windows.Forms
         #region Constants
         private const int SPLIT_WIDTH = 24;
         private const int DROPDOWN_ARROW_WIDTH = 7;
+
+        /// <summary>
+        /// The ImageAlign values beyond ContentAlignment's own: no image, and the image tiled.
+        /// </summary>
+        private static class ImageAlignment
+        {
+            public const ContentAlignment Hide = 0;
+            public const ContentAlignment Tile = (ContentAlignment)0x800;
+        }
         #endregion
 
         #region Fields
@@ -618,10 +627,10 @@ namespace Velberex.Windows.Forms
             }
 
             // Draw image, if set and enabled
-            if (this._image != null && _imageAlign != ContentAlignment.Hide)
+            if (this._image != null && _imageAlign != ImageAlignment.Hide)
             {
                 // If the Image property is safe to draw
-                if (this._imageAlign != ContentAlignment.Tile)
+                if (this._imageAlign != ImageAlignment.Tile)
                 {
                     e.Graphics.DrawImage(this._image, this.imagePosition.X, this.imagePosition.Y, this._image.Width, this._image.Height);
                 }
@@ -670,7 +679,7 @@ namespace Velberex.Windows.Forms
         /// </summary>
         private void GenerateTiledImageBrush()
         {
-            this._imageTiledBrush = this._imageAlign != ContentAlignment.Tile || this._image == null ? null : new(this._image);
+            this._imageTiledBrush = this._imageAlign != ImageAlignment.Tile || this._image == null ? null : new(this._image);
         }
         /// <summary>
         /// Recalculates the layout of the ButtonEx control.

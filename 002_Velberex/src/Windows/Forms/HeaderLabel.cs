@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
-using System.Global;
-using System.Windows.Extensions;
 using System.Windows.Forms;
 using Controls.Material;
 

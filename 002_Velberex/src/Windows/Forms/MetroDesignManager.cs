@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Velberex.Core;
 using Velberex.Windows.Forms.Metro.Renderers;
 using Velberex.Windows.Forms.Metro.Themes;
 

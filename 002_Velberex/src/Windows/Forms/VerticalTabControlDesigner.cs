@@ -5,7 +5,6 @@ namespace Velberex.Windows.Forms
     using System.ComponentModel.Design;
     using System.Drawing;
     using System.Drawing.Design;
-    using System.Runtime.InteropServices.Marshalling;
     using System.Windows.Forms;
     using System.Windows.Forms.Design;
 

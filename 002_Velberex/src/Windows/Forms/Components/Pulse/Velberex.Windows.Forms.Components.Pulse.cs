@@ -132,7 +132,7 @@ namespace Velberex.Windows.Forms.Components.Pulse
 		#region Component Designer generated code
 
 		private IContainer components;
-		private Timer tmrInterval;
+		private System.Windows.Forms.Timer tmrInterval;
 
 		protected override void Dispose(bool disposing)
 		{

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text.Json.Serialization;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using Velberex.Windows.Forms.Native;
 
 namespace Velberex.Windows.Forms.Metro.Themes
 {

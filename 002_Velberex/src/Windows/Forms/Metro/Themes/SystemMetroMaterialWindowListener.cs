@@ -1,0 +1,32 @@
+using System;
+using System.Windows.Forms;
+
+namespace Velberex.Windows.Forms.Metro.Themes;
+
+/// <summary>
+/// A hidden window that listens for the Desktop Window Manager's colourisation change, so the
+/// <see cref="SystemMetroMaterial"/> theme follows the system accent while it is active.
+/// </summary>
+public class SystemMetroMaterialWindowListener : NativeWindow
+{
+    /// <summary>
+    /// Sent to top-level windows when the colourisation colour changes.
+    /// </summary>
+    private const int WM_DWMCOLORIZATIONCOLORCHANGED = 0x0320;
+
+    public SystemMetroMaterialWindowListener()
+    {
+        CreateHandle(new CreateParams());
+    }
+
+    protected override void WndProc(ref Message m)
+    {
+        base.WndProc(ref m);
+
+        // Re-reads the accent only while the system theme is the active one.
+        if (m.Msg == WM_DWMCOLORIZATIONCOLORCHANGED)
+        {
+            (MetroDesignManager.Theme as SystemMetroMaterial)?.UpdateColors();
+        }
+    }
+}

@@ -1,9 +1,9 @@
 namespace Velberex.Update;
 
 /// <summary>
-/// The changes of one released version.
+/// The changes of one released version. Entries sort newest version first.
 /// </summary>
-public class ChangelogEntry
+public class ChangelogEntry : IComparable<ChangelogEntry>
 {
     public Version? Version { get; set; }
 
@@ -32,4 +32,6 @@ public class ChangelogEntry
 
         return (ValidateResult.OK, null);
     }
+
+    public int CompareTo(ChangelogEntry? other) => Comparer<Version?>.Default.Compare(other?.Version, Version);
 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using Velberex.Extensions;
 using Velberex.Win32;
 
 namespace Velberex.Windows.Forms;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Diagnostics;
-using Velberex.Core;
 
 namespace Velberex.Windows.Forms
 {

@@ -24,5 +24,25 @@ namespace Velberex.Windows.Forms
     /// <summary>
     /// The Material Design schemes the framework knows by name.
     /// </summary>
-    public enum KnownMaterialDesignScheme { None }
+    public enum KnownMaterialDesignScheme { None, Indigo, Teal, BlueGrey }
+
+    public static class KnownMaterialDesignSchemeExtensions
+    {
+        /// <summary>
+        /// Gets the scheme of a known name (Material Design's primary, dark primary and accent colours); null for None.
+        /// </summary>
+        public static MaterialDesignScheme? GetScheme(this KnownMaterialDesignScheme scheme) => scheme switch
+        {
+            KnownMaterialDesignScheme.Indigo => new(scheme, "Indigo", "#3F51B5", "#303F9F", "#FF4081"),
+            KnownMaterialDesignScheme.Teal => new(scheme, "Teal", "#009688", "#00796B", "#FFC107"),
+            KnownMaterialDesignScheme.BlueGrey => new(scheme, "Blue Grey", "#607D8B", "#455A64", "#FF5722"),
+            _ => null
+        };
+    }
+
+    /// <summary>
+    /// Options of the iconography editor (<see cref="CompositeImageEditorForm"/>).
+    /// </summary>
+    [Flags]
+    public enum CompositeEditorOptions { None = 0, HideRecent = 1 << 0 }
 }

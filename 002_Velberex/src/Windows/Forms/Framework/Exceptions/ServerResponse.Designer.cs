@@ -1,10 +1,8 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Velberex.Core;
 using Velberex.Windows.Forms.Components;
 using Velberex.Windows.Forms.Controls;
-using Velberex.Windows.Forms.Framework.Support;
 
 namespace Velberex.Windows.Forms.Framework.Exceptions;
 
@@ -35,7 +33,7 @@ partial class ServerResponse
     private void InitializeComponent()
     {
         this.components = new System.ComponentModel.Container();
-        this.rtbData = new Velberex.Windows.Forms.Components.RichTextBoxEx();
+        this.rtbData = new Velberex.Windows.Forms.RichTextBoxEx();
         this.SuspendLayout();
         // 
         // rtbData

@@ -1,8 +1,5 @@
 using System;
 using System.Drawing;
-using Velberex.Core;
-using Velberex.Windows.Forms.Framework.Support;
-using Velberex.Windows.Forms.Native;
 
 namespace Velberex.Windows.Forms.Framework.Exceptions;
 

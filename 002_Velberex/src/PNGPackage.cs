@@ -13,6 +13,15 @@ public class PNGPackage : IEnumerable<KeyValuePair<string, byte[]>>
     private int rasterWidth;
     private int rasterHeight;
 
+    /// <summary>
+    /// Reads the pack embedded in this assembly.
+    /// </summary>
+    public PNGPackage()
+        : this(typeof(PNGPackage).Assembly.GetManifestResourceStream("Velberex.Iconography.pngpack") is var stream
+            ? new BinaryReader(stream).ReadBytes((int)stream.Length) : null)
+    {
+    }
+
     public PNGPackage(byte[] lib)
     {
         using var ms = new MemoryStream(lib);

@@ -12,6 +12,18 @@ public class SVGLibrary : IEnumerable<KeyValuePair<string, string>>
     string template;
     readonly Dictionary<string, string> rawLibrary;
 
+    /// <summary>
+    /// Reads the template and the pack embedded in this assembly.
+    /// </summary>
+    public SVGLibrary()
+    {
+        var assembly = typeof(SVGLibrary).Assembly;
+        rawLibrary = new();
+        template = new StreamReader(assembly.GetManifestResourceStream("Velberex.Iconography.template.svg")).ReadToEnd();
+        using var stream = assembly.GetManifestResourceStream("Velberex.Iconography.svgpack.gz");
+        LoadIconPack(new BinaryReader(stream).ReadBytes((int)stream.Length));
+    }
+
     private void LoadIconPack(byte[] lib)
     {
         rawLibrary.Clear();

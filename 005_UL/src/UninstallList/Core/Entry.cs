@@ -305,7 +305,7 @@ internal class Entry
     /// Deletes this program's key and all its subkeys. Returns success and null, or false and a
     /// message for the user; it never throws.
     /// </summary>
-    public (bool, string?) RemoveFromRegistry()
+    public (bool success, string? message) RemoveFromRegistry()
     {
         if (!RegistryPath.Populated())
         {

@@ -22,7 +22,7 @@ public class WindowsEnvironmentExceptionInformation : EnvironmentExceptionInform
         this.InputLanguage = Application.CurrentInputLanguage.LayoutName;
         this.KeyboardLayoutId = CultureInfo.CurrentUICulture.KeyboardLayoutId;
         this.UiCulture = $"{CultureInfo.CurrentUICulture.EnglishName} ({CultureInfo.CurrentUICulture.NativeName}; {CultureInfo.CurrentUICulture.DisplayName}; {CultureInfo.CurrentUICulture.Name})";
-        this.VisualStyles = Application.UseVisualStyles;
+        this.VisualStyles = Application.RenderWithVisualStyles;
         this.VisualStyleState = Application.VisualStyleState;
     }
 

@@ -72,7 +72,7 @@ public partial class EditionsForm : MaterialForm
         // Editions are visited in ascending enum value order, and Contains keeps each feature once
         // in first-seen order. For example, Free {A, B} and Home {B, C} give A, B, C. Editions
         // absent from the collection are skipped.
-        foreach (Edition edition in Enum.GetValues<Edition>())
+        foreach (Edition edition in Enum.GetValues(typeof(Edition)))
         {
             if (WindowsFramework.Instance.Information.Editions.TryGetValue(edition, out var editionFeatures))
             {
@@ -95,7 +95,7 @@ public partial class EditionsForm : MaterialForm
     {
         int result = 0;
 
-        foreach (Edition edition in Enum.GetValues<Edition>())
+        foreach (Edition edition in Enum.GetValues(typeof(Edition)))
         {
             if (WindowsFramework.Instance.Information.Editions.TryGetValue(edition, out var editionFeatures))
             {

@@ -90,11 +90,9 @@ public class SafeModeForm
         sepHeader.TextSubtitle = sepHeader.TextSubtitle.Replace("{app.title}", WindowsFramework.Instance.Information.Name.ToLower(CultureInfo.CurrentCulture), StringComparison.OrdinalIgnoreCase);
 
         // Initialize list view.
+        // .NET Framework's ListViewGroup can't be collapsed (CollapsedState is .NET 5+), so both groups start expanded.
         lvDirectoryGroup = lvwItems.GetOrCreateGroup("Directories");
-        // Both groups start collapsed.
-        lvDirectoryGroup.CollapsedState = ListViewGroupCollapsedState.Collapsed;
         lvFileGroup = lvwItems.GetOrCreateGroup("Files");
-        lvFileGroup.CollapsedState = ListViewGroupCollapsedState.Collapsed;
 
         // Populate Safe Mode items.
         populateSafeModeAttributes(WindowsFramework.Instance.Paths.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.FlattenHierarchy | BindingFlags.GetProperty));

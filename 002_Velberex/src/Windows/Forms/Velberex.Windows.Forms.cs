@@ -299,8 +299,8 @@ public class WindowsFramework<PathsType, SettingsType> : Framework<PathsType, Se
 
     private void HandleVisualOptions()
     {
-        Log.Write($"Setting High DPI mode to {Options.DpiMode}");
-        WindowsForms.Application.SetHighDpiMode(Options.DpiMode);
+        // .NET Framework has no Application.SetHighDpiMode: the mode comes from the application's manifest.
+        Log.Write($"High DPI mode: {Options.DpiMode}");
 
         if (Options.EnableVisualStyles is true)
             WindowsForms.Application.EnableVisualStyles();

@@ -287,7 +287,8 @@ namespace Velberex
         /// Returns success, the started process and an error message; the message is null on
         /// success and the process is null on failure.
         /// </summary>
-        public (bool, Process, string) ShellExecute(string arguments = null, bool createNoWindow = true)
+        /// <param name="runAs">Starts the file elevated (the "runas" verb).</param>
+        public (bool success, Process process, string errorMessage) ShellExecute(string arguments = null, bool createNoWindow = true, bool runAs = false)
         {
             if (!Exists)
             {
@@ -296,6 +297,8 @@ namespace Velberex
             var process = new Process();
             process.StartInfo.UseShellExecute = true;
             process.StartInfo.CreateNoWindow = createNoWindow;
+            if (runAs)
+                process.StartInfo.Verb = "runas";
             process.StartInfo.FileName = _Location;
             if (StringExtensions.Populated(arguments))
             {

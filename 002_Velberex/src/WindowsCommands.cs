@@ -94,7 +94,7 @@ public class WindowsCommands : Commands
 			WindowsFramework.Instance?.Forms.MainForm != null)
 		{
 			// Invoke blocks until the action has run on the form's thread and returns its result.
-			return WindowsFramework.Instance.Forms.MainForm.Invoke(command.Action);
+			return (CommandResult)WindowsFramework.Instance.Forms.MainForm.Invoke(command.Action);
 		}
 
 		return base.ExecuteInContext(command);

@@ -359,7 +359,7 @@ public class WindowsOptions : Options
 
 		// Inform the framework.
 		WindowsFramework.Instance!.OnUserIdleChanged();
-		bool isOwnerComputer = WindowsFramework.Instance.Options.DebugInformation;
+		bool isOwnerComputer = WindowsFramework.Instance.Options.DebugInformation != DebugInformation.None;
 	}
 
 	private void UserIdle_UserWake(object? sender, UserWakeEventArgs e)
@@ -373,7 +373,7 @@ public class WindowsOptions : Options
 
 		// Inform the framework.
 		WindowsFramework.Instance!.OnUserWakeChanged(e.IdleDuration);
-		bool isOwnerComputer = WindowsFramework.Instance.Options.DebugInformation;
+		bool isOwnerComputer = WindowsFramework.Instance.Options.DebugInformation != DebugInformation.None;
 	}
 
 	private void applyResourceBias()

@@ -174,7 +174,7 @@ namespace Velberex.Windows.Forms.Framework.Update
                     return;
                 }
 
-                WindowsFramework.Instance.Exit(ExitCodes.UpdateInstalled, saveSettings: false);
+                WindowsFramework.Instance.Exit(ExitCodes.UpdateInstalled, immediate: true);
             }
 
             private async void ctxDownloadInstall_DownloadToFile_Click(object sender, EventArgs e)
@@ -271,7 +271,7 @@ namespace Velberex.Windows.Forms.Framework.Update
 
             private void UpdateDownloadProgress(TransferProgress progress)
             {
-                this.Invoke(() =>
+                this.Invoke((Action)(() =>
                 {
                     if (progress.CustomMessage.Populated())
                     {
@@ -290,7 +290,7 @@ namespace Velberex.Windows.Forms.Framework.Update
                             Alerts.Error("There was an error downloading the update:" + "\r\n\r\n      Error: " + progress.ProgressException.Message);
                         }
                     }
-                } );
+                } ));
             }
 
         #endregion

@@ -67,7 +67,6 @@ public static class Constants
     public enum ShowWindow
     {
         SW_MAXIMIZE = 3,
-        SW_SHOW = 5,
         SW_MINIMIZE = 6,
         SW_SHOWNA = 8,
         SW_RESTORE = 9

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using Velberex.Win32;
 using static Velberex.Win32.User32;
 
 namespace Velberex.Windows.Forms;

@@ -384,7 +384,7 @@ public static class EasingUtility
     /// <param name="interval">The value of the interval.</param>
     /// <param name="easing">The method of easing to use.</param>
     /// <returns>A color that is eased towards the end color in the inverval using a specified easing method.</returns>
-    public static System.Drawing.Color EaseColor(System.Drawing.Color start, System.Drawing.Color end, float interval, Easing easing)
+    public static System.Drawing.Color EaseColor(this System.Drawing.Color start, System.Drawing.Color end, float interval, Easing easing = Easing.Linear)
     {
         // Channels are scaled to 0..1 before easing. For example, a red of 255 becomes 1.0 and 128
         // becomes about 0.502.

@@ -236,3 +236,90 @@ public static class DrawingExtensions
         return parts.Length == count ? numbers : null;
     }
 }
+
+/// <summary>
+/// Colour maths: blending, contrast and brightness, and brushes and pens of a colour. They can also
+/// be called statically.
+/// </summary>
+public static class ColorExtensions
+{
+    /// <summary>Beyond this many cached brushes (or pens) the cache starts again, so animated colours do not pile up.</summary>
+    private const int CACHE_SIZE = 512;
+
+    private static readonly System.Collections.Concurrent.ConcurrentDictionary<int, SolidBrush> brushes = new();
+
+    private static readonly System.Collections.Concurrent.ConcurrentDictionary<(int, float, System.Drawing.Drawing2D.DashStyle), Pen> pens = new();
+
+    /// <summary>The colour <paramref name="amount"/> of the way (0 to 1) from <paramref name="from"/> to <paramref name="to"/>, alpha included.</summary>
+    public static Color Lerp(this Color from, Color to, float amount)
+    {
+        amount = amount < 0 ? 0 : amount > 1 ? 1 : amount;
+        int Channel(int a, int b) => (int)Math.Round(a + (b - a) * amount);
+        return Color.FromArgb(Channel(from.A, to.A), Channel(from.R, to.R), Channel(from.G, to.G), Channel(from.B, to.B));
+    }
+
+    /// <summary>Step <paramref name="index"/> of <paramref name="steps"/> from <paramref name="from"/> to <paramref name="to"/>.</summary>
+    public static Color Lerp(this Color from, Color to, int index, int steps) => Lerp(from, to, steps <= 0 ? 1f : (float)index / steps);
+
+    /// <summary>The colour's ARGB value as a new, unnamed colour.</summary>
+    public static Color Copy(this Color color) => Color.FromArgb(color.ToArgb());
+
+    /// <summary>How bright the colour looks, from 0 (black) to 1 (white).</summary>
+    public static double PerceivedBrightness(this Color color) => (0.299 * color.R + 0.587 * color.G + 0.114 * color.B) / 255;
+
+    /// <summary>
+    /// <paramref name="dark"/> on a colour brighter than <paramref name="ratio"/> (0 to 1), else <paramref name="light"/>:
+    /// the one that reads on it.
+    /// </summary>
+    public static Color ContrastBrightness(this Color color, Color dark, Color light, double ratio = 0.5) => color.PerceivedBrightness() > ratio ? dark : light;
+
+    /// <summary>Black on a colour brighter than <paramref name="ratio"/>, else white, or the colours given instead.</summary>
+    public static Color Contrast(this Color color, Color? blackColor = null, Color? whiteColor = null, double ratio = 0.5)
+        => color.ContrastBrightness(blackColor ?? Color.Black, whiteColor ?? Color.White, ratio);
+
+    /// <summary>The colour moved <paramref name="amount"/> of the way towards its contrast (black or white).</summary>
+    public static Color LerpToContrastBrightness(this Color color, float amount = 0.5f) => color.Lerp(color.Contrast(), amount);
+
+    /// <summary>The colour with its hue and saturation at the brightness (lightness) <paramref name="level"/>, from 0 to 1.</summary>
+    public static Color SetBrightness(this Color color, float level)
+    {
+        double l = level < 0 ? 0 : level > 1 ? 1 : level;
+        double h = color.GetHue() / 360.0, s = color.GetSaturation();
+        if (s == 0)
+            return Color.FromArgb(color.A, (int)Math.Round(l * 255), (int)Math.Round(l * 255), (int)Math.Round(l * 255));
+        double q = l < 0.5 ? l * (1 + s) : l + s - l * s, p = 2 * l - q;
+        int Channel(double t)
+        {
+            t = t < 0 ? t + 1 : t > 1 ? t - 1 : t;
+            double v = t < 1 / 6.0 ? p + (q - p) * 6 * t : t < 0.5 ? q : t < 2 / 3.0 ? p + (q - p) * (2 / 3.0 - t) * 6 : p;
+            return (int)Math.Round(v * 255);
+        }
+        return Color.FromArgb(color.A, Channel(h + 1 / 3.0), Channel(h), Channel(h - 1 / 3.0));
+    }
+
+    /// <summary>
+    /// A brush of the colour. Unless <paramref name="fixedBrush"/> is set the brush is shared from a cache and must
+    /// not be disposed; a fixed brush is a new one that the caller keeps.
+    /// </summary>
+    public static SolidBrush ToBrush(this Color color, bool fixedBrush = false)
+    {
+        if (fixedBrush)
+            return new SolidBrush(color);
+        if (brushes.Count > CACHE_SIZE)
+            brushes.Clear();
+        return brushes.GetOrAdd(color.ToArgb(), argb => new SolidBrush(Color.FromArgb(argb)));
+    }
+
+    /// <summary>
+    /// A pen of the colour. Unless <paramref name="fixedBrush"/> is set the pen is shared from a cache and must not
+    /// be disposed; a fixed pen is a new one that the caller keeps.
+    /// </summary>
+    public static Pen ToPen(this Color color, float width = 1, System.Drawing.Drawing2D.DashStyle dashStyle = System.Drawing.Drawing2D.DashStyle.Solid, bool fixedBrush = false)
+    {
+        if (fixedBrush)
+            return new Pen(color, width) { DashStyle = dashStyle };
+        if (pens.Count > CACHE_SIZE)
+            pens.Clear();
+        return pens.GetOrAdd((color.ToArgb(), width, dashStyle), key => new Pen(Color.FromArgb(key.Item1), key.Item2) { DashStyle = key.Item3 });
+    }
+}

@@ -15,7 +15,7 @@ public class FadeInAnimation : BaseAnimation<Form>
         : base(form, duration, bounceLimit, stopBounceAtEnd, animationFinishedAction)
     {
         ThrowIf.Control.IsNullOrDisposed(form);
-        ThrowIf.Value.IsOutOfRange(targetOpacity, 0D, 1D);
+        ThrowIf.Value.IsOutOfRange(targetOpacity, lowerBound: 0D, upperBound: 1D);
         ThrowIf.Value.IsLowerThan(duration, 1);
 
         this.targetOpacity = targetOpacity;

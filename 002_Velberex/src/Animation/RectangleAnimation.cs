@@ -42,7 +42,7 @@ public class RectangleAnimation : BaseAnimation<nint>
         {
             // The window's current bounds are read each tick so a move made by the user or the
             // system is detected as interruption.
-            User32.UnsafeNativeMethods.GetWindowRect(handle, out Structures.RECT currentRect);
+            User32.UnsafeNativeMethods.GetWindowRect(handle, out Win32.Structures.RECT currentRect);
             var currentBounds = currentRect.ToRectangle();
 
             if (animationValue == 0F)

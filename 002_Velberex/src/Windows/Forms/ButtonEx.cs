@@ -445,15 +445,15 @@ namespace Velberex.Windows.Forms
             {
                 if (state.HasFlag(ControlStates.Pressed))
                 {
-                    this.animation.UpdateColorSequence(ButtonExSequenceId.Back, theme.ButtonPressBackColor, animateOnceChanged: true);
+                    this.animation.UpdateColorSequence(ButtonExSequenceId.Back, theme.ButtonPressBackColor, restartAnimations: true);
                 }
                 else if (state.HasFlag(ControlStates.CursorWithinControl))
                 {
-                    this.animation.UpdateColorSequence(ButtonExSequenceId.Back, theme.ButtonHoverBackColor, animateOnceChanged: true);
+                    this.animation.UpdateColorSequence(ButtonExSequenceId.Back, theme.ButtonHoverBackColor, restartAnimations: true);
                 }
                 else
                 {
-                    this.animation.UpdateColorSequence(ButtonExSequenceId.Back, theme.ButtonNormalBackColor, animateOnceChanged: true);
+                    this.animation.UpdateColorSequence(ButtonExSequenceId.Back, theme.ButtonNormalBackColor, restartAnimations: true);
                 }
             }
 
@@ -471,9 +471,9 @@ namespace Velberex.Windows.Forms
             Controls.Material.BaseMaterialTheme theme = WindowsFramework.Instance?.Options.MaterialManager.Renderer?.Theme;
             bool useTheme = this._themed && (theme != null);
 
-            this.animation.UpdateColorSequence(ButtonExSequenceId.Back, useTheme ? theme.ButtonHoverBackColor : SystemColors.Info, animateOnceChanged: true);
-            this.animation.UpdateColorSequence(ButtonExSequenceId.Border, useTheme ? theme.ButtonHoverBorderColor : SystemColors.ActiveBorder, animateOnceChanged: true);
-            this.animation.UpdateColorSequence(ButtonExSequenceId.Text, useTheme ? theme.ButtonHoverTextColor : SystemColors.ControlText, animateOnceChanged: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.Back, useTheme ? theme.ButtonHoverBackColor : SystemColors.Info, restartAnimations: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.Border, useTheme ? theme.ButtonHoverBorderColor : SystemColors.ActiveBorder, restartAnimations: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.Text, useTheme ? theme.ButtonHoverTextColor : SystemColors.ControlText, restartAnimations: true);
 
             base.OnMouseEnter(e);
         }
@@ -537,9 +537,9 @@ namespace Velberex.Windows.Forms
             Controls.Material.BaseMaterialTheme theme = WindowsFramework.Instance?.Options.MaterialManager.Renderer?.Theme;
             bool useTheme = this._themed && (theme != null);
 
-            this.animation.UpdateColorSequence(ButtonExSequenceId.Back, useTheme ? theme.ButtonNormalBackColor : SystemColors.ControlLight, animateOnceChanged: true);
-            this.animation.UpdateColorSequence(ButtonExSequenceId.Border, useTheme ? theme.ButtonNormalBorderColor : SystemColors.ActiveBorder, animateOnceChanged: true);
-            this.animation.UpdateColorSequence(ButtonExSequenceId.Text, useTheme ? theme.ButtonNormalTextColor : SystemColors.ControlText, animateOnceChanged: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.Back, useTheme ? theme.ButtonNormalBackColor : SystemColors.ControlLight, restartAnimations: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.Border, useTheme ? theme.ButtonNormalBorderColor : SystemColors.ActiveBorder, restartAnimations: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.Text, useTheme ? theme.ButtonNormalTextColor : SystemColors.ControlText, restartAnimations: true);
 
             base.OnMouseLeave(e);
         }
@@ -552,9 +552,9 @@ namespace Velberex.Windows.Forms
                 Controls.Material.BaseMaterialTheme theme = WindowsFramework.Instance?.Options.MaterialManager.Renderer?.Theme;
                 bool useTheme = this._themed && (theme != null);
 
-                this.animation.UpdateColorSequence(ButtonExSequenceId.Back, useTheme ? theme.ButtonPressBackColor : SystemColors.ControlDarkDark, animateOnceChanged: true);
-                this.animation.UpdateColorSequence(ButtonExSequenceId.Border, useTheme ? theme.ButtonPressBorderColor : SystemColors.ActiveBorder, animateOnceChanged: true);
-                this.animation.UpdateColorSequence(ButtonExSequenceId.Text, useTheme ? theme.ButtonPressTextColor : SystemColors.ControlText, animateOnceChanged: true);
+                this.animation.UpdateColorSequence(ButtonExSequenceId.Back, useTheme ? theme.ButtonPressBackColor : SystemColors.ControlDarkDark, restartAnimations: true);
+                this.animation.UpdateColorSequence(ButtonExSequenceId.Border, useTheme ? theme.ButtonPressBorderColor : SystemColors.ActiveBorder, restartAnimations: true);
+                this.animation.UpdateColorSequence(ButtonExSequenceId.Text, useTheme ? theme.ButtonPressTextColor : SystemColors.ControlText, restartAnimations: true);
             }
 
             base.OnMouseDown(mevent);
@@ -569,9 +569,9 @@ namespace Velberex.Windows.Forms
                 Controls.Material.BaseMaterialTheme theme = WindowsFramework.Instance?.Options.MaterialManager.Renderer?.Theme;
                 bool useTheme = this._themed && (theme != null);
 
-                this.animation.UpdateColorSequence(ButtonExSequenceId.Back, useTheme ? theme.ButtonHoverBackColor : SystemColors.ControlDark, animateOnceChanged: true);
-                this.animation.UpdateColorSequence(ButtonExSequenceId.Border, useTheme ? theme.ButtonHoverBorderColor : SystemColors.ActiveBorder, animateOnceChanged: true);
-                this.animation.UpdateColorSequence(ButtonExSequenceId.Text, useTheme ? theme.ButtonHoverTextColor : SystemColors.ControlText, animateOnceChanged: true);
+                this.animation.UpdateColorSequence(ButtonExSequenceId.Back, useTheme ? theme.ButtonHoverBackColor : SystemColors.ControlDark, restartAnimations: true);
+                this.animation.UpdateColorSequence(ButtonExSequenceId.Border, useTheme ? theme.ButtonHoverBorderColor : SystemColors.ActiveBorder, restartAnimations: true);
+                this.animation.UpdateColorSequence(ButtonExSequenceId.Text, useTheme ? theme.ButtonHoverTextColor : SystemColors.ControlText, restartAnimations: true);
             }
 
             if (this.isMouseWithinSplitButton)
@@ -662,13 +662,13 @@ namespace Velberex.Windows.Forms
         {
             bool useTheme = this._themed && e != null && e.IsThemeAvailable;
 
-            this.animation.UpdateColorSequence(ButtonExSequenceId.Back, useTheme ? e.NewRenderer.Theme.ButtonNormalBackColor : SystemColors.ControlLight, animateOnceChanged: true);
-            this.animation.UpdateColorSequence(ButtonExSequenceId.Border, useTheme ? e.NewRenderer.Theme.ButtonNormalBorderColor : SystemColors.ActiveBorder, animateOnceChanged: true);
-            this.animation.UpdateColorSequence(ButtonExSequenceId.FocusBorder, useTheme ? e.NewRenderer.Theme.ButtonNormalBorderColor : SystemColors.ActiveBorder, animateOnceChanged: true);
-            this.animation.UpdateColorSequence(ButtonExSequenceId.Text, useTheme ? e.NewRenderer.Theme.ButtonNormalTextColor : SystemColors.ControlText, animateOnceChanged: true);
-            this.animation.UpdateColorSequence(ButtonExSequenceId.SplitBack, useTheme ? e.NewRenderer.Theme.ButtonNormalBackColor : SystemColors.ControlLight, animateOnceChanged: true);
-            this.animation.UpdateColorSequence(ButtonExSequenceId.SplitBorder, useTheme ? e.NewRenderer.Theme.ButtonPressBorderColor : SystemColors.ActiveBorder, animateOnceChanged: true);
-            this.animation.UpdateColorSequence(ButtonExSequenceId.Arrow, useTheme ? e.NewRenderer.Theme.ButtonNormalTextColor : SystemColors.ControlText, animateOnceChanged: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.Back, useTheme ? e.NewRenderer.Theme.ButtonNormalBackColor : SystemColors.ControlLight, restartAnimations: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.Border, useTheme ? e.NewRenderer.Theme.ButtonNormalBorderColor : SystemColors.ActiveBorder, restartAnimations: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.FocusBorder, useTheme ? e.NewRenderer.Theme.ButtonNormalBorderColor : SystemColors.ActiveBorder, restartAnimations: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.Text, useTheme ? e.NewRenderer.Theme.ButtonNormalTextColor : SystemColors.ControlText, restartAnimations: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.SplitBack, useTheme ? e.NewRenderer.Theme.ButtonNormalBackColor : SystemColors.ControlLight, restartAnimations: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.SplitBorder, useTheme ? e.NewRenderer.Theme.ButtonPressBorderColor : SystemColors.ActiveBorder, restartAnimations: true);
+            this.animation.UpdateColorSequence(ButtonExSequenceId.Arrow, useTheme ? e.NewRenderer.Theme.ButtonNormalTextColor : SystemColors.ControlText, restartAnimations: true);
 
             this.animation.AnimateColorSequences();
         }

@@ -83,21 +83,21 @@ namespace Velberex.Windows.Forms
                 WindowsFramework.Instance.Options.MaterialManager.RendererChanged += MaterialManager_RendererChanged;
                 var theme = WindowsFramework.Instance.Options.MaterialManager.Renderer.Theme;
 
-                this.animation.AddColorSequence(SequenceId.Back, theme.RadioButtonNormalBackColor, null, fore: theme.RadioButtonNormalBackColor);
-                this.animation.AddColorSequence(SequenceId.Border, theme.RadioButtonNormalBorderColor, null, fore: theme.RadioButtonNormalBorderColor);
-                this.animation.AddColorSequence(SequenceId.Text, theme.RadioButtonNormalTextColor, null, fore: theme.RadioButtonNormalTextColor);
-                this.animation.AddColorSequence(SequenceId.Description, theme.DescriptionTextColor, null, fore: theme.DescriptionTextColor, false);
+                this.animation.AddColorSequence(SequenceId.Back, theme.RadioButtonNormalBackColor, null, currentColor: theme.RadioButtonNormalBackColor);
+                this.animation.AddColorSequence(SequenceId.Border, theme.RadioButtonNormalBorderColor, null, currentColor: theme.RadioButtonNormalBorderColor);
+                this.animation.AddColorSequence(SequenceId.Text, theme.RadioButtonNormalTextColor, null, currentColor: theme.RadioButtonNormalTextColor);
+                this.animation.AddColorSequence(SequenceId.Description, theme.DescriptionTextColor, null, currentColor: theme.DescriptionTextColor, false);
             }
 
             else
             {
                 // Without a theme the colours come from system colours. Start and fore are the
                 // same, so nothing changes until a sequence is updated.
-                this.animation.AddColorSequence(SequenceId.Back, SystemColors.HotTrack, null, fore: SystemColors.HotTrack);
-                this.animation.AddColorSequence(SequenceId.Border, SystemColors.ControlDark, null, fore: SystemColors.ControlDark);
-                this.animation.AddColorSequence(SequenceId.Text, SystemColors.ControlText, null, fore: SystemColors.ControlText);
+                this.animation.AddColorSequence(SequenceId.Back, SystemColors.HotTrack, null, currentColor: SystemColors.HotTrack);
+                this.animation.AddColorSequence(SequenceId.Border, SystemColors.ControlDark, null, currentColor: SystemColors.ControlDark);
+                this.animation.AddColorSequence(SequenceId.Text, SystemColors.ControlText, null, currentColor: SystemColors.ControlText);
                 // The description colour is HotTrack blended toward black by a factor of 0.3.
-                this.animation.AddColorSequence(SequenceId.Description, SystemColors.HotTrack.Lerp(Color.Black, 0.3f), null, fore: SystemColors.HotTrack.Lerp(Color.Black, 0.3f), false);
+                this.animation.AddColorSequence(SequenceId.Description, SystemColors.HotTrack.Lerp(Color.Black, 0.3f), null, currentColor: SystemColors.HotTrack.Lerp(Color.Black, 0.3f), false);
             }
         }
 

@@ -92,8 +92,8 @@ public class HeaderLabel : Label
             animation = ControlSequencer.CreateAnimationSequence( this, this.animationAction );
             // Start and end colours are the same, so no change is visible until a renderer change
             // sets a new target.
-            animation.AddColorSequence( SequenceId.Text, theme.HeaderColor, newEndColor: theme.HeaderColor );
-            animation.AddColorSequence( SequenceId.Back, theme.ControlColor, newEndColor: theme.ControlColor );
+            animation.AddColorSequence( SequenceId.Text, theme.HeaderColor, currentColor: theme.HeaderColor );
+            animation.AddColorSequence( SequenceId.Back, theme.ControlColor, currentColor: theme.ControlColor );
 
             // All ten sizes must be present, because the HeaderSize setter indexes this dictionary
             // directly. The fonts are taken once here; the renderer handler only updates colours.

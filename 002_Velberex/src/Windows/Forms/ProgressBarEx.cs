@@ -39,7 +39,7 @@ public class ProgressBarEx : UserControl
 
     // Theme colors are used only at runtime and only when a material theme exists; the designer
     // and unthemed hosts fall back to system colors.
-    if (!DesignMode && !IsAncestorSiteInDesignMode && WindowsFramework.IsMaterialThemeAvailable)
+    if (!DesignMode && LicenseManager.UsageMode != LicenseUsageMode.Designtime && WindowsFramework.IsMaterialThemeAvailable)
     {
       // This subscription is removed in Dispose; keep the two in step so the manager does not hold
       // on to disposed controls.
@@ -183,7 +183,7 @@ public class ProgressBarEx : UserControl
       // Value must lie within [Minimum, Maximum] inclusive. Increment clamps to this range instead
       // of throwing.
       if (value < _minimum || value > _maximum)
-        ThrowIf.Value.IsOutOfRange(value, nameof(Value), minValue: _minimum, maxValue: _maximum);
+        ThrowIf.Value.IsOutOfRange(value, nameof(Value), lowerBound: _minimum, upperBound: _maximum);
 
       _value = value;
       UpdateProgress();
@@ -276,7 +276,7 @@ public class ProgressBarEx : UserControl
     e.Graphics.Clear(BackColor);
 
     // The fill is drawn before the border so the outline stays visible over the filled area.
-    e.Graphics.FillRectangle(animation.Sequences[SequenceId.FillColor].CurrentColor.ToBrush(brush: true), fillRectangle);
+    e.Graphics.FillRectangle(animation.Sequences[SequenceId.FillColor].CurrentColor.ToBrush(), fillRectangle);
 
     var renderer = WindowsFramework.Instance?.Options.MaterialManager?.Renderer;
 
@@ -304,14 +304,14 @@ public class ProgressBarEx : UserControl
 
     if (renderer is not null)
     {
-      renderer.DrawText(g: e.Graphics, text: textToDraw, font: Font, area: visualRectangle, color: foreColor, alignment: ContentAlignment.MiddleCenter);
+      renderer.DrawText(g: e.Graphics, text: textToDraw, font: Font, bounds: visualRectangle, foreColor: foreColor, alignment: ContentAlignment.MiddleCenter);
 
-      renderer.DrawBorder(g: e.Graphics, area: visualRectangle, borderStyle: Velberex.Windows.Forms.Controls.Material.BorderStyle.SingleSolid, borderSides: BorderSides.All, borderColor: animation.Sequences[SequenceId.Border].CurrentColor);
+      renderer.DrawBorder(g: e.Graphics, rectangle: visualRectangle, style: Velberex.Windows.Forms.Controls.Material.BorderStyle.SingleSolid, sides: BorderSides.All, color: animation.Sequences[SequenceId.Border].CurrentColor);
 
       // The focus rectangle is drawn only while focus is inside the control and keyboard cues are
       // enabled.
       if (ContainsFocus && ShowKeyboardCues)
-        renderer.DrawFocusRectangle(g: e.Graphics, area: focusRectangle, color: renderer.Theme.ButtonFocusRectangleColor.Contrast(blackColor: Color.Black, whiteColor: Color.White, ratio: 0.43));
+        renderer.DrawFocusRectangle(g: e.Graphics, bounds: focusRectangle, foreColor: renderer.Theme.ButtonFocusRectangleColor.Contrast(blackColor: Color.Black, whiteColor: Color.White, ratio: 0.43));
     }
     else
     {
@@ -353,9 +353,9 @@ public class ProgressBarEx : UserControl
     bool hasTheme = renderer?.Theme is not null;
     // The fill, border and text sequences are retargeted toward the theme colors, or toward system
     // colors when the renderer has no theme.
-    animation.UpdateColorSequence(id: SequenceId.FillColor, endColor: hasTheme ? renderer!.Theme.AccentColor : SystemColors.MenuHighlight, sequenceData: true);
-    animation.UpdateColorSequence(id: SequenceId.Border, endColor: hasTheme ? renderer!.Theme.ControlBorderColor : SystemColors.ActiveBorder, sequenceData: true);
-    animation.UpdateColorSequence(id: SequenceId.Text, endColor: hasTheme ? renderer!.Theme.ControlText : SystemColors.ControlText, sequenceData: true);
+    animation.UpdateColorSequence(id: SequenceId.FillColor, endColor: hasTheme ? renderer!.Theme.AccentColor : SystemColors.MenuHighlight, restartAnimations: true);
+    animation.UpdateColorSequence(id: SequenceId.Border, endColor: hasTheme ? renderer!.Theme.ControlBorderColor : SystemColors.ActiveBorder, restartAnimations: true);
+    animation.UpdateColorSequence(id: SequenceId.Text, endColor: hasTheme ? renderer!.Theme.ControlText : SystemColors.ControlText, restartAnimations: true);
   }
 
   #region Disposal and Component Designer generated code

@@ -68,23 +68,23 @@ namespace Velberex.Windows.Forms
 
                 // Each sequence starts with equal start and end colours, so nothing changes until
                 // a pointer or theme event sets a new target.
-                animation.AddColorSequence(SequenceId.Back, theme.RadioButtonNormalBackColor, backColorEnd: theme.RadioButtonNormalBackColor);
-                animation.AddColorSequence(SequenceId.BackUnchecked, theme.RadioButtonHoverUncheckedBackColor, backColorEnd: theme.RadioButtonHoverUncheckedBackColor);
-                animation.AddColorSequence(SequenceId.Border, theme.RadioButtonNormalBorderColor, backColorEnd: theme.RadioButtonNormalBorderColor);
-                animation.AddColorSequence(SequenceId.Text, theme.RadioButtonNormalTextColor, backColorEnd: theme.RadioButtonNormalTextColor);
-                animation.AddColorSequence(SequenceId.Description, theme.DescriptionTextColor, backColorEnd: theme.DescriptionTextColor);
-                animation.AddColorSequence(SequenceId.FocusBorder, theme.FocusBorderColor, backColorEnd: theme.FocusBorderColor, shouldRun: false);
+                animation.AddColorSequence(SequenceId.Back, theme.RadioButtonNormalBackColor, currentColor: theme.RadioButtonNormalBackColor);
+                animation.AddColorSequence(SequenceId.BackUnchecked, theme.RadioButtonHoverUncheckedBackColor, currentColor: theme.RadioButtonHoverUncheckedBackColor);
+                animation.AddColorSequence(SequenceId.Border, theme.RadioButtonNormalBorderColor, currentColor: theme.RadioButtonNormalBorderColor);
+                animation.AddColorSequence(SequenceId.Text, theme.RadioButtonNormalTextColor, currentColor: theme.RadioButtonNormalTextColor);
+                animation.AddColorSequence(SequenceId.Description, theme.DescriptionTextColor, currentColor: theme.DescriptionTextColor);
+                animation.AddColorSequence(SequenceId.FocusBorder, theme.FocusBorderColor, currentColor: theme.FocusBorderColor, supressAnimating: true);
             }
             else
             {
-                animation.AddColorSequence(SequenceId.Back, SystemColors.HotTrack, backColorEnd: SystemColors.HotTrack);
-                animation.AddColorSequence(SequenceId.BackUnchecked, SystemColors.ActiveCaption, backColorEnd: SystemColors.ActiveCaption);
-                animation.AddColorSequence(SequenceId.Border, SystemColors.ControlDark, backColorEnd: SystemColors.ControlDark);
-                animation.AddColorSequence(SequenceId.Text, SystemColors.ControlText, backColorEnd: SystemColors.ControlText);
+                animation.AddColorSequence(SequenceId.Back, SystemColors.HotTrack, currentColor: SystemColors.HotTrack);
+                animation.AddColorSequence(SequenceId.BackUnchecked, SystemColors.ActiveCaption, currentColor: SystemColors.ActiveCaption);
+                animation.AddColorSequence(SequenceId.Border, SystemColors.ControlDark, currentColor: SystemColors.ControlDark);
+                animation.AddColorSequence(SequenceId.Text, SystemColors.ControlText, currentColor: SystemColors.ControlText);
                 // The blended colour is computed twice, once for the start and once for the end,
                 // so both ends are the same value.
-                animation.AddColorSequence(SequenceId.Description, SystemColors.HotTrack.Lerp(Color.Black, 0.35f), backColorEnd: SystemColors.HotTrack.Lerp(Color.Black, 0.35f));
-                animation.AddColorSequence(SequenceId.FocusBorder, SystemColors.ControlDarkDark, backColorEnd: SystemColors.ControlDarkDark, shouldRun: false);
+                animation.AddColorSequence(SequenceId.Description, SystemColors.HotTrack.Lerp(Color.Black, 0.35f), currentColor: SystemColors.HotTrack.Lerp(Color.Black, 0.35f));
+                animation.AddColorSequence(SequenceId.FocusBorder, SystemColors.ControlDarkDark, currentColor: SystemColors.ControlDarkDark, supressAnimating: true);
             }
         }
 
@@ -320,11 +320,11 @@ namespace Velberex.Windows.Forms
             if(WindowsFramework.IsMaterialThemeAvailable == true)
             {
                 var theme = WindowsFramework.Instance.Options.MaterialManager.Renderer.Theme;
-                this.animation.UpdateColorSequence(SequenceId.Back, theme.RadioButtonHoverBackColor, restart: false);
-                this.animation.UpdateColorSequence(SequenceId.BackUnchecked, theme.RadioButtonHoverUncheckedBackColor, restart: false);
-                this.animation.UpdateColorSequence(SequenceId.Border, theme.RadioButtonHoverBorderColor, restart: false);
-                this.animation.UpdateColorSequence(SequenceId.Text, theme.RadioButtonHoverTextColor, restart: false);
-                this.animation.UpdateColorSequence(SequenceId.Description, theme.DescriptionTextColor, restart: false);
+                this.animation.UpdateColorSequence(SequenceId.Back, theme.RadioButtonHoverBackColor, restartAnimations: false);
+                this.animation.UpdateColorSequence(SequenceId.BackUnchecked, theme.RadioButtonHoverUncheckedBackColor, restartAnimations: false);
+                this.animation.UpdateColorSequence(SequenceId.Border, theme.RadioButtonHoverBorderColor, restartAnimations: false);
+                this.animation.UpdateColorSequence(SequenceId.Text, theme.RadioButtonHoverTextColor, restartAnimations: false);
+                this.animation.UpdateColorSequence(SequenceId.Description, theme.DescriptionTextColor, restartAnimations: false);
             }
 
             base.OnMouseEnter(e);
@@ -337,13 +337,13 @@ namespace Velberex.Windows.Forms
             if(WindowsFramework.IsMaterialThemeAvailable == true)
             {
                 var theme = WindowsFramework.Instance.Options.MaterialManager.Renderer.Theme;
-                this.animation.UpdateColorSequence(SequenceId.Back, theme.RadioButtonNormalBackColor, restart: false);
+                this.animation.UpdateColorSequence(SequenceId.Back, theme.RadioButtonNormalBackColor, restartAnimations: false);
                 // On leave, the unchecked fill eases toward the window colour rather than the
                 // hover colour.
-                this.animation.UpdateColorSequence(SequenceId.BackUnchecked, theme.WindowColor, restart: false);
-                this.animation.UpdateColorSequence(SequenceId.Border, theme.RadioButtonNormalBorderColor, restart: false);
-                this.animation.UpdateColorSequence(SequenceId.Text, theme.RadioButtonNormalTextColor, restart: false);
-                this.animation.UpdateColorSequence(SequenceId.Description, theme.DescriptionTextColor, restart: false);
+                this.animation.UpdateColorSequence(SequenceId.BackUnchecked, theme.WindowColor, restartAnimations: false);
+                this.animation.UpdateColorSequence(SequenceId.Border, theme.RadioButtonNormalBorderColor, restartAnimations: false);
+                this.animation.UpdateColorSequence(SequenceId.Text, theme.RadioButtonNormalTextColor, restartAnimations: false);
+                this.animation.UpdateColorSequence(SequenceId.Description, theme.DescriptionTextColor, restartAnimations: false);
             }
 
             base.OnMouseLeave(e);
@@ -358,10 +358,10 @@ namespace Velberex.Windows.Forms
             {
                 var theme = WindowsFramework.Instance.Options.MaterialManager.Renderer.Theme;
                 // BackUnchecked is left unchanged while pressed.
-                this.animation.UpdateColorSequence(SequenceId.Back, theme.RadioButtonPressBackColor, restart: false);
-                this.animation.UpdateColorSequence(SequenceId.Border, theme.RadioButtonPressBorderColor, restart: false);
-                this.animation.UpdateColorSequence(SequenceId.Text, theme.RadioButtonPressTextColor, restart: false);
-                this.animation.UpdateColorSequence(SequenceId.Description, theme.DescriptionTextColor, restart: false);
+                this.animation.UpdateColorSequence(SequenceId.Back, theme.RadioButtonPressBackColor, restartAnimations: false);
+                this.animation.UpdateColorSequence(SequenceId.Border, theme.RadioButtonPressBorderColor, restartAnimations: false);
+                this.animation.UpdateColorSequence(SequenceId.Text, theme.RadioButtonPressTextColor, restartAnimations: false);
+                this.animation.UpdateColorSequence(SequenceId.Description, theme.DescriptionTextColor, restartAnimations: false);
             }
 
             base.OnMouseDown(mevent);
@@ -377,10 +377,10 @@ namespace Velberex.Windows.Forms
                 if(WindowsFramework.IsMaterialThemeAvailable == true)
                 {
                     var theme = WindowsFramework.Instance.Options.MaterialManager.Renderer.Theme;
-                    this.animation.UpdateColorSequence(SequenceId.Back, theme.RadioButtonNormalBackColor, restart: false);
-                    this.animation.UpdateColorSequence(SequenceId.Border, theme.RadioButtonNormalBorderColor, restart: false);
-                    this.animation.UpdateColorSequence(SequenceId.Text, theme.RadioButtonNormalTextColor, restart: false);
-                    this.animation.UpdateColorSequence(SequenceId.Description, theme.DescriptionTextColor, restart: false);
+                    this.animation.UpdateColorSequence(SequenceId.Back, theme.RadioButtonNormalBackColor, restartAnimations: false);
+                    this.animation.UpdateColorSequence(SequenceId.Border, theme.RadioButtonNormalBorderColor, restartAnimations: false);
+                    this.animation.UpdateColorSequence(SequenceId.Text, theme.RadioButtonNormalTextColor, restartAnimations: false);
+                    this.animation.UpdateColorSequence(SequenceId.Description, theme.DescriptionTextColor, restartAnimations: false);
                 }
             }
 
@@ -482,12 +482,12 @@ namespace Velberex.Windows.Forms
 
             // Targets go back to the normal set even while the pointer is inside or a button is
             // held. BackUnchecked returns to its hover colour.
-            this.animation.UpdateColorSequence(SequenceId.Back, e.NewRenderer.Theme.RadioButtonNormalBackColor, restart: false);
-            this.animation.UpdateColorSequence(SequenceId.BackUnchecked, e.NewRenderer.Theme.RadioButtonHoverUncheckedBackColor, restart: false);
-            this.animation.UpdateColorSequence(SequenceId.Border, e.NewRenderer.Theme.RadioButtonNormalBorderColor, restart: false);
-            this.animation.UpdateColorSequence(SequenceId.Text, e.NewRenderer.Theme.RadioButtonNormalTextColor, restart: false);
-            this.animation.UpdateColorSequence(SequenceId.Description, e.NewRenderer.Theme.DescriptionTextColor, restart: false);
-            this.animation.UpdateColorSequence(SequenceId.FocusBorder, e.NewRenderer.Theme.FocusBorderColor, restart: false);
+            this.animation.UpdateColorSequence(SequenceId.Back, e.NewRenderer.Theme.RadioButtonNormalBackColor, restartAnimations: false);
+            this.animation.UpdateColorSequence(SequenceId.BackUnchecked, e.NewRenderer.Theme.RadioButtonHoverUncheckedBackColor, restartAnimations: false);
+            this.animation.UpdateColorSequence(SequenceId.Border, e.NewRenderer.Theme.RadioButtonNormalBorderColor, restartAnimations: false);
+            this.animation.UpdateColorSequence(SequenceId.Text, e.NewRenderer.Theme.RadioButtonNormalTextColor, restartAnimations: false);
+            this.animation.UpdateColorSequence(SequenceId.Description, e.NewRenderer.Theme.DescriptionTextColor, restartAnimations: false);
+            this.animation.UpdateColorSequence(SequenceId.FocusBorder, e.NewRenderer.Theme.FocusBorderColor, restartAnimations: false);
 
             // Starts easing toward the new theme colours.
             this.animation.AnimateColorSequences();

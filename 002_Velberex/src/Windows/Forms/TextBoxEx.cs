@@ -213,7 +213,7 @@ namespace Velberex.Windows.Forms
 						{
 							// swallow the key
 							e.Handled = true;
-							if (SystemSounds.Beep is not null && OperatingSystem.IsWindows())
+							if (SystemSounds.Beep is not null && Environment.OSVersion.Platform == PlatformID.Win32NT)
 							{
 								SystemSounds.Beep.Play();
 							}

@@ -70,7 +70,7 @@ public class VerticalTabControl : UserControl, IMetrics
 
 		// Theme hookup runs only at run time with a material theme present; otherwise the accent
 		// animation starts and stays on SystemColors.HotTrack.
-		if (!DesignMode && !IsAncestorSiteInDesignMode && WindowsFramework.IsMaterialThemeAvailable)
+		if (!DesignMode && LicenseManager.UsageMode != LicenseUsageMode.Designtime && WindowsFramework.IsMaterialThemeAvailable)
 		{
 			WindowsFramework.Instance.Options.MaterialManager.RendererChanged += MaterialManager_RendererChanged;
 			var theme = WindowsFramework.Instance.Options.MaterialManager.Renderer.Theme;
@@ -176,7 +176,7 @@ public class VerticalTabControl : UserControl, IMetrics
 			}
 			// Out-of-range values are clamped rather than rejected, e.g. 9 with 3 pages selects
 			// index 2.
-			int val = Math.Clamp(value, 0, TabPages.Count - 1);
+			int val = value.Clamp(0, TabPages.Count - 1);
 			_activeVerticalTabPageByIndex = val;
 			ActiveVerticalTabPage = TabPages[val];
 		}

@@ -155,7 +155,7 @@ public class ComboBoxExItem : ComboBoxBaseItem
             // alignment uses the new width.
             if (subtitleSize.Width + textSize.Width > comboBox.Width)
             {
-                subtitle = subtitle.Shorten(16, "...", true, true, false);
+                subtitle = subtitle.Shorten(16);
                 subtitleSize = TextRenderer.MeasureText(subtitle, comboBox.Font);
             }
             Color subtitleColor = SubtitleColor.Equals(Color.Empty) ? SystemColors.HotTrack : SubtitleColor;
@@ -208,7 +208,7 @@ public class ComboBoxExItem : ComboBoxBaseItem
         Size subtitleSize = TextRenderer.MeasureText(subtitle, comboBox.Font);
         if (subtitleSize.Width + textSize.Width > comboBox.Width)
         {
-            subtitle = subtitle.Shorten(16, "...", true, true, false);
+            subtitle = subtitle.Shorten(16);
             subtitleSize = TextRenderer.MeasureText(subtitle, comboBox.Font);
         }
         Color subtitleColor = SubtitleColor.Equals(Color.Empty) ? SystemColors.HotTrack : SubtitleColor;

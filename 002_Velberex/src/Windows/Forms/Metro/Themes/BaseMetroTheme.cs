@@ -567,12 +567,12 @@ namespace Velberex.Windows.Forms.Metro.Themes
         {
             // Copies the colour ranges only. The saturation values, gradient direction,
             // LightColor, DarkColor, AccentOriginal and IsEditable stay at their defaults, and no
-            // event handlers are carried over. new string(Guid) requires Guid to be set.
+            // event handlers are carried over. string.Copy(Guid) requires Guid to be set.
             return new BaseMetroTheme()
             {
-                Name = new string(Name),
+                Name = string.Copy(Name),
                 Version = (Version)Version.Clone(),
-                Guid = new string(Guid),
+                Guid = string.Copy(Guid),
                 KnownTheme = KnownTheme,
 
                 Information = Information.Copy(),
@@ -861,11 +861,11 @@ namespace Velberex.Windows.Forms.Metro.Themes
         {
             return new ThemeInformation
             {
-                Author = Author.Populated() ? new string(Author) : default,
-                AuthorWebsite = AuthorWebsite.Populated() ? new string(AuthorWebsite) : default,
-                Description = Description.Populated() ? new string(Description) : default,
-                Notes = Notes.Populated() ? new string(Notes) : default,
-                ThemeWebsite = ThemeWebsite.Populated() ? new string(ThemeWebsite) : default
+                Author = Author.Populated() ? string.Copy(Author) : default,
+                AuthorWebsite = AuthorWebsite.Populated() ? string.Copy(AuthorWebsite) : default,
+                Description = Description.Populated() ? string.Copy(Description) : default,
+                Notes = Notes.Populated() ? string.Copy(Notes) : default,
+                ThemeWebsite = ThemeWebsite.Populated() ? string.Copy(ThemeWebsite) : default
             };
         }
     }

@@ -1,0 +1,90 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Velberex
+{
+    /// <summary>
+    /// Extension methods for controls; they can also be called statically.
+    /// </summary>
+    public static class ControlExtensions
+    {
+        /// <summary>
+        /// Whether the control exists and is not disposed or being disposed.
+        /// </summary>
+        public static bool IsAvailable([NotNullWhen(true)] this Control? control)
+        {
+            return control != null && !control.IsDisposed && !control.Disposing;
+        }
+
+        /// <summary>
+        /// The <see cref="TextFormatFlags"/> that place text as the alignment says.
+        /// </summary>
+        public static TextFormatFlags ToTextFormatFlags(this ContentAlignment alignment)
+        {
+            return alignment switch
+            {
+                ContentAlignment.TopLeft => TextFormatFlags.Top | TextFormatFlags.Left,
+                ContentAlignment.TopCenter => TextFormatFlags.Top | TextFormatFlags.HorizontalCenter,
+                ContentAlignment.TopRight => TextFormatFlags.Top | TextFormatFlags.Right,
+                ContentAlignment.MiddleLeft => TextFormatFlags.VerticalCenter | TextFormatFlags.Left,
+                ContentAlignment.MiddleRight => TextFormatFlags.VerticalCenter | TextFormatFlags.Right,
+                ContentAlignment.BottomLeft => TextFormatFlags.Bottom | TextFormatFlags.Left,
+                ContentAlignment.BottomCenter => TextFormatFlags.Bottom | TextFormatFlags.HorizontalCenter,
+                ContentAlignment.BottomRight => TextFormatFlags.Bottom | TextFormatFlags.Right,
+                _ => TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter
+            };
+        }
+
+        /// <summary>
+        /// A <see cref="StringFormat"/> that places text as the alignment says.
+        /// </summary>
+        public static StringFormat ToStringFormat(this ContentAlignment alignment)
+        {
+            int value = (int)alignment;
+            // ContentAlignment holds three bits per row: left, centre and right.
+            StringAlignment Position(int bits) => (bits & 0x111) != 0 ? StringAlignment.Near : (bits & 0x222) != 0 ? StringAlignment.Center : StringAlignment.Far;
+            return new StringFormat
+            {
+                Alignment = Position(value),
+                LineAlignment = (value & 0x7) != 0 ? StringAlignment.Near : (value & 0x70) != 0 ? StringAlignment.Center : StringAlignment.Far
+            };
+        }
+
+        /// <summary>
+        /// Fills a downward-pointing triangle <paramref name="width"/> wide whose top edge starts at <paramref name="location"/>.
+        /// </summary>
+        public static void DrawDownArrow(this Graphics graphics, Brush brush, Point location, int width)
+        {
+            graphics.DrawDownArrow(brush, location.X, location.Y, width, (width + 1) / 2);
+        }
+
+        /// <summary>
+        /// Fills a downward-pointing triangle in the box at (<paramref name="x"/>, <paramref name="y"/>) of the given size.
+        /// </summary>
+        public static void DrawDownArrow(this Graphics graphics, Brush brush, int x, int y, int width, int height)
+        {
+            graphics.FillPolygon(brush, new[] { new Point(x, y), new Point(x + width, y), new Point(x + width / 2, y + height) });
+        }
+    }
+
+    /// <summary>
+    /// Extension methods for Windows Forms timers; they can also be called statically.
+    /// </summary>
+    public static class TimerExtensions
+    {
+        /// <summary>
+        /// Stops the timer and starts it again, so the next tick comes a whole interval from now.
+        /// </summary>
+        /// <param name="interval">A new interval, or null to keep the current one.</param>
+        public static void Restart(this System.Windows.Forms.Timer timer, int? interval = null)
+        {
+            timer.Stop();
+            if (interval.HasValue)
+            {
+                timer.Interval = interval.Value;
+            }
+
+            timer.Start();
+        }
+    }
+}

@@ -1,0 +1,221 @@
+using Velberex.Windows.Forms;
+using Velberex.Windows.Forms.Controls.Metro;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>
+/// The controls the programs' windows are built from, each doing its job as a program uses it. Each runs on a form of
+/// its own, in a program of its own (<see cref="Host"/>), so Windows Forms keeps to one thread.
+/// </summary>
+public class ControlsTests
+{
+    private static void Run(string method) => Host.Run(Host.NewHome(), typeof(ControlsTests), method);
+
+    /// <summary>Shows the controls on a form and lets it paint.</summary>
+    private static Form Show(params Control[] controls)
+    {
+        var form = new Form { ClientSize = new Size(500, 400) };
+        form.Controls.AddRange(controls);
+        form.Show();
+        Application.DoEvents();
+        return form;
+    }
+
+    /// <summary>Calls one of the control's protected On… methods, as its window would on user input.</summary>
+    private static void Raise(Control control, string method, EventArgs e)
+    {
+        control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(control, new object[] { e });
+        Application.DoEvents();
+    }
+
+    private static string[] Texts(ListViewEx list) => list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
+
+    private static ListViewEx NewList(params string[] texts)
+    {
+        var list = new ListViewEx { Size = new Size(300, 200), FullRowSelect = true };
+        list.Columns.Add("Name", 100);
+        list.Columns.Add("Size", 100);
+        for (int i = 0; i < texts.Length; i++)
+            list.Items.Add(new ListViewItem(new[] { texts[i], (texts.Length - i).ToString() }));
+        return list;
+    }
+
+    [Fact]
+    public void ListViewExSortsByColumn() => Run(nameof(ListViewSorts));
+
+    public static void ListViewSorts()
+    {
+        ListViewEx list = NewList("beta", "alpha", "gamma");
+        using Form form = Show(list);
+
+        list.SortByColumn(0);
+        Assert.Equal(new[] { "alpha", "beta", "gamma" }, Texts(list));
+        // The same column again reverses the order.
+        list.SortByColumn(0);
+        Assert.Equal(new[] { "gamma", "beta", "alpha" }, Texts(list));
+
+        // Switching AutoSort on sorts by the default column in the default order.
+        list.AutoSortDefaultColumnIndex = 1;
+        list.AutoSortDefaultSortOrder = Velberex.SortOrder.Ascending;
+        list.AutoSort = true;
+        Assert.Equal(new[] { "gamma", "alpha", "beta" }, Texts(list));
+    }
+
+    [Fact]
+    public void ListViewExRefillsUnderEditingLock() => Run(nameof(ListViewRefills));
+
+    public static void ListViewRefills()
+    {
+        ListViewEx list = NewList("old 1", "old 2");
+        list.ColumnAutoFillIndex = 1;
+        using Form form = Show(list);
+        ListViewGroup group = list.GetOrCreateGroup("Programs", "_programs");
+
+        using (list.EditingLock(true))
+        {
+            Assert.Empty(list.Items);
+            list.Items.Add(new ListViewItem("new 1") { Group = group });
+            list.Items.Add(new ListViewItem("new 2") { Group = group });
+        }
+        Application.DoEvents();
+
+        Assert.Equal(new[] { "new 1", "new 2" }, Texts(list));
+        Assert.False(list._IsEditLocked);
+        // The groups stay, and the fill column takes the width the other column leaves.
+        Assert.Same(group, list.GetOrCreateGroup("Programs", "_programs"));
+        Assert.Equal(list.ClientSize.Width - list.Columns[0].Width, list.Columns[1].Width);
+    }
+
+    [Fact]
+    public void ListViewExDeleteKeyRemovesAndSelectsNext() => Run(nameof(ListViewDeletes));
+
+    public static void ListViewDeletes()
+    {
+        ListViewEx list = NewList("a", "b", "c");
+        using Form form = Show(list);
+        int deleted = 0;
+        list.ItemDeleted += (sender, e) =>
+        {
+            deleted++;
+            list.RemoveSelectedItemsSelectNext();
+        };
+
+        list.Items[1].Selected = true;
+        list.Focus();
+        Raise(list, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+
+        Assert.Equal(1, deleted);
+        Assert.Equal(new[] { "a", "c" }, Texts(list));
+        Assert.Equal("c", list.FirstSelectedItem?.Text);
+        Assert.Single(list.SelectedItems.Cast<ListViewItem>());
+    }
+
+    [Fact]
+    public void MetroComboBoxSelectsByKey() => Run(nameof(ComboBoxSelects));
+
+    public static void ComboBoxSelects()
+    {
+        // As NSA's designer sets it.
+        var combo = new MetroComboBox { BackColor = Color.FromArgb(100, 255, 255, 255), CueBanner = "select your country", Width = 200 };
+        using Form form = Show(combo);
+        var selected = new List<object?>();
+        combo.SelectedItemChanged += (sender, e) => selected.Add(e.NewItem?.Data);
+
+        using (combo.EditingLock(true))
+        {
+            combo.Items.Add("Germany", "de", data: "DE");
+            combo.Items.AddSeparator();
+            combo.Items.Add("France", "fr", data: "FR");
+        }
+        form.Refresh();
+
+        combo.SelectItemByKey("fr");
+        Assert.Equal("fr", combo.SelectedItem?.Key);
+        Assert.Equal(new object?[] { "FR" }, selected);
+
+        // A separator is never the selection: moving down onto it moves past it.
+        combo.SelectedIndex = 0;
+        combo.SelectedIndex = 1;
+        Assert.Equal(2, combo.SelectedIndex);
+
+        combo.SelectItemByKey(null!);
+        Assert.Null(combo.SelectedItem);
+        Assert.Equal(-1, combo.SelectedIndex);
+        Assert.Null(selected.Last());
+        form.Refresh();
+    }
+
+    [Fact]
+    public void SeparatorSubtitleLinkRaisesClick() => Run(nameof(SeparatorLinkClicks));
+
+    public static void SeparatorLinkClicks()
+    {
+        var separator = new Separator
+        {
+            Size = new Size(400, 70),
+            Text = "What is This?",
+            TextDescription = "A description below the title.",
+            TextSubtitle = "Menu",
+            TextSubtitleIsLink = true
+        };
+        using Form form = Show(separator);
+        int clicks = 0;
+        separator.SubtitleLinkClicked += (sender, e) => clicks++;
+
+        // Below the title line, away from the subtitle: nothing.
+        Raise(separator, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 20, 50, 0));
+        Assert.Equal(0, clicks);
+        // On the subtitle at the right end of the title line.
+        Raise(separator, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, separator.Width - 4, 6, 0));
+        Assert.Equal(1, clicks);
+    }
+
+    [Fact]
+    public void VerticalTabControlShowsClickedPage() => Run(nameof(VerticalTabsSwitch));
+
+    public static void VerticalTabsSwitch()
+    {
+        var tabs = new VerticalTabControl { Size = new Size(480, 360) };
+        var general = new VerticalTabPage { Text = "General" };
+        var history = new VerticalTabPage { Text = "History" };
+        // As the designers do: the pages join Controls first, then TabPages.
+        tabs.Controls.Add(general);
+        tabs.Controls.Add(history);
+        tabs.TabPages.AddRange(new[] { general, history });
+        using Form form = Show(tabs);
+
+        Assert.Same(general, tabs.ActiveVerticalTabPage);
+        Assert.True(general.Visible);
+        Assert.False(history.Visible);
+
+        // Click the second tab of the strip.
+        Raise(tabs.tabs, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, tabs.TabHeight + tabs.TabHeight / 2, 0));
+
+        Assert.Same(history, tabs.ActiveVerticalTabPage);
+        Assert.True(history.Visible);
+        Assert.False(general.Visible);
+        // The page fills the area beside the strip.
+        Assert.True(history.Left >= tabs.tabs.Right - 1 && history.Right <= tabs.ClientSize.Width);
+    }
+
+    [Fact]
+    public void ToolTipExReturnsTheTipOfAControl() => Run(nameof(ToolTipReturnsTip));
+
+    public static void ToolTipReturnsTip()
+    {
+        var button = new Button { Text = "Check" };
+        using Form form = Show(button);
+        using var tip = new ToolTipEx { OwnerDraw = true };
+
+        tip.SetToolTip(button, "Checks the stock now.", "Check", "Alt+C");
+
+        Assert.Equal("Checks the stock now.", tip.GetToolTip(button));
+        Assert.Equal("Check", tip.GetTTEXTitle(button));
+        Assert.Equal("Alt+C", tip.GetTTEXSubTitle(button));
+        // Shown owner-drawn without throwing.
+        tip.Show(tip.GetToolTip(button), button);
+        Application.DoEvents();
+        tip.Hide(button);
+    }
+}

@@ -268,14 +268,15 @@ public static class ColorExtensions
     public static double PerceivedBrightness(this Color color) => (0.299 * color.R + 0.587 * color.G + 0.114 * color.B) / 255;
 
     /// <summary>
-    /// <paramref name="dark"/> on a colour brighter than <paramref name="ratio"/> (0 to 1), else <paramref name="light"/>:
+    /// <paramref name="dark"/> (black) on a colour brighter than <paramref name="ratio"/> (0 to 1), else <paramref name="light"/> (white):
     /// the one that reads on it.
     /// </summary>
-    public static Color ContrastBrightness(this Color color, Color dark, Color light, double ratio = 0.5) => color.PerceivedBrightness() > ratio ? dark : light;
+    public static Color ContrastBrightness(this Color color, Color? dark = null, Color? light = null, double ratio = 0.5)
+        => color.PerceivedBrightness() > ratio ? dark ?? Color.Black : light ?? Color.White;
 
     /// <summary>Black on a colour brighter than <paramref name="ratio"/>, else white, or the colours given instead.</summary>
     public static Color Contrast(this Color color, Color? blackColor = null, Color? whiteColor = null, double ratio = 0.5)
-        => color.ContrastBrightness(blackColor ?? Color.Black, whiteColor ?? Color.White, ratio);
+        => color.ContrastBrightness(blackColor, whiteColor, ratio);
 
     /// <summary>The colour moved <paramref name="amount"/> of the way towards its contrast (black or white).</summary>
     public static Color LerpToContrastBrightness(this Color color, float amount = 0.5f) => color.Lerp(color.Contrast(), amount);

@@ -157,7 +157,7 @@ namespace Velberex.Windows.Forms.Controls.Metro
             // example, with bounds 200 px wide and a 40 px subtitle, x2 is 134.
             int x2 = e.Bounds.Width - sizeSubtitle.Width - 26;
 
-            e.Graphics.DrawLine(WindowsFramework.Instance.Options.MaterialManager.Renderer is not null ? SystemPens.GrayText : SystemPens.ScrollBar, xImg, yImg, x2, yImg);
+            e.Graphics.DrawLine(WindowsFramework.Instance?.Options.MaterialManager.Renderer is not null ? SystemPens.GrayText : SystemPens.ScrollBar, xImg, yImg, x2, yImg);
         }
 
         /// <summary>

@@ -35,6 +35,7 @@ public class MetroComboBox : ComboBox
         SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         DropDownStyle = ComboBoxStyle.DropDownList;
         DrawMode = DrawMode.OwnerDrawVariable;
+        ItemHeight = TextRenderer.MeasureText("A", Font).Height + 4;
 
         Items = new ComboBoxExItemCollection();
         Items.CollectionChanged += Items_CollectionChanged;
@@ -313,6 +314,16 @@ public class MetroComboBox : ComboBox
             lastSelectedIndex = index;
             OnSelectedItemChanged(new SelectedItemChangedEventArgs(SelectedItem));
         }
+    }
+
+    /// <summary>
+    /// Keeps <see cref="ComboBox.ItemHeight"/> at the height of a text item, which is what some
+    /// implementations size the drop-down list by.
+    /// </summary>
+    protected override void OnFontChanged(EventArgs e)
+    {
+        base.OnFontChanged(e);
+        ItemHeight = TextRenderer.MeasureText("A", Font).Height + 4;
     }
 
     protected override void OnMeasureItem(MeasureItemEventArgs e)

@@ -63,6 +63,53 @@ public static class StringExtensions
     }
 
     public static string[] Split(this string value, char separator, StringSplitOptions options) => value.Split(new[] { separator }, options);
+
+    /// <summary>Whether the string is null or empty.</summary>
+    public static bool NotPopulated([NotNullWhen(false)] this string? value) => string.IsNullOrEmpty(value);
+
+    /// <summary>The string, or <paramref name="fallback"/> when it is null or empty.</summary>
+    public static string IfNotPopulated(this string? value, string fallback) => string.IsNullOrEmpty(value) ? fallback : value!;
+
+    public static bool StartsWith(this string value, char c) => value.Length > 0 && value[0] == c;
+
+    /// <summary>Removes every leading occurrence of <paramref name="prefix"/>.</summary>
+    public static string TrimStart(this string value, string prefix)
+    {
+        while (prefix.Length > 0 && value.StartsWith(prefix, StringComparison.Ordinal))
+            value = value.Substring(prefix.Length);
+        return value;
+    }
+
+    /// <summary>
+    /// Splits at the first <paramref name="separator"/>: "a=b=c" gives ("a", "b=c", true, true). Without the separator the
+    /// whole string is text1 and text2 is empty; text2Populated tells whether anything follows the separator.
+    /// </summary>
+    public static (string text1, string text2, bool found, bool text2Populated) SplitAtFirst(this string value, char separator)
+    {
+        int index = value.IndexOf(separator);
+        if (index < 0) return (value, "", false, false);
+        string text2 = value.Substring(index + 1);
+        return (value.Substring(0, index), text2, true, text2.Length > 0);
+    }
+
+    /// <summary>Converts the text with the invariant culture, or gives <paramref name="fallback"/> when it does not convert.</summary>
+    public static T To<T>(this string? value, T fallback = default!)
+    {
+        if (string.IsNullOrWhiteSpace(value)) return fallback;
+        try
+        {
+            Type type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            return (T)(type.IsEnum ? Enum.Parse(type, value!.Trim(), true) : Convert.ChangeType(value!.Trim(), type, CultureInfo.InvariantCulture));
+        }
+        catch (Exception ex) when (ex is FormatException or InvalidCastException or OverflowException or ArgumentException)
+        {
+            return fallback;
+        }
+    }
+
+    /// <summary>Cuts the string to at most <paramref name="maxLength"/> characters, ending it with "..." when cut.</summary>
+    public static string Shorten(this string value, int maxLength)
+        => value.Length <= maxLength ? value : maxLength > 3 ? value.Substring(0, maxLength - 3) + "..." : value.Substring(0, maxLength);
 }
 
 /// <summary>
@@ -91,6 +138,9 @@ public static class NumberExtensions
     /// <summary>Limits a value to the range from <paramref name="min"/> to <paramref name="max"/>.</summary>
     public static T Clamp<T>(this T value, T min, T max) where T : IComparable<T>
         => value.CompareTo(min) < 0 ? min : value.CompareTo(max) > 0 ? max : value;
+
+    /// <summary>Formats the number with the invariant culture, so the decimal point is always '.'.</summary>
+    public static string ToStringInvariant(this float value, string? format = null) => value.ToString(format, CultureInfo.InvariantCulture);
 }
 
 /// <summary>
@@ -121,6 +171,9 @@ public static class CollectionExtensions
             return x.Length.CompareTo(y.Length);
         });
     }
+
+    /// <summary>Joins the strings with <paramref name="separator"/> between them.</summary>
+    public static string Combine(this IEnumerable<string> items, string separator) => string.Join(separator, items);
 }
 
 /// <summary>
@@ -150,6 +203,14 @@ public static class ObjectExtensions
                 !property.IsDefined(typeof(IgnoreAttribute), true) && property.DeclaringType!.IsInstanceOfType(target))
                 property.SetValue(target, property.GetValue(source));
         }
+    }
+
+    /// <summary>A new object of the same type with the public properties copied as <see cref="ShallowCopyTo"/> copies them.</summary>
+    public static T ShallowDuplicate<T>(this T source) where T : class
+    {
+        T copy = (T)Activator.CreateInstance(source.GetType())!;
+        source.ShallowCopyTo(copy);
+        return copy;
     }
 
     /// <summary>Shows the exception to the user as an error alert, with its stack trace when <paramref name="includeStackTrace"/> is set.</summary>

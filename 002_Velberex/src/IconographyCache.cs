@@ -234,6 +234,10 @@ namespace Velberex
 						return img;
 					}
 					var png = GetPng16(name);
+					if (png == null)
+					{
+						return null;
+					}
 					var image = png.ResizeImage(width, height, InterpolationMode.HighQualityBicubic, allowNull: false);
 					// This disposes the cached 16px PNG; GetPng16 sees it as disposed and reloads
 					// it on the next request.

@@ -93,8 +93,12 @@ public struct ImageRef
 
     public Icon GetIcon(params int[] sizes)
     {
-        using var stream = new MemoryStream(GetIconBytes(sizes));
-        return new Icon(stream);
+        // Mono's Icon reader rejects the PNG entries GetIconBytes writes, so the icon comes from
+        // the largest rendering through an icon handle.
+        CompositeImage ci = _Reference;
+        ci.Size = new Size(sizes.Max(), sizes.Max());
+        using var picture = ci.Render(System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+        return picture.ToIcon();
     }
 
 

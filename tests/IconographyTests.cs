@@ -1,0 +1,109 @@
+using System.Drawing.Imaging;
+using System.IO;
+using Velberex;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>
+/// The iconography as the programs use it: icon names from the packs, "size;Name:effects" notations rendered through
+/// <see cref="CompositeImage"/>, and icons for windows. Runs in this process: none of it needs Initialize.
+/// </summary>
+public class IconographyTests
+{
+    /// <summary>A 16x16 opaque red PNG as the "!"-prefixed base64 key of a layer.</summary>
+    private static string RedKey()
+    {
+        using var red = new Bitmap(16, 16, PixelFormat.Format32bppArgb);
+        using (var gfx = Graphics.FromImage(red))
+            gfx.Clear(Color.Red);
+        using var stream = new MemoryStream();
+        red.Save(stream, ImageFormat.Png);
+        return "!" + Convert.ToBase64String(stream.ToArray());
+    }
+
+    [Fact]
+    public void IconNameGivesAnImage()
+    {
+        Image image = IconographyCache.GetImage("Flash");
+        Assert.NotNull(image);
+        Assert.Equal(new Size(16, 16), image.Size);
+        Assert.Equal(new Size(48, 48), IconographyCache.GetImage("Flash", 48, 48).Size);
+        Assert.Equal(new Size(8, 8), IconographyCache.GetImage("Flash", 8, 8).Size);
+        // Cached images are shared; one disposed by mistake is rebuilt on the next request.
+        IconographyCache.GetImage("Flash").Dispose();
+        Assert.Equal(16, IconographyCache.GetImage("Flash").Width);
+    }
+
+    [Fact]
+    public void NotationRendersAtItsSize()
+    {
+        using Image image = new CompositeImage("48;PciCard").Render();
+        Assert.Equal(new Size(48, 48), image.Size);
+        // The path the controls' ImageRefString takes.
+        Assert.Equal(new Size(48, 48), ((ImageRef)"48;PciCard").GetImage().Size);
+        Assert.Equal(new Size(24, 16), IconographyCache.GetCompositedImage("24,16;PciCard").Size);
+    }
+
+    [Fact]
+    public void LayerEffectsAreDrawn()
+    {
+        string red = RedKey();
+        using var plain = (Bitmap)new CompositeImage($"32;{red}").Render();
+        using var faint = (Bitmap)new CompositeImage($"32;{red}:O.5").Render();
+        using var grey = (Bitmap)new CompositeImage($"32;{red}:C0").Render();
+        using var clipped = (Bitmap)new CompositeImage($"32;{red}:L50").Render();
+        using var quarter = (Bitmap)new CompositeImage($"32;{red}:X100,Y100,S50").Render();
+
+        Assert.Equal(Color.Red.ToArgb(), plain.GetPixel(16, 16).ToArgb());
+        Assert.InRange(faint.GetPixel(16, 16).A, 120, 135);
+        Color g = grey.GetPixel(16, 16);
+        Assert.True(g.A == 255 && g.R == g.G && g.G == g.B, $"not grey: {g}");
+        Assert.Equal(0, clipped.GetPixel(8, 16).A);
+        Assert.Equal(255, clipped.GetPixel(24, 16).A);
+        Assert.Equal(0, quarter.GetPixel(8, 8).A);
+        Assert.Equal(255, quarter.GetPixel(24, 24).A);
+    }
+
+    [Fact]
+    public void ImageBecomesAnIconMonoAccepts()
+    {
+        using Image image = IconographyCache.GetImage("Shield", 32, 32, false);
+        using Icon icon = image.ToIcon();
+        Assert.Equal(32, icon.Width);
+        using (Bitmap bitmap = icon.ToBitmap())
+            Assert.Equal(new Size(32, 32), bitmap.Size);
+        using Icon fromNotation = ((ImageRef)"16;Flash").GetIcon();
+        Assert.Equal(48, fromNotation.Width);
+        using var form = new Form { Icon = fromNotation, ShowInTaskbar = false };
+        form.Show();
+        form.Close();
+    }
+
+    [Fact]
+    public void NotationRoundTrips()
+    {
+        foreach (string notation in new[] { "48;PciCard", "16;HardDrive:C.1,O.2", "24,16;Sun:X10,Y-5,S50;Cd:A90,F3,L25", "32" })
+            Assert.Equal(notation, CompositeImage.Parse(notation).ToString());
+        // Effects come back in the layer's own order and form.
+        Assert.Equal("512;Information:C0,O.1", CompositeImage.Parse("512;Information:O0.1,C0").ToString());
+        Assert.Equal("48;PciCard", ((ImageRef)"PciCard").Resize(48).ToString());
+    }
+
+    [Fact]
+    public void UnknownNamesDrawNothingAndBadNotationsGiveNoImage()
+    {
+        Assert.Null(IconographyCache.GetImage("NoSuchIcon"));
+        Assert.Null(IconographyCache.GetImage("NoSuchIcon", 8, 8));
+        Assert.Null(IconographyCache.GetImage("NoSuchIcon", 48, 48));
+        using (var blank = (Bitmap)new CompositeImage("16;NoSuchIcon").Render())
+            Assert.Equal(0, blank.GetPixel(8, 8).A);
+
+        Assert.Null(CompositeImage.Parse("PciCard"));
+        Assert.Null((CompositeImage)"0;PciCard");
+        var bad = new CompositeImage("PciCard;48");
+        Assert.Equal(Size.Empty, bad.Size);
+        Assert.Null(bad.Render());
+        Assert.Equal(Size.Empty, ((ImageRef)"Pci;Card").Size);
+    }
+}

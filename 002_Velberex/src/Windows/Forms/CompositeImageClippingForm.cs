@@ -139,8 +139,8 @@ namespace Velberex.Windows.Forms
             {
                 this.noImageSet = true;
 
-                var percX = (float)Velberex.Core.Maths.Percentage(e.Location.X, 255);
-                var percY = (float)Velberex.Core.Maths.Percentage(e.Location.Y, 255);
+                var percX = (float)Velberex.Maths.Percentage(e.Location.X, 255);
+                var percY = (float)Velberex.Maths.Percentage(e.Location.Y, 255);
 
                 // The cursor can leave the 255-pixel area while dragging, giving values below 0 or
                 // above 100, so each value is clamped.
@@ -154,8 +154,8 @@ namespace Velberex.Windows.Forms
                 this.noImageSet = true;
 
                 // For example, x = 204 gives 100 - 80 = 20% cut from the right.
-                var percX = 100.0f - (float)Velberex.Core.Maths.Percentage(e.Location.X, 255);
-                var percY = 100.0f - (float)Velberex.Core.Maths.Percentage(e.Location.Y, 255);
+                var percX = 100.0f - (float)Velberex.Maths.Percentage(e.Location.X, 255);
+                var percY = 100.0f - (float)Velberex.Maths.Percentage(e.Location.Y, 255);
 
                 this.rightPercent.ValueF = ((float)percX).Clamp(0, 100);
                 this.bottomPercent.ValueF = ((float)percY).Clamp(0, 100);

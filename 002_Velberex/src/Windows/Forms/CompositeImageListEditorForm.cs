@@ -40,7 +40,7 @@ public class CompositeImageListEditorForm: MaterialForm
             return;
         }
 
-        MaterialDesignManager colors = MaterialDesignManager.Scheme;
+        MaterialDesignScheme colors = MaterialDesignManager.Scheme;
         base.OnLoad(e);
 
         this.splitContainer1.Panel1.BackColor =
@@ -294,7 +294,7 @@ public class CompositeImageListEditorForm: MaterialForm
         if (e.Label!.Contains('=') ||
           e.Label.Contains('|'))
         {
-            if (OperatingSystem.IsWindows())
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 SystemSounds.Exclamation.Play();
             }
@@ -317,7 +317,7 @@ public class CompositeImageListEditorForm: MaterialForm
         {
             if ((test != item) && test.Text.SameAs(e.Label))
             {
-                if (OperatingSystem.IsWindows())
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
                     SystemSounds.Exclamation.Play();
                 }

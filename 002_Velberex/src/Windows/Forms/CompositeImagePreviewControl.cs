@@ -1,5 +1,4 @@
 using System;
-using Velberex.Core;
 
 using System.ComponentModel;
 using System.Drawing.Design;

@@ -213,6 +213,22 @@ public static class ControlHelper
 	}
 
 	/// <summary>
+	/// Selects and focuses the item, scrolling it into view when <paramref name="ensureVisible"/> is set. Other selected
+	/// items stay selected.
+	/// </summary>
+	public static void Select(this ListViewItem item, bool ensureVisible)
+	{
+		item.Selected = true;
+		item.Focused = true;
+		if (ensureVisible) item.EnsureVisible();
+	}
+
+	/// <summary>
+	/// The item's Tag as <typeparamref name="T"/>, or the default of <typeparamref name="T"/> when it is another type.
+	/// </summary>
+	public static T GetTag<T>(this ListViewItem item) => item.Tag is T tag ? tag : default!;
+
+	/// <summary>
 	/// Gets a value indicating whether OS supports themes or not.
 	/// </summary>
 	public static bool IsThemeable

@@ -16,8 +16,8 @@ public static class StringExtensions
     /// <summary>Whether the string holds at least one character.</summary>
     public static bool Populated([NotNullWhen(true)] this string? value) => !string.IsNullOrEmpty(value);
 
-    /// <summary>Whether the object is there (not null).</summary>
-    public static bool Populated([NotNullWhen(true)] this object? value) => value != null;
+    /// <summary>Whether the component (a timer, a control…) is there, not null.</summary>
+    public static bool Populated([NotNullWhen(true)] this System.ComponentModel.Component? value) => value != null;
 
     /// <summary>Compares two strings, ignoring case when told to.</summary>
     public static bool SameAs(this string? a, string? b, bool ignoreCase = false)

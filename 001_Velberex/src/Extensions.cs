@@ -41,12 +41,21 @@ public static class StringExtensions
     /// <summary>Makes a name usable for a kernel object (a mutex, a pipe): anything but letters, digits, '.', '-' and '_' becomes '_'.</summary>
     public static string SanitiseKernalName(this string name) => Regex.Replace(name, @"[^\w.\-]", "_");
 
-    public static IEnumerable<string> SplitLines(this string value)
+    public static List<string> SplitLines(this string value)
     {
+        List<string> lines = new();
         using StringReader reader = new(value);
         for (string? line = reader.ReadLine(); line != null; line = reader.ReadLine())
-            yield return line;
+            lines.Add(line);
+        return lines;
     }
+
+    /// <summary>Makes the first letter upper case.</summary>
+    public static string Capitalize(this string value)
+        => value.Length == 0 ? value : char.ToUpper(value[0], CultureInfo.CurrentCulture) + value.Substring(1);
+
+    /// <summary>Puts a space before each capital letter that follows a lower case letter: "HelloWorld" becomes "Hello World".</summary>
+    public static string SpaceAtCapitals(this string value) => Regex.Replace(value, "(?<=[a-z])(?=[A-Z])", " ");
 
     /// <summary>Removes every trailing occurrence of <paramref name="suffix"/>.</summary>
     public static string TrimEnd(this string value, string suffix)
@@ -156,11 +165,11 @@ public static class CollectionExtensions
 
     public static bool Populated([NotNullWhen(true)] this IPAddress? address) => address != null;
 
-    /// <summary>Sorts strings the way people read them, so "Item 2" comes before "Item 10".</summary>
+    /// <summary>Sorts items by their text the way people read it, so "Item 2" comes before "Item 10".</summary>
     /// <param name="trimAfterFirstSeperator">Compares only the part before the first separator (';' or ':').</param>
-    public static void SortNatural(this List<string> items, bool trimAfterFirstSeperator = false)
+    public static void SortNatural<T>(this List<T> items, bool trimAfterFirstSeperator = false)
     {
-        string Key(string s) => trimAfterFirstSeperator && s.IndexOfAny(new[] { ';', ':' }) is int i and >= 0 ? s.Substring(0, i) : s;
+        string Key(T item) => item?.ToString() is string s && trimAfterFirstSeperator && s.IndexOfAny(new[] { ';', ':' }) is int i and >= 0 ? s.Substring(0, i) : item?.ToString() ?? "";
         items.Sort((a, b) =>
         {
             string[] x = Regex.Split(Key(a), @"(\d+)"), y = Regex.Split(Key(b), @"(\d+)");
@@ -187,6 +196,24 @@ public static class ObjectExtensions
     public static string ToYesNo(this bool value) => value ? "Yes" : "No";
 
     public static string ToString(this bool value, string trueText, string falseText) => value ? trueText : falseText;
+
+    /// <summary>The date as people read it, e.g. "14 December 2026".</summary>
+    public static string? ToReadableDate(this DateTime value) => value.ToString("d MMMM yyyy", CultureInfo.CurrentCulture);
+
+    public static bool Populated([NotNullWhen(true)] this Version? version) => version != null;
+
+    /// <summary>The version without its trailing zero parts, keeping at least major.minor: 1.2.0.0 gives "1.2".</summary>
+    public static string? TrimZeroes(this Version? version)
+    {
+        if (version == null) return null;
+        int[] parts = { version.Major, version.Minor, version.Build, version.Revision };
+        int count = 4;
+        while (count > 2 && parts[count - 1] <= 0) count--;
+        return string.Join(".", parts.Take(count));
+    }
+
+    /// <summary>Whether <see cref="TrimZeroes"/> shortens the version.</summary>
+    public static bool ZeroesCanBeTrimmed(this Version? version) => version != null && version.TrimZeroes() != version.ToString();
 
     /// <summary>Reads a property by its name through reflection.</summary>
     public static T GetPropertyValue<T>(this object value, string propertyName)

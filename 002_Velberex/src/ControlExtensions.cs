@@ -17,6 +17,24 @@ namespace Velberex
         }
 
         /// <summary>
+        /// The innermost visible control at a point of the control's client area, or null when the point is outside it.
+        /// </summary>
+        public static Control? GetControlAtPoint(this Control control, Point point)
+        {
+            if (!control.ClientRectangle.Contains(point))
+                return null;
+
+            Control? child = control.GetChildAtPoint(point, GetChildAtPointSkip.Invisible);
+            return child is null ? control : child.GetControlAtPoint(child.PointToClient(control.PointToScreen(point))) ?? child;
+        }
+
+        /// <summary>Stops the control painting until <see cref="ResumeDrawing"/>.</summary>
+        public static void SuspendDrawing(this Control control) => Velberex.Windows.Forms.ControlHelper.SetRedraw(control, false);
+
+        /// <summary>Lets the control paint again and repaints it.</summary>
+        public static void ResumeDrawing(this Control control) => Velberex.Windows.Forms.ControlHelper.SetRedraw(control, true);
+
+        /// <summary>
         /// The <see cref="TextFormatFlags"/> that place text as the alignment says.
         /// </summary>
         public static TextFormatFlags ToTextFormatFlags(this ContentAlignment alignment)

@@ -73,7 +73,7 @@ public class WindowsUpdate : Updater
 		{
 			// If there's an update available, whatever the state, then inform the Framework.
 			// We do not reach here when there is no update as that's evaluated above.
-			using (UpdateAvailable? updateAvailable = new UpdateAvailable(catalog, changelog: null))
+			using (UpdateAvailable? updateAvailable = new UpdateAvailable(catalog, changelogForPreviewing: null))
 			{
 				// Modal over the main form, so this await continuation must run on the UI thread.
 				updateAvailable.ShowDialog(WindowsFramework.Instance.Forms.MainForm);

@@ -96,7 +96,7 @@ public class AboutForm : Form
 
 	private void lnkLink_LinkClicked(object? sender, LinkLabelLinkClickedEventArgs e)
 	{
-		((sender as Control)!.Tag as UrlRef)!.OpenInBrowser();
+		((sender as Control)!.Tag as UrlRef?)?.OpenInBrowser();
 	}
 
 	private void GenerateLinks()

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 
 using Velberex.Win32.Structures;
@@ -271,7 +272,7 @@ public partial class MaterialForm : Form, IMetrics
     /// <inheritdoc />
     protected override void WndProc(ref Message m) {
         // These hooks are active only on a loaded form at run time, never in the designer.
-        if(this.IsHandleCreated && this.loaded && !this.DesignMode && !this.IsAncestorSiteInDesignMode) {
+        if(this.IsHandleCreated && this.loaded && !this.DesignMode && LicenseManager.UsageMode != LicenseUsageMode.Designtime) {
             if((uint)m.Msg == Constants.WM_WINDOWPOSCHANGING) {
                 if(this.bottomMost) {
                     // The WINDOWPOS is copied out, its insert-after handle is forced to

@@ -11,7 +11,7 @@ namespace Velberex.Windows.Forms.Framework.Exceptions;
 public class ExceptionViewer : Form
 {
     private readonly WindowsExceptionContainer container;
-    private readonly TextBox txtDetails = new() { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false };
+    private readonly TextBox txtDetails = new() { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = System.Windows.Forms.ScrollBars.Both, WordWrap = false };
     private readonly TextBox txtComments = new() { Dock = DockStyle.Bottom, Multiline = true, Height = 70 };
     private readonly Button cmdSend = new() { Text = "&Send Report", AutoSize = true };
     private readonly Button cmdClose = new() { Text = "&Don't Send", AutoSize = true, DialogResult = DialogResult.Cancel };

@@ -58,7 +58,7 @@ partial class ServerResponse
         this.BackColor = System.Drawing.Color.White;
         this.ClientSize = new System.Drawing.Size(712, 562);
         this.Controls.Add(this.rtbData);
-        this.EscapeKeyAction = Velberex.Windows.Forms.Framework.FormAction.Close;
+        this.EscapeKeyAction = Velberex.Windows.Forms.FormAction.Close;
         this.MaximizeBox = false;
         this.MetricsEnabled = false;
         this.Name = "ServerResponse";

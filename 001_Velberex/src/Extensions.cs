@@ -153,6 +153,9 @@ public static class NumberExtensions
 
     /// <summary>Formats the number with the invariant culture, so the decimal point is always '.'.</summary>
     public static string ToStringInvariant(this float value, string? format = null) => value.ToString(format, CultureInfo.InvariantCulture);
+
+    /// <summary>Whether the value is set, that is, not zero (its default).</summary>
+    public static bool Populated(this decimal value) => value != 0;
 }
 
 /// <summary>

@@ -35,6 +35,19 @@ namespace Velberex
         public static void ResumeDrawing(this Control control) => Velberex.Windows.Forms.ControlHelper.SetRedraw(control, true);
 
         /// <summary>
+        /// Lets the user move the form as if its caption had been pressed: call it from a left
+        /// mouse-button press; the window follows the pointer until the button is released.
+        /// </summary>
+        public static void PerformDrag(this Form form)
+        {
+            const int WM_NCLBUTTONDOWN = 0xA1;
+            const int HTCAPTION = 2;
+
+            Velberex.Win32.User32.UnsafeNativeMethods.ReleaseCapture();
+            Velberex.Win32.User32.UnsafeNativeMethods.SendMessage(form.Handle, WM_NCLBUTTONDOWN, HTCAPTION, IntPtr.Zero);
+        }
+
+        /// <summary>
         /// The <see cref="TextFormatFlags"/> that place text as the alignment says.
         /// </summary>
         public static TextFormatFlags ToTextFormatFlags(this ContentAlignment alignment)

@@ -71,7 +71,7 @@ public partial class EditionsForm
         // 
         this.metroHeader1.BackColor = System.Drawing.Color.Transparent;
         this.metroHeader1.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-        this.metroHeader1.HeaderSize = Velberex.Windows.Forms.Controls.Metro.HeaderSize.Header1;
+        this.metroHeader1.HeaderSize = Velberex.Windows.Forms.HeaderSize.Header1;
         this.metroHeader1.ImageRefString = null;
         this.metroHeader1.Location = new System.Drawing.Point(25, 28);
         this.metroHeader1.Name = "metroHeader1";

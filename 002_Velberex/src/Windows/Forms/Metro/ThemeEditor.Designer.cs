@@ -38,29 +38,29 @@ partial class ThemeEditor
         this.tabMain_Schemes = new System.Windows.Forms.TabPage();
         this.lnkThemes_InteractivePreview = new Velberex.Windows.Forms.Controls.Metro.MetroLinkLabel();
         this.trkThemes_Brightness = new System.Windows.Forms.TrackBar();
-        this.separator2 = new Velberex.Windows.Forms.Metro.Separator();
+        this.separator2 = new Velberex.Windows.Forms.Separator();
         this.cmdThemes_Menu = new Velberex.Windows.Forms.Controls.Metro.MetroButton();
         this.ctxThemes_Menu = new System.Windows.Forms.ContextMenuStrip(this.components);
         this.ctxThemes_Menu_Import = new System.Windows.Forms.ToolStripMenuItem();
         this.ctxThemes_Menu_Export = new System.Windows.Forms.ToolStripMenuItem();
         this.cmdThemes_RemoveTheme = new Velberex.Windows.Forms.Controls.Metro.MetroButton();
         this.cmdThemes_MakeEditable = new Velberex.Windows.Forms.Controls.Metro.MetroButton();
-        this.lvwThemes_List = new Velberex.Windows.Forms.Metro.ListViewEx();
+        this.lvwThemes_List = new Velberex.Windows.Forms.ListViewEx();
         this.imlThemeThumbnails = new System.Windows.Forms.ImageList(this.components);
         this.tabMain_EditScheme = new System.Windows.Forms.TabPage();
         this.panelCreateTheme_Information_Theme = new System.Windows.Forms.Panel();
-        this.separator1 = new Velberex.Windows.Forms.Metro.Separator();
+        this.separator1 = new Velberex.Windows.Forms.Separator();
         this.txtEditTheme_Information_Version = new System.Windows.Forms.TextBox();
         this.labEditTheme_Information_Version = new Velberex.Windows.Forms.Controls.Metro.MetroLabel();
         this.txtEditTheme_Information_Name = new System.Windows.Forms.TextBox();
         this.labEditTheme_Information_Name = new Velberex.Windows.Forms.Controls.Metro.MetroLabel();
-        this.lvwCreateTheme_List = new Velberex.Windows.Forms.Metro.ListViewEx();
+        this.lvwCreateTheme_List = new Velberex.Windows.Forms.ListViewEx();
         this.lvwCreateTheme_List_Section = new System.Windows.Forms.ColumnHeader();
         this.imlCreateTheme = new System.Windows.Forms.ImageList(this.components);
         this.panel1 = new System.Windows.Forms.Panel();
         this.metroFooter = new Velberex.Windows.Forms.Controls.Metro.MetroFooter();
-        this.iconographyProvider = new Velberex.Windows.Forms.Metro.IconographyProvider(this.components);
-        this.toolTipEx = new Velberex.Windows.Forms.Metro.ToolTipEx(this.components);
+        this.iconographyProvider = new Velberex.Windows.Forms.IconographyProvider(this.components);
+        this.toolTipEx = new Velberex.Windows.Forms.ToolTipEx(this.components);
         this.tabMain.SuspendLayout();
         this.tabMain_Schemes.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.trkThemes_Brightness)).BeginInit();
@@ -146,10 +146,10 @@ partial class ThemeEditor
         this.separator2.ImageRefString = null;
         this.separator2.Location = new System.Drawing.Point(221, 18);
         this.separator2.Name = "separator2";
-        this.separator2.Orientation = Velberex.Windows.Forms.Metro.SeparatorOrientation.Vertical;
+        this.separator2.Orientation = Velberex.Windows.Forms.SeparatorOrientation.Vertical;
         this.separator2.SeparatorColor = System.Drawing.SystemColors.ActiveCaption;
         this.separator2.Size = new System.Drawing.Size(4, 17);
-        this.separator2.Style = Velberex.Windows.Forms.Metro.SeparatorStyle.Flat;
+        this.separator2.Style = Velberex.Windows.Forms.SeparatorStyle.Flat;
         this.separator2.TabIndex = 5;
         this.separator2.Text = null;
         this.separator2.TextDescription = null;
@@ -168,7 +168,7 @@ partial class ThemeEditor
         this.cmdThemes_Menu.Location = new System.Drawing.Point(754, 15);
         this.cmdThemes_Menu.Name = "cmdThemes_Menu";
         this.cmdThemes_Menu.Size = new System.Drawing.Size(78, 23);
-        this.cmdThemes_Menu.SplitSide = Velberex.Windows.Forms.Controls.Metro.SplitSide.Right;
+        this.cmdThemes_Menu.SplitSide = Velberex.Windows.Forms.SplitSide.Right;
         this.cmdThemes_Menu.TabIndex = 3;
         this.cmdThemes_Menu.Text = "&menu";
         this.toolTipEx.SetTTEXImage(this.cmdThemes_Menu, null);
@@ -249,7 +249,7 @@ partial class ThemeEditor
         this.toolTipEx.SetTTEXWatermarkImage(this.lvwThemes_List, null);
         this.lvwThemes_List.UseCompatibleStateImageBehavior = false;
         this.lvwThemes_List.View = System.Windows.Forms.View.LargeIcon;
-        this.lvwThemes_List.ItemDoubleClicked += new Velberex.Windows.Forms.Metro.ListViewEx.ItemDoubleClickedEventHandler(this.lvwThemes_List_ItemDoubleClicked);
+        this.lvwThemes_List.ItemDoubleClicked += new Velberex.Windows.Forms.ListViewEx.ItemDoubleClickedEventHandler(this.lvwThemes_List_ItemDoubleClicked);
         this.lvwThemes_List.SelectedIndexChanged += new System.EventHandler(this.lvwThemes_List_SelectedIndexChanged);
         // 
         // imlThemeThumbnails
@@ -461,7 +461,7 @@ partial class ThemeEditor
     private ImageList imlThemeThumbnails;
     private ListViewEx lvwCreateTheme_List;
     private ColumnHeader lvwCreateTheme_List_Section;
-    private Velberex.Windows.Forms.Metro.IconographyProvider iconographyProvider;
+    private Velberex.Windows.Forms.IconographyProvider iconographyProvider;
     private ImageList imlCreateTheme;
     private Panel panelCreateTheme_Information_Theme;
     private TextBox txtEditTheme_Information_Name;
@@ -477,7 +477,7 @@ partial class ThemeEditor
     private ContextMenuStrip ctxThemes_Menu;
     private ToolStripMenuItem ctxThemes_Menu_Import;
     private ToolStripMenuItem ctxThemes_Menu_Export;
-    private Velberex.Windows.Forms.Metro.Separator separator2;
+    private Velberex.Windows.Forms.Separator separator2;
     private System.Windows.Forms.TrackBar trkThemes_Brightness;
     private Velberex.Windows.Forms.Controls.Metro.MetroLinkLabel lnkThemes_InteractivePreview;
 }

@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
 using Velberex.Windows.Forms.Controls.Metro;
-using Velberex.Windows.Forms.Extensions;
 using Velberex.Windows.Forms.Metro.Renderers;
 using static Velberex.Win32.Constants;
 using Velberex.Windows.Forms.Metro.Themes;

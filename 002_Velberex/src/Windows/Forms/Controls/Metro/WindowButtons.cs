@@ -1,4 +1,3 @@
-using Velberex.Windows.Forms.Controls.Buttons.Base;
 using Velberex.Windows.Forms.Metro;
 using System;
 using System.Collections.Specialized;

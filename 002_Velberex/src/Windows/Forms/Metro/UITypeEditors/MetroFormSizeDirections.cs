@@ -389,4 +389,11 @@ namespace Velberex.Windows.Forms.Metro.UITypeEditors
             this.PerformLayout();
         }
     }
+
+    /// <summary>
+    /// The edges and corners a window may be sized from, as a set. (The WindowSizer's sequential
+    /// <see cref="Velberex.Windows.Forms.SizingDirection"/> names a single direction.)
+    /// </summary>
+    [Flags]
+    public enum SizingDirection { None = 0, Up = 1, UpRight = 2, Right = 4, DownRight = 8, Down = 16, DownLeft = 32, Left = 64, UpLeft = 128 }
 }

@@ -554,6 +554,17 @@ public class MetroCheckBox : CheckBox
 
             return;
         }
+
+        // Enabled: the theme's colours, or its deactivated ones while the form looks deactivated;
+        // the hint picks the hover and pressed shades of the box.
+        BaseMetroTheme theme = MetroDesignManager.Theme ?? MetroDesignManager.GetTheme(KnownMetroThemes.System);
+        ColorRange accent = UseDeactivatedStyle ? theme.DeactivatedAccent : theme.Accent;
+        activeTextColor = UseDeactivatedStyle ? theme.DeactivatedControlText.BackColor : theme.GetColor(this, _TextColorTheme);
+        activeTextDescriptionColor = UseDeactivatedStyle ? theme.DeactivatedSubtitleText.BackColor : theme.GetColor(this, _TextDescriptionColorTheme);
+        activeFocusColor = accent.Light4;
+        activeBorderPen = (hint == Hinting.MouseDown ? accent.Dark2 : hint == Hinting.MouseEnter ? accent.BackColor : Color.FromArgb(160, activeTextDescriptionColor)).ToPen();
+        activeFillBrush = CheckState != CheckState.Unchecked ? (hint == Hinting.MouseDown ? accent.Dark1 : accent.Light3).ToBrush() : hint == Hinting.MouseEnter ? Color.FromArgb(200, accent.Light7).ToBrush() : Brushes.Transparent;
+        Invalidate();
     }
 
     #region [Dispose and InitializeComponent]

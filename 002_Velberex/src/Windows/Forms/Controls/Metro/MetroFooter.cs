@@ -202,8 +202,6 @@ public class MetroFooter : UserControl
         // 
         // MetroFooter
         // 
-        AutoScaleDimensions = new SizeF(6F, 13F);
-        AutoScaleMode = AutoScaleMode.Font;
         Controls.Add(cmdOkay);
         Controls.Add(cmdCancel);
         Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);

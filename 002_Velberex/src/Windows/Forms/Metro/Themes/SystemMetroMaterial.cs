@@ -35,7 +35,9 @@ public class SystemMetroMaterial : BaseMetroTheme
         base.ThemeUnset();
         
         // Destroy before release so the window handle is gone before the wrapper lets go of it.
-        nativeListener?.DestroyHandle();
+        // Mono's X11 driver destroys only the windows of controls and throws for this one; the
+        // release below still lets go of it.
+        try { nativeListener?.DestroyHandle(); } catch (InvalidCastException) { }
         nativeListener?.ReleaseHandle();
     }
 

@@ -16,7 +16,8 @@ public class SystemMetroMaterialWindowListener : NativeWindow
 
     public SystemMetroMaterialWindowListener()
     {
-        CreateHandle(new CreateParams());
+        // A caption is given because Mono's X11 driver rejects a window whose title is null.
+        CreateHandle(new CreateParams { Caption = "" });
     }
 
     protected override void WndProc(ref Message m)

@@ -1,0 +1,33 @@
+using Velberex;
+using Velberex.Windows.Forms;
+using Velberex.Windows.Forms.Metro.Themes;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>
+/// The older Metro generation, as far as a program reaches it: Network Trigger draws with the system render style,
+/// so the first touch of <see cref="MetroDesignManager"/> (its welcome screen) sets the system theme.
+/// </summary>
+public class MetroTests
+{
+    [Fact]
+    public void MetroThemeCanBeReadUnderTheSystemRenderStyle() => Host.Run(Host.NewHome(), typeof(MetroTests), nameof(ReadTheme));
+
+    public static void ReadTheme()
+    {
+        var app = new WindowsFramework<TestPaths, TestSettings>();
+        app.Options.RenderStyle = RenderStyle.System;
+
+        // The static constructor reads the accent through the DWM stand-in and opens the listener window; neither
+        // may throw (a TypeInitializationException here would break every later touch).
+        BaseMetroTheme theme = MetroDesignManager.Theme;
+        Assert.NotNull(theme);
+        Assert.Equal(KnownMetroThemes.System, theme.KnownTheme);
+        Assert.NotEqual(Color.Empty, theme.Accent.BackColor);
+
+        // Leaving the system theme lets go of its listener window.
+        Assert.True(MetroDesignManager.SetTheme(KnownMetroThemes.Teal));
+        Assert.Equal(KnownMetroThemes.Teal, MetroDesignManager.Theme.KnownTheme);
+    }
+}

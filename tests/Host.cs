@@ -16,6 +16,42 @@ public static class Host
         return result is int code ? code : 0;
     }
 
+    /// <summary>
+    /// Calls <paramref name="action"/> with the first open form of type T once a message loop shows it, then closes the
+    /// form. A failure ends the program at once (exit code 1), as a modal loop would otherwise swallow it.
+    /// </summary>
+    public static void WhenOpen<T>(Action<T> action) where T : Form
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            if (Application.OpenForms.OfType<T>().FirstOrDefault() is not T form || !form.Visible) return;
+            timer.Stop();
+            try
+            {
+                action(form);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+                System.Environment.Exit(1);
+            }
+            form.Close();
+        };
+        timer.Start();
+    }
+
+    /// <summary>Lets the message loop run for a while, e.g. until a timer fires.</summary>
+    public static void Pump(int milliseconds)
+    {
+        var stopwatch = Stopwatch.StartNew();
+        while (stopwatch.ElapsedMilliseconds < milliseconds)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+    }
+
     /// <summary>A new, empty HOME folder.</summary>
     public static string NewHome()
     {
@@ -34,6 +70,8 @@ public static class Host
             RedirectStandardError = true
         };
         info.EnvironmentVariables["HOME"] = home;
+        // Mono keeps HKEY_LOCAL_MACHINE here: the program's machine registry stays inside the test's HOME.
+        info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(home, "machine-registry");
         info.EnvironmentVariables.Remove("XDG_CONFIG_HOME");
 
         using Process process = Process.Start(info)!;

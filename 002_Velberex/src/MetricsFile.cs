@@ -8,6 +8,7 @@ namespace Velberex;
 [System.Text.Json.Serialization.JsonPolymorphic(TypeDiscriminatorPropertyName = "Metric", UnknownDerivedTypeHandling = System.Text.Json.Serialization.JsonUnknownDerivedTypeHandling.FallBackToNearestAncestor)]
 [System.Text.Json.Serialization.JsonDerivedType(typeof(MaterialFormMetrics), nameof(MaterialFormMetrics))]
 [System.Text.Json.Serialization.JsonDerivedType(typeof(VerticalTabControlMetrics), nameof(VerticalTabControlMetrics))]
+[System.Text.Json.Serialization.JsonDerivedType(typeof(SplitContainerExMetrics), nameof(SplitContainerExMetrics))]
 public class Metric
 {
 }

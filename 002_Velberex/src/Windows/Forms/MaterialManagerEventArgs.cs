@@ -91,10 +91,11 @@ public class ApplyMetricsEventArgs : EventArgs
     /// <typeparam name="T">The type of the custom object.</typeparam>
     /// <returns>The value of the key, or the default value if no key match was found.</returns>
     public T? GetCustomValue<T>(string key, T defaultValue = default!) {
-        // Every stored value must be a JsonNode; any other object throws InvalidCastException. A
-        // null stored value yields default(T), not defaultValue.
+        // Values read from Metrics.json are JsonNodes; values stored earlier in this session are the
+        // objects themselves and are converted through JSON the same way. A null stored value
+        // yields default(T), not defaultValue.
         if(this.Custom.TryGetValue(key, out object? value)) {
-            return JsonSerializer.Deserialize<T>((JsonNode)value);
+            return JsonSerializer.Deserialize<T>(value as JsonNode ?? JsonSerializer.SerializeToNode(value));
         }
 
         return defaultValue;

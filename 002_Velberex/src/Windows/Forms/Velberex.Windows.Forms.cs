@@ -24,7 +24,7 @@ public class WindowsFramework<PathsType, SettingsType> : Framework<PathsType, Se
     /// <summary>
     /// Gets this Application's documentation helper.
     /// </summary>
-    public Documentation Documentation { get; } = new Documentation();
+    public Framework.Documentation.Documentation Documentation { get; } = new();
 
     /// <summary>
     /// Gets the manager for windows Form objects.

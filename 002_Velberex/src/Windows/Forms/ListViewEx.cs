@@ -695,6 +695,28 @@ public class ListViewEx : ListView
 	#endregion
 
 	#region Overrides
+	/// <summary>
+	/// With OwnerDraw set and no DrawColumnHeader, DrawItem or DrawSubItem handler, the list draws
+	/// itself the default way, so its items stay visible.
+	/// </summary>
+	protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
+	{
+		e.DrawDefault = true;
+		base.OnDrawColumnHeader(e);
+	}
+
+	protected override void OnDrawItem(DrawListViewItemEventArgs e)
+	{
+		e.DrawDefault = true;
+		base.OnDrawItem(e);
+	}
+
+	protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
+	{
+		e.DrawDefault = true;
+		base.OnDrawSubItem(e);
+	}
+
 	protected override void OnKeyDown(KeyEventArgs e)
 	{
 		base.OnKeyDown(e);

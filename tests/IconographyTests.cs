@@ -1,6 +1,7 @@
 using System.Drawing.Imaging;
 using System.IO;
 using Velberex;
+using Velberex.Windows.Forms;
 using Xunit;
 
 namespace Tests;
@@ -88,6 +89,26 @@ public class IconographyTests
         // Effects come back in the layer's own order and form.
         Assert.Equal("512;Information:C0,O.1", CompositeImage.Parse("512;Information:O0.1,C0").ToString());
         Assert.Equal("48;PciCard", ((ImageRef)"PciCard").Resize(48).ToString());
+    }
+
+    /// <summary>Opens the iconography editor on a notation, lets it fill its lists, and prints what it hands back.</summary>
+    public static void OpenEditor(string notation)
+    {
+        using var editor = new CompositeImageEditorForm(notation);
+        editor.Show();
+        for (var wait = Stopwatch.StartNew(); wait.ElapsedMilliseconds < 2000; Thread.Sleep(10))
+            Application.DoEvents();
+        Console.WriteLine(editor.Result);
+        Console.WriteLine(editor.ResultWithoutSize);
+        editor.Close();
+    }
+
+    [Fact]
+    public void EditorHandsTheNotationBack()
+    {
+        string[] lines = Host.Run(Host.NewHome(), typeof(IconographyTests), nameof(OpenEditor), "48;PciCard:O.5;Flash:X50,Y50,S50").Trim().Split('\n');
+        Assert.Equal("48;PciCard:O.5;Flash:X50,Y50,S50", lines[0].Trim());
+        Assert.Equal("PciCard:O.5;Flash:X50,Y50,S50", lines[1].Trim());
     }
 
     [Fact]

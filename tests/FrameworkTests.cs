@@ -70,6 +70,29 @@ public class FrameworkTests
     public void AboutBoxShowsTheEdition()
         => Assert.Contains("Enterprise Edition", Host.Run(Host.NewHome(), typeof(FrameworkTests), nameof(ShowAbout)));
 
+    public static void MessageFromASecondCopy()
+    {
+        var app = new WindowsFramework<TestPaths, TestSettings>();
+        app.Channels.Enabled = true;
+        app.Initialize();
+        RunWindow(app, form =>
+        {
+            app.Commands.AddCommand("Test.Ping", () =>
+            {
+                Console.WriteLine("Ping on the window's thread: " + !form.InvokeRequired);
+                return Commands.CommandResult.Successful;
+            });
+            // What a second copy of the program does when it finds this one running.
+            Console.WriteLine(new Channels { Framework = app }.WriteFrameworkMessage("Test.Ping"));
+            Host.Pump(1000);
+        });
+    }
+
+    [Fact]
+    public void MessageFromASecondCopyRunsItsCommandOnTheWindowsThread()
+        => Assert.Equal(new[] { "True", "Ping on the window's thread: True" },
+            Host.Run(Host.NewHome(), typeof(FrameworkTests), nameof(MessageFromASecondCopy)).Trim().Split('\n').Select(l => l.Trim()));
+
     public static void SafeModeAtLaunch()
     {
         Host.WhenOpen<SafeModeForm>(form => Console.WriteLine("SafeModeForm: " + form.Text));

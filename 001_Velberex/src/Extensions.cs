@@ -79,6 +79,13 @@ public static class StringExtensions
     /// <summary>Whether the string is null or empty.</summary>
     public static bool NotPopulated([NotNullWhen(false)] this string? value) => string.IsNullOrEmpty(value);
 
+    /// <summary>The text, or null when it is empty.</summary>
+    public static string? NullIfEmpty(this string? value) => string.IsNullOrEmpty(value) ? null : value;
+
+    /// <summary>Replaces every occurrence of each of <paramref name="oldValues"/> with <paramref name="newValue"/>, in order.</summary>
+    public static string Replace(this string value, string newValue, string[] oldValues)
+        => oldValues.Aggregate(value, (text, oldValue) => text.Replace(oldValue, newValue));
+
     /// <summary>The string, or <paramref name="fallback"/> when it is null or empty.</summary>
     public static string IfNotPopulated(this string? value, string fallback) => string.IsNullOrEmpty(value) ? fallback : value!;
 
@@ -156,6 +163,9 @@ public static class NumberExtensions
 
     /// <summary>Whether the value is set, that is, not zero (its default).</summary>
     public static bool Populated(this decimal value) => value != 0;
+
+    /// <summary><paramref name="singular"/> for a count of one, else <paramref name="plural"/>.</summary>
+    public static string ToPlural(this int count, string singular, string plural) => count == 1 ? singular : plural;
 }
 
 /// <summary>
@@ -192,6 +202,69 @@ public static class CollectionExtensions
 }
 
 /// <summary>
+/// Extension methods for lists; they can also be called statically.
+/// </summary>
+public static class ListExtensions
+{
+    /// <summary>Removes the items beyond the first <paramref name="maxCount"/>; returns how many were removed.</summary>
+    public static int Prune<T>(this IList<T> items, int maxCount)
+    {
+        int removed = 0;
+        for (; items.Count > Math.Max(maxCount, 0); removed++)
+            items.RemoveAt(items.Count - 1);
+        return removed;
+    }
+}
+
+/// <summary>
+/// Extension methods for processes.
+/// </summary>
+public static class ProcessExtensions
+{
+    /// <summary>Ends the process and, with <paramref name="entireProcessTree"/>, the processes it started (theirs first).</summary>
+    public static void Kill(this Process process, bool entireProcessTree)
+    {
+        if (entireProcessTree)
+        {
+            foreach (Process child in Process.GetProcesses().Where(p => ParentId(p) == process.Id))
+            {
+                try { child.Kill(true); }
+                catch (InvalidOperationException) { } // it has ended meanwhile
+            }
+        }
+        process.Kill();
+    }
+
+    /// <summary>Waits, without blocking the caller, until the process has ended.</summary>
+    public static Task WaitForExitAsync(this Process process) => Task.Run(process.WaitForExit);
+
+    /// <summary>The ID of the process that started <paramref name="process"/>, or -1 when it can't be read.</summary>
+    private static int ParentId(Process process)
+    {
+        try
+        {
+            string stat = $"/proc/{process.Id}/stat";
+            if (File.Exists(stat))
+            {
+                // "pid (name) state ppid …"; the name may hold spaces and brackets, so read after its last ')'.
+                string text = File.ReadAllText(stat);
+                return int.Parse(text.Substring(text.LastIndexOf(')') + 2).Split(' ')[1]);
+            }
+            // PROCESS_BASIC_INFORMATION is six pointer-sized fields; the last is the parent's ID.
+            var info = new IntPtr[6];
+            return NtQueryInformationProcess(process.Handle, 0, info, IntPtr.Size * info.Length, out _) == 0 ? info[5].ToInt32() : -1;
+        }
+        catch (Exception) // the process has ended or may not be opened
+        {
+            return -1;
+        }
+    }
+
+    [System.Runtime.InteropServices.DllImport("ntdll.dll")]
+    private static extern int NtQueryInformationProcess(IntPtr process, int informationClass, IntPtr[] information, int length, out int returnLength);
+}
+
+/// <summary>
 /// Extension methods for objects, values and exceptions.
 /// </summary>
 public static class ObjectExtensions
@@ -204,6 +277,9 @@ public static class ObjectExtensions
     public static string? ToReadableDate(this DateTime value) => value.ToString("d MMMM yyyy", CultureInfo.CurrentCulture);
 
     public static bool Populated([NotNullWhen(true)] this Version? version) => version != null;
+
+    /// <summary>Whether there is a file reference and it names a file.</summary>
+    public static bool Populated([NotNullWhen(true)] this FileRef? file) => file?.Populated() == true;
 
     /// <summary>The version without its trailing zero parts, keeping at least major.minor: 1.2.0.0 gives "1.2".</summary>
     public static string? TrimZeroes(this Version? version)
@@ -354,6 +430,9 @@ public static class ColorExtensions
 
     /// <summary>Step <paramref name="index"/> of <paramref name="steps"/> from <paramref name="from"/> to <paramref name="to"/>.</summary>
     public static Color Lerp(this Color from, Color to, int index, int steps) => Lerp(from, to, steps <= 0 ? 1f : (float)index / steps);
+
+    /// <summary>The red, green and blue values, e.g. "255, 128, 0".</summary>
+    public static string ToRgbString(this Color color) => $"{color.R}, {color.G}, {color.B}";
 
     /// <summary>The colour's ARGB value as a new, unnamed colour.</summary>
     public static Color Copy(this Color color) => Color.FromArgb(color.ToArgb());

@@ -17,6 +17,14 @@ namespace Velberex
         }
 
         /// <summary>
+        /// Whether the item exists and sits in a list that is available.
+        /// </summary>
+        public static bool IsAvailable([NotNullWhen(true)] this ListViewItem? item)
+        {
+            return item != null && item.ListView.IsAvailable();
+        }
+
+        /// <summary>
         /// The innermost visible control at a point of the control's client area, or null when the point is outside it.
         /// </summary>
         public static Control? GetControlAtPoint(this Control control, Point point)

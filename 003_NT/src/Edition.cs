@@ -6,7 +6,6 @@ using Velberex.Windows.Forms;
 using NT.Settings;
 
 using static NT.Program;
-using static NT.Common;
 using static NT.Common.Forms;
 
 namespace NT {

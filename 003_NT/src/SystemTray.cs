@@ -1,5 +1,7 @@
 using System;
 
+using Velberex;
+
 using static NT.Program;
 using static NT.Common.Forms;
 

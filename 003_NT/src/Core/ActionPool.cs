@@ -6,7 +6,6 @@ using NT.Core.Events;
 using NT.Settings;
 using System;
 using System.Collections.Generic;
-using Velberex.Interfaces;
 
 namespace NT.Core
 {
@@ -73,7 +72,7 @@ namespace NT.Core
             List<BaseEvent> events = Program.App.Settings.Events.List;
             foreach (BaseEvent baseEvent in events)
             {
-                BaseAction[] eventActions = baseEvent.Config.Actions;
+                var eventActions = baseEvent.Config.Actions;
                 foreach (BaseAction baseAction in eventActions)
                 {
                     // Not every action carries settings.

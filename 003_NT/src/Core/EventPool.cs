@@ -3,11 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using NT.Core.Events;
-using NT.Common.Forms;
+using static NT.Common.Forms;
 using NT.Common;
 using NT.Core.Actions;
 using NT.Core.Network;
-using Velberex.Interfaces;
 
 namespace NT.Core
 {
@@ -198,12 +197,12 @@ namespace NT.Core
             if (Program.App.Settings.Advanced.PlaySounds && baseEvent.Config.SoundForTriggered.Populated())
             {
                 // The sound is awaited, so actions begin only after it finishes.
-                await Sounds.Play(soundType: baseEvent.Config.SoundForTriggered);
+                await Sounds.Play(baseEvent.Config.SoundForTriggered);
             } 
 
             // Execute Associated Actions
 
-            for (int i = 0; i < baseEvent.Config.Actions.Length; i++)
+            for (int i = 0; i < baseEvent.Config.Actions.Count; i++)
             {
                 BaseAction action = (BaseAction)baseEvent.Config.Actions[i];
                 if (!action.Config.Enabled)

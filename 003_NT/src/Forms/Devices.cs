@@ -1,6 +1,5 @@
 using Velberex;
 using Velberex.Windows.Forms;
-using Velberex.Windows.Forms.Extensions;
 using NT.Common;
 using NT.Core;
 using NT.Settings;

@@ -124,7 +124,7 @@ namespace NT.Forms
 
       try
       {
-        wakePacket.SendWake(1, WakeOptions.MacId);
+        wakePacket.SendWake(1, WakeListener.Target(wakePacket, WakeOptions.MacId));
       }
       catch (Exception ex)
       {
@@ -173,7 +173,7 @@ namespace NT.Forms
       var ntm = sender as ToolStripMenuItemEx;
 
       WakePacket wakePacket = new WakePacket(ntm.ShortcutKeyDisplayString);
-      wakePacket.SendWake(1, WakeOptions.MacId);
+      wakePacket.SendWake(1, WakeListener.Target(wakePacket, WakeOptions.MacId));
     }
 
     private void tbrMain_SendPingEvent_Device_Click(object sender, EventArgs e)
@@ -184,7 +184,7 @@ namespace NT.Forms
       var ntm = sender as ToolStripMenuItemEx;
 
       WakePacket wakePacket = new WakePacket(ntm.ShortcutKeyDisplayString);
-      wakePacket.SendWake(1, WakeOptions.MacId);
+      wakePacket.SendWake(1, WakeListener.Target(wakePacket, WakeOptions.MacId));
     }
     #endregion
 

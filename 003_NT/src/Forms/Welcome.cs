@@ -1,6 +1,7 @@
+using Velberex;
 using Velberex.Windows.Forms;
 using NT.Common;
-using NT.Common.Forms;
+using static NT.Common.Forms;
 using System;
 using System.Windows.Forms;
 

@@ -84,6 +84,13 @@ namespace NT.Settings {
 		[Description("Determines whether wake packets need to be compliant with the official internet specification in order to be considered for matching Events. Default: True")]
 		public Boolean WakePacketCorrectlyFormed { get; set; } = true;
 
+		/// <summary>Gets or sets the address that the wake packets this application sends go to.</summary>
+		[Browsable(true)]
+		[DefaultValue("255.255.255.255")]
+		[Category("Network: Wake Event")]
+		[Description("The address to send wake packets to (Wake Device actions, Test Wake and the Event Monitor); 255.255.255.255 broadcasts them to the network. Default: 255.255.255.255")]
+		public String WakeSendIp { get; set; } = "255.255.255.255";
+
 		/// <summary>Gets or sets whether sound effects should be heard when defined in certain user options.</summary>
 		[Browsable(true)]
 		[DefaultValue(true)]

@@ -7,7 +7,6 @@ using Velberex;
 using NT.Core;
 using NT.Core.Network;
 
-using static NT.Common;
 
 namespace NT.Settings {
 	/// <summary>Contains the settings that deal with the apps surface user interface.</summary>

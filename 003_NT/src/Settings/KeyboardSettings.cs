@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using Velberex;
 
-using static NT.Common;
 
 namespace NT.Settings {
 	/// <summary>Pertains to the user settings for the apps keyboard shortcuts.</summary>

@@ -6,7 +6,6 @@ using Velberex;
 using NT.Core;
 using NT.Core.Network;
 
-using static NT.Common;
 
 namespace NT.Settings {
 	/// <summary>Stores session data that lasts across application re-starts.</summary>

@@ -2,7 +2,6 @@ using System;
 
 using Velberex;
 
-using static NT.Common;
 using System.ComponentModel;
 
 namespace NT.Settings {

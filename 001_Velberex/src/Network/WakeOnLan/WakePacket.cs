@@ -87,7 +87,7 @@ namespace Velberex.Network.WakeOnLan
 		public WakePacket() { }
 
 		[MemberNotNullWhen(true, nameof(MacId), nameof(MacIdCleaned), nameof(MacIdBytes))]
-		public (bool, string?) IsValid(WakeOptions? options = WakeOptions.DoNotFragment)
+		public (bool valid, string? errorMessage) IsValid(WakeOptions? options = WakeOptions.DoNotFragment)
 		{
 			// The default argument is DoNotFragment, so the Options property is used only when
 			// null is passed in explicitly.
@@ -119,7 +119,7 @@ namespace Velberex.Network.WakeOnLan
 		/// Builds and sends the magic packet totalSends times, returning false with a message for
 		/// invalid settings or socket errors.
 		/// </summary>
-		public (bool, string?) SendWake(
+		public (bool isValid, string? errorMessage) SendWake(
 			int totalSends = 1,
 			WakeOptions? options = WakeOptions.DoNotFragment)
 		{

@@ -217,7 +217,7 @@ public static class ControlHelper
 	/// Selects and focuses the item, scrolling it into view when <paramref name="ensureVisible"/> is set. Other selected
 	/// items stay selected.
 	/// </summary>
-	public static void Select(this ListViewItem item, bool ensureVisible)
+	public static void Select(this ListViewItem item, bool ensureVisible = false)
 	{
 		item.Selected = true;
 		item.Focused = true;

@@ -60,9 +60,9 @@ public partial class AppActionEditor : BaseSettingsEditor
         {
             var blank16x16 = IconographyCache.GetBlankImage(16, 16);
 
-            cboAction.Items.Add("None", data: NetworkTriggerAction.NoAction, image: blank16x16, showActualImage: true, groupSortOrderIndex: 2);
+            cboAction.Items.Add("None", null, null, NetworkTriggerAction.NoAction, blank16x16, true, 2);
 
-            cboAction.Items.Add("Exit the application", data: NetworkTriggerAction.ExitApplication, image: IconographyCache.GetImage("DoorExit", 16, 16), showActualImage: true, groupSortOrderIndex: 2);
+            cboAction.Items.Add("Exit the application", null, null, NetworkTriggerAction.ExitApplication, IconographyCache.GetImage("DoorExit", 16, 16), true, 2);
             cboAction.Items.Add(new ComboBoxExItemSeparator("Main Window"));
             cboAction.Items.Add("Minimise to the system tray", null, null, NetworkTriggerAction.HideMainWindow, blank16x16, true, 2);
             cboAction.Items.Add("Minimise to task bar", null, null, NetworkTriggerAction.MinimiseMainWindow, blank16x16, true, 2);

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using Guid = System.Guid;
-using Identifier = NT.Common.Identifier;
 
 namespace NT.Core.Actions;
 

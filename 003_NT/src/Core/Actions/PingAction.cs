@@ -3,6 +3,7 @@ using System.Net.NetworkInformation;
 using Velberex;
 using NT.Core.Events;
 using NT.Core.Network;
+using NT.Forms.Editors;
 
 namespace NT.Core.Actions;
 
@@ -34,7 +35,7 @@ public class PingAction : BaseAction
 	/// Reports failure whenever the ping cannot even be attempted; once a send is attempted, the
 	/// result is never set true, so callers always receive (false, null) in that case.
 	/// </summary>
-	public override async Task<(bool success, string? error)> Execute(BaseActionData data)
+	public override async Task<(bool, string?)> Execute(BaseActionData data)
 	{
 		if (settings == null)
 			return (false, "Settings object appears to be null.");

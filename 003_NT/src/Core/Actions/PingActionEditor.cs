@@ -4,7 +4,6 @@ using System.Net.NetworkInformation;
 using Velberex;
 using Velberex.Windows.Forms;
 using NT.Core.Events;
-using NT.Forms.Actions;
 using NT.Forms.Editors;
 
 namespace NT.Core.Actions;

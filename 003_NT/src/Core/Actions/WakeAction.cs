@@ -5,7 +5,6 @@ using NT.Core.Events;
 using NT.Core.Network;
 using System;
 using System.Threading.Tasks;
-using Velberex.Extensions;
 using Velberex.Windows;
 
 namespace NT.Core.Actions
@@ -66,7 +65,7 @@ namespace NT.Core.Actions
             set => settings = (WakeActionSettings)value;
         }
 
-        public override async Task<(bool success, string errMessage)> Execute(BaseActionData data)
+        public override async Task<(bool, string?)> Execute(BaseActionData data)
         {
             // Reads the field, not the property, so an action whose settings were never created or
             // set fails instead of running with defaults.
@@ -132,7 +131,7 @@ namespace NT.Core.Actions
                 try
                 {
                     // Sends a single packet.
-                    wp.SendWake(1, WakeOptions.AllowNoChecksum);
+                    wp.SendWake(1, WakeListener.Target(wp, WakeOptions.AllowNoChecksum));
                 }
                 catch (Exception e)
                 {

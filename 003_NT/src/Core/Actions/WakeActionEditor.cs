@@ -69,7 +69,7 @@ public class WakeActionEditor : NT.Forms.Editors.BaseSettingsEditor {
 
         // The "Match all MAC IDs" item has no Tag, so device is null here and the MAC field is
         // cleared.
-        var device = (NT.Core.Actions.Device)menu.Tag;
+        var device = (NT.Core.Device)menu.Tag;
         // Setting the text raises txtMacId_TextChanged, which stores the picked address in the
         // settings.
         txtMacId.Text = device?.MacId ?? "";
@@ -121,7 +121,7 @@ public class WakeActionEditor : NT.Forms.Editors.BaseSettingsEditor {
             return false;
         }
         // A test sends one packet, whatever send count is set.
-        var newvalid = wake.SendWake(1, Velberex.Network.WakeOnLan.WakeOptions.SKIP_LOCAL_CHECK);
+        var newvalid = wake.SendWake(1, NT.Core.Network.WakeListener.Target(wake, Velberex.Network.WakeOnLan.WakeOptions.SKIP_LOCAL_CHECK));
         if (!newvalid.isValid) {
             Alerts.Exclamation("There was an error attempting to send the wake event.\r\n\r\n    Error: " + newvalid.errorMessage);
         }

@@ -48,7 +48,7 @@ public abstract class BaseEvent
     /// <summary>
     /// Prepares to wait for the desired event.
     /// </summary>
-    public abstract Task StartWaitingForEvent();
+    public abstract Task<bool> StartWaitingForEvent();
 
     /// <summary>
     /// Stops waiting for the desired event.

@@ -194,7 +194,7 @@ namespace NT.Core.Events
 			{
 				// Mismatches go to the application log rather than the event history, so unrelated
 				// packets on the network do not fill the history.
-				Velberex.Windows.Forms.WindowsFramework.Instance.Log.Write($"{base.Name ?? "-"} WakeEvent got magic packet but it doesn't match, ignoring. Event Mac ID: {this.settings.MacIdCleaned ?? "-"}, Packet Mac ID: {e.WakePacket.MacIdCleaned ?? "-"}");
+				Velberex.Windows.Forms.WindowsFramework.Instance.Log.Write($"{this.Name ?? "-"} WakeEvent got magic packet but it doesn't match, ignoring. Event Mac ID: {this.settings.MacIdCleaned ?? "-"}, Packet Mac ID: {e.WakePacket.MacIdCleaned ?? "-"}");
 				return;
 			}
 

@@ -158,17 +158,20 @@ internal class PingListener
             Program.App.Log.Write($"There was an error binding to the '{Program.App.Settings.Advanced.PingLocalEndPointIp}' IP address; {ex.Message}", LogSeverity.Error);
             return;
         }
-        // Then set the IOControl:
-        try
+        // Then set the IOControl (Windows only; elsewhere a raw ICMP socket receives the host's ICMP traffic without it):
+        if (Environment.OSVersion.Platform == PlatformID.Win32NT)
         {
-            // ReceiveAll with a value of 1 switches the interface into receive-all mode so that
-            // ICMP traffic addressed to this host is delivered to the raw socket.
-            Socket.IOControl(IOControlCode.ReceiveAll, [0x01, 0x00, 0x00, 0x00], [0x01, 0x00, 0x00, 0x00]);
-        }
-        catch (Exception ex)
-        {
-            Program.App.Log.Write($"There was an error setting the IOControl for the '{Program.App.Settings.Advanced.PingLocalEndPointIp}' IP address; {ex.Message}", LogSeverity.Error);
-            return;
+            try
+            {
+                // ReceiveAll with a value of 1 switches the interface into receive-all mode so that
+                // ICMP traffic addressed to this host is delivered to the raw socket.
+                Socket.IOControl(IOControlCode.ReceiveAll, [0x01, 0x00, 0x00, 0x00], [0x01, 0x00, 0x00, 0x00]);
+            }
+            catch (Exception ex)
+            {
+                Program.App.Log.Write($"There was an error setting the IOControl for the '{Program.App.Settings.Advanced.PingLocalEndPointIp}' IP address; {ex.Message}", LogSeverity.Error);
+                return;
+            }
         }
         // Then, create a second endpoint object that is built using the ping port and any IP address that's available:
         EndPoint anyEndPoint;
@@ -291,9 +294,8 @@ internal class PingListener
             return;
         }
 
-        // If the handle of the SafeHandle instance is invalid, sets the value of the IsInvalid property to true.
-        // Otherwise, sets the value of the IsInvalid property to false.
-        if (ssd.Socket.SafeHandle.IsInvalid)
+        // A closed socket's handle is invalid: zero or minus one.
+        if (ssd.Socket.Handle == IntPtr.Zero || ssd.Socket.Handle == new IntPtr(-1))
         {
             IsListening = false;
             return;
@@ -327,7 +329,7 @@ internal class PingListener
         Common.Forms.AddMonitorEvent("Received ping.", EventType.Ping, endPoint?.ToString(), pingData, pingData.Size);
 
         bool weSendIt = true;
-        if (Program.App.Settings.Events.IgnoreOwnWakeActions)
+        if (Program.App.Settings.Events.IgnoreOwnPingActions)
         {
             lock (IgnoredPingIps)
             {

@@ -39,6 +39,22 @@ internal static class WakeListener
 
     #endregion Internal Fields
 
+    /// <summary>
+    /// Points a packet to be sent at Advanced.WakeSendIp unless that is the broadcast address; returns the options to
+    /// send it with. Text that is no address leaves Ip empty, so the packet fails validation and isn't sent.
+    /// </summary>
+    internal static WakeOptions Target(WakePacket packet, WakeOptions options)
+    {
+        string target = Program.App.Settings.Advanced.WakeSendIp;
+        if (target == IPAddress.Broadcast.ToString())
+        {
+            return options;
+        }
+
+        packet.Ip = IPAddress.TryParse(target, out IPAddress ip) ? ip : null;
+        return options | WakeOptions.WakeViaDirectMessage;
+    }
+
     public delegate void WakeListenerEventHandler(object sender, WakeListenerEventArgs e);
 
     #region Public Events
@@ -239,7 +255,7 @@ internal static class WakeListener
             Program.App.Log.Write($"Received wake data [{packetSize}]: '{payload}'");
         }
 
-        (WakePacket packet, string errors) = Utility.DecodePacket(wakeReadBuffer, packetSize, ":", (IPEndPoint)endPoint, Program.App.Settings.Advanced.WakePacketCorrectlyFormed);
+        (WakePacket packet, string errors) = Velberex.Network.WakeOnLan.Utility.DecodePacket(wakeReadBuffer, packetSize, ":", (IPEndPoint)endPoint, Program.App.Settings.Advanced.WakePacketCorrectlyFormed);
 
         Common.Forms.AddMonitorEvent($"Received data: {payload ?? "- none -"}", EventType.Wake, endPoint?.ToString(), packet, packetSize);
 

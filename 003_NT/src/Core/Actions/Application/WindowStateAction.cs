@@ -1,7 +1,6 @@
 using NT.Core.Events;
 using NT.Forms.Editors;
 using Velberex;
-using Velberex.Validation;
 using Velberex.Win32;
 using static Velberex.Win32.Constants;
 using System;
@@ -126,7 +125,7 @@ namespace NT.Core.Actions.Application
 		/// Executes the action.
 		/// </summary>
 		/// <param name="data">Optional data provided by the event class.</param>
-		public override async Task<(bool Success, string? ErrorMessage)> Execute(BaseActionData data)
+		public override async Task<(bool, string?)> Execute(BaseActionData data)
 		{
 			// Checks the backing field, so settings never read through the property count as
 			// missing.

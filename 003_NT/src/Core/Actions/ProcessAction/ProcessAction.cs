@@ -1,7 +1,6 @@
 using NT.Core.Events;
 using NT.Forms.Editors;
 using Velberex;
-using Velberex.Validation;
 using Microsoft.Win32;
 using System;
 using System.ComponentModel;
@@ -125,7 +124,7 @@ namespace NT.Core.Actions.ProcessAction
 		/// Executes the action.
 		/// </summary>
 		/// <param name="data">Optional data provided by the event class.</param>
-		public override async Task<(bool Success, string? ErrorMessage)> Execute(BaseActionData data)
+		public override async Task<(bool, string?)> Execute(BaseActionData data)
 		{
 			// Execute reads the backing field, not the Settings property, so an action whose
 			// settings were never read or assigned fails here instead of running with fresh

@@ -135,13 +135,13 @@ public static class Json
         return result;
     }
 
-    private static void ApplyMembers(JsonTypeInfo info)
+    internal static void ApplyMembers(JsonTypeInfo info)
     {
         if (info.Kind != JsonTypeInfoKind.Object) return;
 
         foreach (JsonPropertyInfo property in info.Properties.ToList())
         {
-            if (property.AttributeProvider?.IsDefined(typeof(IgnoreAttribute), true) == true)
+            if (property.AttributeProvider is MemberInfo member && Attribute.IsDefined(member, typeof(IgnoreAttribute), true)) // overrides included
                 info.Properties.Remove(property);
             else if (property.Set == null && property.AttributeProvider is PropertyInfo { CanWrite: true } reflected)
                 property.Set = (target, value) => reflected.SetValue(target, value);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using System.Text.Json.Serialization.Metadata;
 namespace Velberex;
 /// <summary>A base class that implements compatibility with the <see cref="Json"/> class and conversion of the given module into JSON.</summary>
 [JsonPolymorphic]
@@ -107,10 +108,12 @@ public class SerializableObject
         try
         {
             // This path uses System.Text.Json with its own options, not the Json class or
-            // GetJsonParameters, so the two Force flags have no effect on files written here.
+            // GetJsonParameters, so the two Force flags have no effect on files written here;
+            // members marked Ignore are left out as the Json class leaves them out.
             JsonSerializerOptions option = new()
             {
                 WriteIndented = !optimized,
+                TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { Json.ApplyMembers } },
                 Converters =
                 {
                     new Serialization.JsonConverters.ColorJsonConverter()
@@ -236,6 +239,7 @@ public class SerializableObject
                 WriteIndented               = true,
                 DefaultIgnoreCondition      = JsonIgnoreCondition.WhenWritingDefault,
                 UnknownTypeHandling         = JsonUnknownTypeHandling.JsonNode,
+                TypeInfoResolver            = new DefaultJsonTypeInfoResolver { Modifiers = { Json.ApplyMembers } },
                 Converters =
                 {
                     new Serialization.JsonConverters.ColorJsonConverter()

@@ -853,7 +853,7 @@ public partial class Main : MaterialForm
 		{
 			return;
 		}
-		using (this.lvwActions.EditingLock())
+		using (this.lvwActions.EditingLock(true))
 		{
 			// Add each base action to the ListView.
 			foreach (BaseAction baseAction in this.SelectedEvent.Config.Actions)
@@ -884,7 +884,7 @@ public partial class Main : MaterialForm
 	}
 	private void PopulateEventHistoryItems(BaseEvent baseEvent)
 	{
-		using (this.lvwEvent_History_List.EditingLock())
+		using (this.lvwEvent_History_List.EditingLock(true))
 		{
 			foreach (HistoryItem item in baseEvent.History)
 			{

@@ -12,6 +12,9 @@ namespace NT.Core.Actions;
 
 /// <summary>Provides functionality for the Actions system.</summary>
 [DebuggerDisplay("Action: {Name} ({Guid})")]
+[JsonDerivedType(typeof(AppAction), nameof(AppAction)), JsonDerivedType(typeof(Application.WindowStateAction), nameof(Application.WindowStateAction))]
+[JsonDerivedType(typeof(ProcessAction.ProcessAction), nameof(ProcessAction.ProcessAction)), JsonDerivedType(typeof(WakeAction), nameof(WakeAction))]
+[JsonDerivedType(typeof(PingAction), nameof(PingAction)), JsonDerivedType(typeof(SystemPowerAction), nameof(SystemPowerAction))]
 public abstract class BaseAction
 {
     #region Properties

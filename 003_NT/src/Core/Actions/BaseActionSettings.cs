@@ -3,6 +3,9 @@ using Velberex;
 namespace NT.Core.Actions;
 
 /// <summary>Provides settings for BaseAction objects.</summary>
+[JsonDerivedType(typeof(AppActionSettings), nameof(AppActionSettings)), JsonDerivedType(typeof(Application.WindowStateActionSettings), nameof(Application.WindowStateActionSettings))]
+[JsonDerivedType(typeof(ProcessActionSettings), nameof(ProcessActionSettings)), JsonDerivedType(typeof(WakeActionSettings), nameof(WakeActionSettings))]
+[JsonDerivedType(typeof(PingActionSettings), nameof(PingActionSettings)), JsonDerivedType(typeof(SystemPowerActionSettings), nameof(SystemPowerActionSettings))]
 public class BaseActionSettings
 {
     #region Constructor(s)

@@ -57,7 +57,8 @@ public class BaseEventConfig {
             // Without a parent, only the field is stored, so nothing starts or stops waiting.
             if (parent != null) {
                 if (enabled) {
-                    parent.StartWaitingForEvent();
+                    // Through the pool, so an event that was off at start also gets its actions run.
+                    NT.Core.EventPool.WaitForEvent(parent);
                 } else {
                     parent.StopWaitingForEvent();
                 }

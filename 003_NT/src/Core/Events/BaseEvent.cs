@@ -16,6 +16,7 @@ namespace NT.Core.Events;
 /// and this class keeps a size-capped history and raises OnEventTriggered.
 /// </summary>
 [DebuggerDisplay("Event: {Name}")]
+[JsonDerivedType(typeof(WakeEvent), nameof(WakeEvent)), JsonDerivedType(typeof(PingEvent), nameof(PingEvent))]
 public abstract class BaseEvent
 {
     #region Public Delegates
@@ -92,7 +93,7 @@ public abstract class BaseEvent
     [Ignore]
     public abstract string Description { get; }
 
-    public abstract object Settings { get; set; }
+    public abstract BaseEventSettings Settings { get; set; }
 
     #endregion Public Properties
 
@@ -214,6 +215,7 @@ public class EventTriggeredArgs(BaseEvent baseEvent, EventArgs eventArgs) : Even
     #endregion Public Properties
 }
 
+[JsonDerivedType(typeof(WakeEventSettings), nameof(WakeEventSettings)), JsonDerivedType(typeof(PingEventSettings), nameof(PingEventSettings))]
 public class BaseEventSettings()
 {
     [Ignore]

@@ -101,7 +101,7 @@ namespace NT.Core.Events
 		/// <summary>
 		/// Gets/sets the Settings object used for additional event configuration.
 		/// </summary>
-		public override object? Settings
+		public override BaseEventSettings? Settings
 		{
 			get
 			{

@@ -123,11 +123,14 @@ public class NtTests
             Console.WriteLine(File.Exists(Marker) ? "action ran" : "no action");
             Console.WriteLine(Rows(Find<ListView>(main, "lvwEvent_History_List"), 2).Split('|')[0].Split('.')[0]);
         });
+        // The history is kept across sessions.
+        NT.Program.App.Settings.Load(SettingsFile);
+        Console.WriteLine(NT.Program.App.Settings.Events.List.Single().History.Count);
     }
 
     [Fact]
     public void AWakePacketTriggersTheWakeEventAndRunsItsAction()
-        => Assert.Equal(new[] { "action ran", "Wake received and matched from IP 127" }, RunProgram(nameof(WakeRunsTheActionOfAnEnabledEvent)));
+        => Assert.Equal(new[] { "action ran", "Wake received and matched from IP 127", "2" }, RunProgram(nameof(WakeRunsTheActionOfAnEnabledEvent)));
 
     public static void PingRunsTheAction()
     {
@@ -364,4 +367,34 @@ public class NtTests
     [Fact]
     public void AboutDiagnosticsAndLogOpen()
         => Assert.Equal(new[] { "About", "Main|DiagnosticsForm|LogViewer" }, RunProgram(nameof(HelpWindows)));
+
+    public static void PickAndEndAProcess()
+    {
+        // A copy of sleep under a name of its own, so that only this process can match.
+        string name = "ntsleep" + Guid.NewGuid().ToString("N").Substring(0, 6), copy = Path.Combine(Home, name);
+        File.Copy("/bin/sleep", copy);
+        Process.Start("chmod", $"+x \"{copy}\"")!.WaitForExit();
+        using Process sleeper = Process.Start(copy, "60")!;
+        Seed(Event("Wake", true, "", Action("Process", "'TerminateIfAlreadyRunning':false")));
+        RunNT(main =>
+        {
+            ShowActions(main, true);
+            Host.WhenOpen<NT.Forms.ProcessList>(list =>
+            {
+                PumpUntil(() => Find<ListView>(list, "lvwProcesses").Items.Cast<ListViewItem>().Any(i => i.Text == name));
+                Find<ListView>(list, "lvwProcesses").Items.Cast<ListViewItem>().First(i => i.Text == name).Selected = true;
+                Field<Footer>(list, "footer").OKButton.PerformClick();
+            });
+            Find<Button>(main, "cmdListProcesses").PerformClick();
+            Find<CheckBox>(main, "chkTerminateIfAlreadyRunning").Checked = true;
+            Find<CheckBox>(main, "chkForcefullyTerminate").Checked = true;
+            Console.WriteLine(Find<Control>(main, "txtProcessName").Text == name);
+            RunFirstAction(main);
+            Console.WriteLine(sleeper.WaitForExit(5000) ? "ended" : "still running");
+        });
+    }
+
+    [Fact]
+    public void AProcessPickedFromTheListIsEndedByTheAction()
+        => Assert.Equal(new[] { "True", "The Process action was executed successfully.", "ended" }, RunProgram(nameof(PickAndEndAProcess)));
 }

@@ -35,6 +35,7 @@ public abstract class BaseEvent
     [Description("The meta-settings for the BaseEvent.")]
     public BaseEventConfig Config { get; set; } = new();
 
+    [JsonObjectCreationHandling(JsonObjectCreationHandling.Populate)] // kept across sessions: read into this list
     public List<HistoryItem> History { get; } = [];
 
     /// <summary>
@@ -184,7 +185,7 @@ public class HistoryItem
     /// time instead of the original time.
     /// </summary>
     [DefaultValue(null)]
-    public DateTime? Time { get; } = DateTime.Now;
+    public DateTime? Time { get; init; } = DateTime.Now;
 
     public HistoryItem(string text, HistoryItemSeverity severity = HistoryItemSeverity.Information)
     {

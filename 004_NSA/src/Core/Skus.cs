@@ -16,7 +16,7 @@ internal class Skus
 	/// </summary>
 	internal static async void Load()
 	{
-		(bool success, List<Sku>? list) = await Serializer.DeserializeFromFile<List<Sku>>( Program.App.Paths.SkusFile );
+		(bool success, List<Sku>? list) = await Serializer.DeserializeFromFileAsync<List<Sku>>( Program.App.Paths.SkusFile );
 		if ( success && list is not null )
 		{
 			List = list;

@@ -27,7 +27,7 @@ internal static class StockLevels
 		Benchmark.Start( "CheckForStock" );
 
 		// The code is upper-cased first, so a lower-case code finds the same product.
-		HttpWebRequest request = WebRequest.CreateHttp( "https://api.store.nvidia.com/partner/v1/feinventory?status=1&skus=" + WebUtility.UrlEncode( sku.Code!.ToUpper() ) + "&locale=" + WebUtility.UrlEncode( locale.Code ) );
+		HttpWebRequest request = WebRequest.CreateHttp( Program.App.Settings.Advanced.StockCheckUrl + "?status=1&skus=" + WebUtility.UrlEncode( sku.Code!.ToUpper() ) + "&locale=" + WebUtility.UrlEncode( locale.Code ) );
 		CookieContainer cookieContainer = new();
 		request.CookieContainer = cookieContainer;
 		// Six seconds, given in milliseconds: 6000.

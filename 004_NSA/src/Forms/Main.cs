@@ -1,7 +1,6 @@
 #nullable disable
 
 using Velberex;
-using Velberex.Net;
 using Velberex.Windows.Forms;
 using Velberex.Windows.Forms.Controls;
 using Velberex.Windows.Forms.Controls.Metro;
@@ -54,19 +53,19 @@ namespace NSA.Forms
 				{
 					// These actions reuse the menu items and button through PerformClick so the
 					// keyboard path runs the same handlers as a click.
-					case Settings.Action.MinimiseToSystemTray:
+					case NSA.Settings.Action.MinimiseToSystemTray:
 						ctxSystemTray_ToggleWindow.PerformClick();
 						break;
 
-					case Settings.Action.ExitApplication:
+					case NSA.Settings.Action.ExitApplication:
 						Close();
 						break;
 
-					case Settings.Action.ToggleStockChecking:
+					case NSA.Settings.Action.ToggleStockChecking:
 						cmdCheck.PerformClick();
 						break;
 
-					case Settings.Action.DoNothing:
+					case NSA.Settings.Action.None:
 					default:
 						break; // no action
 				}

@@ -195,6 +195,11 @@ public class SystemTray : WindowsFrameworkSubObject
             // A custom text is used only if it is non-empty and the framework instance exists;
             // otherwise the application name is used, which may be null.
             string? text = !string.IsNullOrEmpty(this.text) && Velberex.Framework.Instance != null ? this.text : Velberex.Framework.Instance?.Information.Name;
+            // NotifyIcon refuses a text of 64 characters or more, so a longer one is cut short.
+            if (text?.Length > 63)
+            {
+                text = text.Substring(0, 63);
+            }
             if (this.image is null)
             {
                 ImageRef? logo = WindowsFramework.Instance?.Information.Logo;

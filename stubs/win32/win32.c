@@ -580,6 +580,18 @@ int32_t GetWindowLong(HWND handle, int index)
 
 int32_t GetWindowLongA(HWND handle, int index) { return GetWindowLong(handle, index); }
 
+/* Messages sent to a window. The one a job reaches is WM_SETREDRAW (0x000B, SuspendDrawing/ResumeDrawing): Mono
+ * draws its controls itself and has no redraw switch in X, so it is taken as handled (0), as Windows answers it. No
+ * other message is understood here: 0. */
+intptr_t SendMessage(HWND handle, UINT message, uintptr_t wparam, intptr_t lparam)
+{
+    return 0;
+}
+
+/* Scroll bars of Mono's controls are its own managed controls, not X windows: there is no native position to read or set. */
+int32_t GetScrollPos(HWND handle, int bar) { return 0; }
+int32_t SetScrollPos(HWND handle, int bar, int position, BOOL redraw) { return 0; }
+
 /* Stand-in for a log-off, restart or power-off request: it only logs the request. */
 BOOL ExitWindowsEx(UINT flags, UINT reason)
 {

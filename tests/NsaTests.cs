@@ -44,6 +44,25 @@ public class NsaTests
         for (int i = 0; i < 500 && !done(); i++) Host.Pump(20);
     }
 
+    /// <summary>Presses <paramref name="key"/> in <paramref name="form"/>, as the keyboard reaches its command keys.</summary>
+    private static void Key(Form form, Keys key)
+        => form.GetType().GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(form, new object[] { new Message(), key });
+
+    /// <summary>Prints the title and text of the next message box (Mono keeps the text in msgbox_text) and closes it; then calls <paramref name="seen"/>.</summary>
+    private static void WhenMessageBox(Action seen)
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            if (Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm") is not Form box) return;
+            timer.Stop();
+            Console.WriteLine($"{box.Text}: {Field<string>(box, "msgbox_text")}");
+            box.Close();
+            seen();
+        };
+        timer.Start();
+    }
+
     /// <summary>Starts NSA with its settings pointing at <paramref name="url"/>, and runs <paramref name="check"/> once its window is up.</summary>
     private static void RunNsa(string url, Action<NSA.Forms.Main> check)
     {
@@ -93,5 +112,100 @@ public class NsaTests
                 "NVGFT490|True"
             },
             Host.Run(Host.NewHome(), typeof(NsaTests), nameof(CheckStock), server.Url, "noupdatecheck").Trim().Split('\n').Select(l => l.Trim()));
+    }
+
+    public static void ChangeSettings(string url) => RunNsa(url, main =>
+    {
+        Host.WhenOpen<NSA.Forms.Settings>(settings =>
+        {
+            var advanced = (NSA.Settings.AdvancedSettings)Field<PropertyGrid>(settings, "prpSettings").SelectedObject;
+            advanced.CheckStockTimerInSeconds = 5;
+            advanced.EscapeKeyAction = NSA.Settings.Action.ToggleStockChecking;
+        });
+        Key(main, Keys.F4);
+        Console.WriteLine(Field<Button>(main, "cmdCheck").Text);
+        Key(main, Keys.Escape);
+        Console.WriteLine(Field<Label>(main, "labAvailability").Text);
+    });
+
+    [Fact]
+    public void SettingsWindowChangesTheIntervalAndTheEscapeKey()
+    {
+        using StandIn server = new();
+        Assert.Equal(new[] { "&check every 5 seconds", "Please select a Country from above." },
+            Host.Run(Host.NewHome(), typeof(NsaTests), nameof(ChangeSettings), server.Url, "noupdatecheck").Trim().Split('\n').Select(l => l.Trim()));
+    }
+
+    /// <summary>The start-up check finds a newer version: the update window shows both versions and the changelog.</summary>
+    public static void StartupUpdate(string url) => RunNsa(url, main =>
+    {
+        Host.WhenOpen<UpdateAvailable>(update =>
+        {
+            Console.WriteLine($"{Field<Control>(update, "labCurrentVersion").Text} -> {Field<Control>(update, "labNewVersion").Text}");
+            var versions = Field<ListView>(update, "lvwVersions");
+            update.GetType().GetMethod("lnkViewChangelog_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)!
+                .Invoke(update, new object?[] { null, null });
+            Until(() => versions.Items.Count > 0);
+            Console.WriteLine(string.Join(",", versions.Items.Cast<ListViewItem>().Select(i => i.Text)));
+        });
+        Label availability = Field<Label>(main, "labAvailability");
+        Until(() => availability.Text.StartsWith("An update"));
+        Console.WriteLine(availability.Text);
+    });
+
+    /// <summary>Menu, Check for Update, against a catalog whose newest version is the running one.</summary>
+    public static void MenuUpdate(string url) => RunNsa(url, main =>
+    {
+        bool seen = false;
+        WhenMessageBox(() => seen = true);
+        Field<ToolStripMenuItem>(main, "ctxMenu_CheckForUpdate").PerformClick();
+        Until(() => seen);
+    });
+
+    [Fact]
+    public void UpdateCheckShowsTheNewerVersionOrSaysItIsTheLatest()
+    {
+        const string catalog = "updateurl={0}products/nvidia-stock-alerter/update/update.cat.huu";
+        using (StandIn server = new())
+            Assert.Equal(new[] { "1.0.0.0 -> 1.1.0", "1.1,1.0", "An update is available; use Menu -> Check for Update above." },
+                Host.Run(Host.NewHome(), typeof(NsaTests), nameof(StartupUpdate), server.Url, string.Format(catalog, server.Url)).Trim().Split('\n').Select(l => l.Trim()));
+
+        string home = Host.NewHome(), updates = Path.Combine(home, "data", "updates");
+        Directory.CreateDirectory(updates);
+        File.WriteAllText(Path.Combine(updates, "nvidia-stock-alerter.json"),
+            "{\"Name\":\"NSA\",\"Releases\":[{\"Version\":\"1.0.0\",\"ReleaseDate\":\"2024-01-15\",\"Items\":[{\"Text\":\"First.\"}]}]}");
+        using (StandIn server = new("--data", Path.Combine(home, "data")))
+            Assert.Equal("Information: You are already using the latest version; no update available.",
+                Host.Run(home, typeof(NsaTests), nameof(MenuUpdate), server.Url, "noupdatecheck", string.Format(catalog, server.Url)).Trim());
+    }
+
+    /// <summary>Sends a report through the exception-report proxy, once with the repository's token and once with another.</summary>
+    public static void ReportException(string url)
+    {
+        new Velberex.Framework<TestPaths, TestSettings>().Initialize();
+        foreach (string token in new[] { "<script-repository-token>", "not-the-token" })
+        {
+            var service = new GitHubProxyExceptionService("IxveMex", "Uninstall-List", "<exception-service-secret>", "user-1")
+            { ScriptUrl = url + "api/github", ScriptRepositoryToken = token };
+            var (_, _, report) = service.PrepareReport(ExceptionContainer.FromException(new InvalidOperationException("Boom")));
+            var (success, _, _, response) = service.SubmitReport(report);
+            Console.WriteLine($"{success}|{System.Text.Json.JsonSerializer.Serialize(System.Text.Json.JsonDocument.Parse(response).RootElement)}");
+        }
+    }
+
+    [Fact]
+    public void ExceptionProxyKeepsAReportWithAGoodChecksumAndRefusesABadOne()
+    {
+        string home = Host.NewHome();
+        using StandIn server = new("--reports", Path.Combine(home, "reports"));
+        string[] lines = Host.Run(home, typeof(NsaTests), nameof(ReportException), server.Url).Trim().Split('\n');
+
+        Assert.StartsWith("True|", lines[0]);
+        using var created = System.Text.Json.JsonDocument.Parse(lines[0].Substring(5));
+        string kept = File.ReadAllText(created.RootElement.GetProperty("file").GetString()!);
+        Assert.Contains("Boom", kept);
+        Assert.Contains("user-1", kept);
+        Assert.StartsWith("False|", lines[1]);
+        Assert.Contains("HFW-CRC doesn", lines[1]);
     }
 }

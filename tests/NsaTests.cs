@@ -70,7 +70,7 @@ public class NsaTests
         string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Assembly.GetEntryAssembly()!.GetCustomAttribute<AssemblyProductAttribute>()!.Product);
         Directory.CreateDirectory(data);
         File.WriteAllText(Path.Combine(data, "Settings.json"),
-            $"{{\"Advanced\":{{\"StockCheckUrl\":\"{url}partner/v1/feinventory\",\"FormAnimationDuration\":50,\"GetMyAttentionWithAudio\":false}}}}");
+            $"{{\"Advanced\":{{\"StockCheckUrl\":\"{url}partner/v1/feinventory\",\"FormAnimationDuration\":50,\"CheckStockTimerInSeconds\":2,\"GetMyAttentionWithAudio\":false}}}}");
         Host.WhenOpen(check);
         NSA.Program.Main();
     }
@@ -84,10 +84,13 @@ public class NsaTests
         Field<MetroComboBox>(main, "cboCountry").SelectItemByKey("en-gb");
         sku.SelectItemByKey("NVGFT480");
         check.PerformClick();
-        Until(() => main.Text == "NSA [30]");
+        Until(() => main.Text == "NSA [2]");
         Console.WriteLine($"{availability.Text}|{price.Text}|{Field<Label>(main, "labSku").Text}|{main.Text}");
+        // The timer checks again once the interval has passed.
+        Velberex.Windows.Forms.Separator result = Field<Velberex.Windows.Forms.Separator>(main, "sepStockCheckResult");
+        Until(() => result.TextSubtitle == "Checks: 2");
         check.PerformClick();
-        Console.WriteLine($"{main.Text}|{check.Text}");
+        Console.WriteLine($"{result.TextSubtitle}|{main.Text}|{check.Text}");
 
         Field<CheckBox>(main, "chkGetMyAttention").Checked = true;
         main.Location = new Point(0, 0);
@@ -106,12 +109,32 @@ public class NsaTests
         using StandIn server = new();
         Assert.Equal(new[]
             {
-                "no stock available|£1,269|NVGFT480_UK|NSA [30]",
-                "Nvidia Stock Alerter|&check every 30 seconds",
-                "STOCK AVAILABLE|£1,579|True|&check every 30 seconds|True",
+                "no stock available|£1,269|NVGFT480_UK|NSA [2]",
+                "Checks: 2|Nvidia Stock Alerter|&check every 2 seconds",
+                "STOCK AVAILABLE|£1,579|True|&check every 2 seconds|True",
                 "NVGFT490|True"
             },
             Host.Run(Host.NewHome(), typeof(NsaTests), nameof(CheckStock), server.Url, "noupdatecheck").Trim().Split('\n').Select(l => l.Trim()));
+    }
+
+    public static void StockAnswers(string url)
+    {
+        var advanced = NSA.Program.App.Settings.Advanced;
+        var uk = new NSA.Core.Locale("UK", "en-gb", "£");
+        foreach (var (path, code) in new[] { ("partner/v1/feinventory", "nvgft490"), ("partner/v1/feinventory", "NVGFT999"), ("partner/v1/other", "NVGFT490") })
+        {
+            advanced.StockCheckUrl = url + path;
+            var result = NSA.Core.StockLevels.CheckForStock(new NSA.Core.Sku("Card", code, "Standard"), uk).Result;
+            Console.WriteLine($"{result.Success}|{result.IsActive}|{result.FeSku}|{result.ErrorMessage}");
+        }
+    }
+
+    [Fact]
+    public void StockCheckUpperCasesTheCodeAndReportsUnknownProductsAndErrorStatuses()
+    {
+        using StandIn server = new();
+        Assert.Equal(new[] { "True|True|NVGFT490_UK|", "False|False||Returned data said the operation failed.", "False|False||The remote server returned an error: (404) Not Found." },
+            Host.Run(Host.NewHome(), typeof(NsaTests), nameof(StockAnswers), server.Url).Trim().Split('\n').Select(l => l.Trim()));
     }
 
     public static void ChangeSettings(string url) => RunNsa(url, main =>

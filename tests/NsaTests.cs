@@ -63,13 +63,15 @@ public class NsaTests
         timer.Start();
     }
 
+    /// <summary>The program's data folder, which the framework names after the entry assembly: here this test program.</summary>
+    private static string Data()
+        => Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+            Assembly.GetEntryAssembly()!.GetCustomAttribute<AssemblyProductAttribute>()!.Product)).FullName;
+
     /// <summary>Starts NSA with its settings pointing at <paramref name="url"/>, and runs <paramref name="check"/> once its window is up.</summary>
     private static void RunNsa(string url, Action<NSA.Forms.Main> check)
     {
-        // The framework names the data folder after the entry assembly, which here is this test program.
-        string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Assembly.GetEntryAssembly()!.GetCustomAttribute<AssemblyProductAttribute>()!.Product);
-        Directory.CreateDirectory(data);
-        File.WriteAllText(Path.Combine(data, "Settings.json"),
+        File.WriteAllText(Path.Combine(Data(), "Settings.json"),
             $"{{\"Advanced\":{{\"StockCheckUrl\":\"{url}partner/v1/feinventory\",\"FormAnimationDuration\":50,\"CheckStockTimerInSeconds\":2,\"GetMyAttentionWithAudio\":false}}}}");
         Host.WhenOpen(check);
         NSA.Program.Main();
@@ -115,6 +117,20 @@ public class NsaTests
                 "NVGFT490|True"
             },
             Host.Run(Host.NewHome(), typeof(NsaTests), nameof(CheckStock), server.Url, "noupdatecheck").Trim().Split('\n').Select(l => l.Trim()));
+    }
+
+    public static void OwnLists(string url)
+    {
+        File.WriteAllText(Path.Combine(Data(), "Locales.json"), "[{\"Name\":\"Germany\",\"Code\":\"de-de\",\"Currency\":\"€\"}]");
+        File.WriteAllText(Path.Combine(Data(), "Skus.json"), "[{\"Name\":\"GeForce RTX 4080\",\"Code\":\"NVGFT480\",\"Category\":\"Standard\"}]");
+        RunNsa(url, main => Console.WriteLine($"{Field<ComboBox>(main, "cboCountry").Items.Count},{Field<ComboBox>(main, "cboSku").Items.Count}"));
+    }
+
+    [Fact]
+    public void CountryAndProductListsFromTheDataFolderFillTheDropDowns()
+    {
+        using StandIn server = new();
+        Assert.Equal("1,2", Host.Run(Host.NewHome(), typeof(NsaTests), nameof(OwnLists), server.Url, "noupdatecheck").Trim());
     }
 
     public static void StockAnswers(string url)

@@ -17,7 +17,7 @@ internal class Locales
 
 	internal static async void Load()
 	{
-		(bool success, List<Locale>? list) = await Serializer.DeserializeFromFileAsync<List<Locale>>( Program.App.Paths.LocalesFile );
+		(bool success, List<Locale>? list) = Serializer.DeserializeFromFile<List<Locale>>( Program.App.Paths.LocalesFile );
 		if ( success && list is not null )
 		{
 			List = list;

@@ -11,12 +11,12 @@ internal class Skus
 	internal static List<Sku> List { get; set; } = new();
 
 	/// <summary>
-	/// Async void, so callers cannot await it and List may still be empty for a short time after
-	/// this returns.
+	/// The file is read synchronously, so List is filled by the time this returns, before the main
+	/// window fills its drop-down from it.
 	/// </summary>
 	internal static async void Load()
 	{
-		(bool success, List<Sku>? list) = await Serializer.DeserializeFromFileAsync<List<Sku>>( Program.App.Paths.SkusFile );
+		(bool success, List<Sku>? list) = Serializer.DeserializeFromFile<List<Sku>>( Program.App.Paths.SkusFile );
 		if ( success && list is not null )
 		{
 			List = list;

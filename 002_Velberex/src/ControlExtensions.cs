@@ -48,6 +48,30 @@ namespace Velberex
         }
 
         /// <summary>
+        /// Places the form in the working area of its screen at <paramref name="alignment"/>, kept
+        /// the given distances from the edges of that area.
+        /// </summary>
+        public static void SetPosition(this Form form, ContentAlignment alignment, int left, int top, int right, int bottom)
+        {
+            Rectangle area = Screen.FromControl(form).WorkingArea;
+            int value = (int)alignment;
+            // ContentAlignment holds three bits per row: left, centre and right.
+            int x = (value & 0x111) != 0 ? area.Left + left : (value & 0x222) != 0 ? area.Left + (area.Width - form.Width) / 2 : area.Right - form.Width - right;
+            int y = (value & 0x7) != 0 ? area.Top + top : (value & 0x70) != 0 ? area.Top + (area.Height - form.Height) / 2 : area.Bottom - form.Height - bottom;
+            form.StartPosition = FormStartPosition.Manual;
+            form.Location = new Point(x, y);
+        }
+
+        /// <summary>
+        /// Keeps the form above all windows that are not topmost, without making it the active window.
+        /// </summary>
+        public static void SetToTopMostWithoutActivation(this Form form)
+        {
+            Velberex.Win32.User32.UnsafeNativeMethods.SetWindowPos(form.Handle, Velberex.Win32.Constants.HWND_TOPMOST, 0, 0, 0, 0,
+                Velberex.Win32.Constants.SetWindowPosFlags.NoMove | Velberex.Win32.Constants.SetWindowPosFlags.NoSize | Velberex.Win32.Constants.SetWindowPosFlags.DoNotActivate);
+        }
+
+        /// <summary>
         /// The <see cref="TextFormatFlags"/> that place text as the alignment says.
         /// </summary>
         public static TextFormatFlags ToTextFormatFlags(this ContentAlignment alignment)

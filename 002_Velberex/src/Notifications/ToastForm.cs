@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using Velberex.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 
 namespace Velberex.Notifications
 {

@@ -20,6 +20,11 @@ public static class Constants
     public static readonly IntPtr HWND_BOTTOM = new(1);
 
     /// <summary>
+    /// Insert-after handle for SetWindowPos: above all non-topmost windows, and kept there.
+    /// </summary>
+    public static readonly IntPtr HWND_TOPMOST = new(-1);
+
+    /// <summary>
     /// Sent to a window whose size, position or place in the Z order is about to change; lParam
     /// points to a <see cref="Structures.WINDOWPOS"/> that may still be altered.
     /// </summary>
@@ -32,6 +37,10 @@ public static class Constants
     public enum SetWindowPosFlags : uint
     {
         None = 0,
+        /// <summary>SWP_NOSIZE: keeps the current size.</summary>
+        NoSize = 0x0001,
+        /// <summary>SWP_NOMOVE: keeps the current position.</summary>
+        NoMove = 0x0002,
         /// <summary>SWP_NOZORDER: keeps the Z order, so the insert-after handle is ignored.</summary>
         IgnoreZOrder = 0x0004,
         /// <summary>SWP_NOACTIVATE.</summary>

@@ -63,6 +63,18 @@ namespace Velberex
         }
 
         /// <summary>
+        /// Moves the form the least distance that puts it wholly inside the working area of the
+        /// screen it is on; a form larger than that area keeps its top-left corner inside.
+        /// </summary>
+        public static void EnsureOnScreen(this Form form)
+        {
+            Rectangle area = Screen.FromRectangle(form.Bounds).WorkingArea;
+            int x = Math.Max(area.Left, Math.Min(form.Left, area.Right - form.Width));
+            int y = Math.Max(area.Top, Math.Min(form.Top, area.Bottom - form.Height));
+            form.Location = new Point(x, y);
+        }
+
+        /// <summary>
         /// Keeps the form above all windows that are not topmost, without making it the active window.
         /// </summary>
         public static void SetToTopMostWithoutActivation(this Form form)

@@ -1,5 +1,5 @@
 using static Velberex.Win32.Constants;
-using static Velberex.Win32.User32;
+using Velberex.Win32;
 using Velberex.Win32.Structures;
 
 using Velberex.Animation;
@@ -65,9 +65,7 @@ namespace Velberex
             // When not paused, the animation starts here.
             if (paused == false) { animation.Start(); }
 
-            // This returns null even when an animation was created, so the RectangleAnimation is
-            // never handed back to the caller.
-            return null!;
+            return animation;
         }
     }
 }

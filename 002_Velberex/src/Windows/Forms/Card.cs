@@ -66,7 +66,7 @@ namespace Velberex.Windows.Forms
         {
             // The inner area leaves a 7 px margin on each side and, when a title is shown, a 25 px
             // band at the top instead of the top margin.
-            get { return _Text.Populated()? new Size(rightEdge.Width - 14, bottomEdge.Height - 25 - 7) : new Size(rightEdge.Width - 14, bottomEdge.Height - 14); }
+            get { return _Text.Populated()? new Size(rightEdge.Left - 14, bottomEdge.Top - 25 - 7) : new Size(rightEdge.Left - 14, bottomEdge.Top - 14); }
             set
             {
                 // The outer size adds the margins and the edge strip. With a title, an inner size

@@ -17,6 +17,7 @@ public class FlexiPanel : UserControl {
     /// to still be raised.
     /// </summary>
     protected virtual void OnStartColorChanged() {
+        this.Invalidate();
         this.StartColorChanged?.Invoke(this, EventArgs.Empty);
     }
 
@@ -36,6 +37,7 @@ public class FlexiPanel : UserControl {
 
     public event EventHandler? MiddleColorChanged;
     protected virtual void OnMiddleColorChanged() {
+        this.Invalidate();
         this.MiddleColorChanged?.Invoke(this, EventArgs.Empty);
     }
 
@@ -52,6 +54,7 @@ public class FlexiPanel : UserControl {
 
     public event EventHandler? EndColorChanged;
     protected virtual void OnEndColorChanged() {
+        this.Invalidate();
         this.EndColorChanged?.Invoke(this, EventArgs.Empty);
     }
 
@@ -72,6 +75,7 @@ public class FlexiPanel : UserControl {
 
     public event EventHandler? AngleChanged;
     protected virtual void OnAngleChanged() {
+        this.Invalidate();
         this.AngleChanged?.Invoke(this, EventArgs.Empty);
     }
 
@@ -87,6 +91,19 @@ public class FlexiPanel : UserControl {
         }
     }
     private Single _angle = 0;
+
+    /// <summary>
+    /// Fills the panel with the gradient from StartColor through MiddleColor to EndColor at Angle.
+    /// </summary>
+    protected override void OnPaintBackground(PaintEventArgs e) {
+        if (this.ClientRectangle.Width <= 0 || this.ClientRectangle.Height <= 0) { return; }
+        using var brush = new LinearGradientBrush(this.ClientRectangle, this._startColor, this._endColor, this._angle);
+        brush.InterpolationColors = new ColorBlend {
+            Colors = new[] { this._startColor, this._middleColor, this._endColor },
+            Positions = new[] { 0f, 0.5f, 1f }
+        };
+        e.Graphics.FillRectangle(brush, this.ClientRectangle);
+    }
 
     private IContainer? components = null;
 

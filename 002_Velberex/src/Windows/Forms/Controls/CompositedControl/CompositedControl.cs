@@ -84,9 +84,10 @@ namespace Velberex.Windows.Forms.Controls.CompositedControl
             // 右側のコントロールのレイアウト
             foreach (Control ctrl in RightControls)
             {
-                // Right controls only get Left here; they are neither added to Controls nor
-                // stretched.
+                if (!Controls.Contains(ctrl))
+                    Controls.Add(ctrl);
                 ctrl.Left = left;
+                ctrl.Height = Height;
                 left += ctrl.Width;
             }
         }

@@ -9,6 +9,7 @@ namespace Velberex;
 [System.Text.Json.Serialization.JsonDerivedType(typeof(MaterialFormMetrics), nameof(MaterialFormMetrics))]
 [System.Text.Json.Serialization.JsonDerivedType(typeof(VerticalTabControlMetrics), nameof(VerticalTabControlMetrics))]
 [System.Text.Json.Serialization.JsonDerivedType(typeof(SplitContainerExMetrics), nameof(SplitContainerExMetrics))]
+[System.Text.Json.Serialization.JsonDerivedType(typeof(BlendedFormMetrics), nameof(BlendedFormMetrics))]
 [System.Text.Json.Serialization.JsonDerivedType(typeof(Velberex.Windows.Forms.Metro.MetroFormMetrics), nameof(Velberex.Windows.Forms.Metro.MetroFormMetrics))]
 public class Metric
 {

@@ -94,7 +94,7 @@ public class BlendedForm : Form, IMetrics
 
 			// WS_EX_LAYERED is set only at run time, and UpdateLayeredWindow needs it. The
 			// designer gets an ordinary window.
-			if (!DesignMode && !IsAncestorSiteInDesignMode)
+			if (!DesignMode && LicenseManager.UsageMode != LicenseUsageMode.Designtime)
 				createParams.ExStyle |= ExtendedWindowStyles.WS_EX_LAYERED;
 
 			return createParams;
@@ -103,7 +103,7 @@ public class BlendedForm : Form, IMetrics
 
 	protected override void OnLoad(EventArgs e)
 	{
-		if (!DesignMode && !IsAncestorSiteInDesignMode)
+		if (!DesignMode && LicenseManager.UsageMode != LicenseUsageMode.Designtime)
 		{
 			WindowsFramework.Instance.Forms.Active.Add(this);
 			WindowsFramework.Instance.Forms.Metrics.GetMetrics(this);
@@ -114,7 +114,7 @@ public class BlendedForm : Form, IMetrics
 
 	protected override void OnFormClosing(FormClosingEventArgs e)
 	{
-		if (!DesignMode && !IsAncestorSiteInDesignMode)
+		if (!DesignMode && LicenseManager.UsageMode != LicenseUsageMode.Designtime)
 		{
 			WindowsFramework.Instance.Forms.Metrics.SetMetrics(this);
 			WindowsFramework.Instance.Forms.Active.Remove(this);

@@ -589,8 +589,8 @@ namespace Velberex.Windows.Forms
             }
             else
             {
-                // When the limit is reached, the index stays at 0 and the timer keeps running, so
-                // ticks repeat colour 0 until the animation is stopped.
+                // When the limit is reached, the index stays at 0 and the timer is switched off,
+                // as the forward step does.
                 if (_PlayLimit == 0 || _PlayCount < _PlayLimit)
                 {
                     _PlayCount++;
@@ -598,6 +598,8 @@ namespace Velberex.Windows.Forms
                     // count itself.
                     _RampIndex = _Ramp.Count - 1;
                 }
+                else
+                    tmrAnimation.Enabled = false;
             }
         }
 

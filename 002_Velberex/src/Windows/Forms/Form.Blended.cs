@@ -1,18 +1,9 @@
-using Velberex.Core.Diagnostics.Tracing;
-using Velberex.Windows;
-using Velberex.Windows.Api;
-using Velberex.Windows.Api.Win32.Messages;
-using Velberex.Windows.Api.Win32.Shell32;
-using Velberex.Windows.Api.Win32.User32;
 using Velberex.Windows.Forms.Controls.Material;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-
-using Point = Velberex.Core.Drawing.Point;
-using Size = Velberex.Core.Drawing.Size;
 
 namespace Velberex.Windows.Forms;
 

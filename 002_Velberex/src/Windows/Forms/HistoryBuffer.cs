@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Velberex.Extensions;
 
 namespace Velberex.Windows.Forms
 {

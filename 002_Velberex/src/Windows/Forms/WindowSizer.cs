@@ -267,9 +267,15 @@ namespace Velberex.Windows.Forms
 			if (e.Button != MouseButtons.Left)
 				return;
 
-			// The direction's numeric value is sent as the message's wParam, so renumbering
-			// SizingDirection changes what the window receives.
+			// The message's wParam is the hit-test code of the border being pressed (HTLEFT 10 to
+			// HTBOTTOMRIGHT 17).
 			const uint WM_NCLBUTTONDOWN = 0xA1;
+			int hitTest = _SizingDirection switch
+			{
+				SizingDirection.Left => 10, SizingDirection.Right => 11, SizingDirection.Top => 12, SizingDirection.TopLeft => 13,
+				SizingDirection.TopRight => 14, SizingDirection.Bottom => 15, SizingDirection.BottomLeft => 16, SizingDirection.BottomRight => 17,
+				_ => 0
+			};
 
 			IntPtr hwnd = FindForm().Handle;
 			if (!hwnd.Equals(IntPtr.Zero))
@@ -279,7 +285,7 @@ namespace Velberex.Windows.Forms
 				ReleaseCapture();
 				SendMessage(hwnd,
 					WM_NCLBUTTONDOWN,
-					new IntPtr((int)_SizingDirection),
+					new IntPtr(hitTest),
 					IntPtr.Zero);
 			}
 		}

@@ -55,7 +55,7 @@ public partial class MainMenu : FrameworkSubObject
             {
                 foreach (PluginContainer plugin in this.Framework.Plugins)
                 {
-                    ScanAssembly(plugin.GetType().Assembly);
+                    ScanAssembly(plugin.Plugin.GetType().Assembly);
                 }
             }
         }

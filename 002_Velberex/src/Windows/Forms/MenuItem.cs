@@ -57,9 +57,9 @@ public abstract class MenuItem
             {
                 return this.Item.Text;
             }
-            // Before the item exists, the getter returns Name and ignores a Text that has been
-            // set; CreateItem does use that Text.
-            return this.Name;
+            // Before the item exists, a Text that has been set is returned, else Name, as
+            // CreateItem uses them.
+            return this._Text.IfNotPopulated(this.Name);
         }
         set
         {

@@ -19,7 +19,7 @@ public class QuitMenuItem : MenuItem
     public override string GroupName => "bottom";
     public override int GroupNameSortOrder => 20;
 
-    public override Keys DefaultShortcut => Keys.Q;
+    public override Keys DefaultShortcut => Keys.Control | Keys.Q;
 
     public override void Clicked()
     {

@@ -35,6 +35,7 @@ public struct DirectoryRef : IPath
     public bool ContainsInvalidCharacters { get { if (_Location.IndexOfAny(Path.GetInvalidPathChars()) != -1) return true; return false; } }
     public PathKind Kind => PathKind.Directory;
     public bool IsEmpty => !StringExtensions.Populated(_Location);
+    public bool Populated() => StringExtensions.Populated(_Location);
     /// <summary>
     /// Reads the disk, so a missing folder raises the same exception as Directory.GetFiles.
     /// </summary>

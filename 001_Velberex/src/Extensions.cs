@@ -84,6 +84,11 @@ public static class StringExtensions
 
     public static bool StartsWith(this string value, char c) => value.Length > 0 && value[0] == c;
 
+    public static bool EndsWith(this string value, char c) => value.Length > 0 && value[value.Length - 1] == c;
+
+    /// <summary>The string without the characters a file name may not hold; empty for null.</summary>
+    public static string ToValidOsFileName(this string? value) => value?.RemoveChars(Path.GetInvalidFileNameChars()) ?? string.Empty;
+
     /// <summary>Removes every leading occurrence of <paramref name="prefix"/>.</summary>
     public static string TrimStart(this string value, string prefix)
     {

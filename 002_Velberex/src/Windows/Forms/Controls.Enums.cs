@@ -112,4 +112,15 @@ namespace Velberex.Windows.Forms
     /// The direction a colour ramp is currently playing in.
     /// </summary>
     public enum PlayDirection { None, Forwards, Backwards }
+
+    /// <summary>
+    /// What a <see cref="DirectoryListView"/> lets the user do with its items.
+    /// </summary>
+    [Flags]
+    public enum FileObjectOptions { None = 0, AllowFolderCreation = 1 << 0, LiveFileIcons = 1 << 1 }
+
+    /// <summary>
+    /// The fixed nodes of a <see cref="DirectoryListView"/>'s folder tree.
+    /// </summary>
+    public enum FolderNodeId { ThisPc }
 }

@@ -13,11 +13,6 @@ namespace Velberex.Windows.Forms;
 public partial class DirectoryListView : UserControl
 {
     private readonly Dictionary<FolderNodeId, TreeNode> FolderTreeNodes = new(16);
-    /// <summary>
-    /// Excludes the "." and ".." entries from the listing.
-    /// </summary>
-    private readonly EnumerationOptions dirEnumOptions = new() { ReturnSpecialDirectories = false };
-    private readonly EnumerationOptions fileEnumOptions = new() { ReturnSpecialDirectories = false };
 
     private DirectoryRef _path          = ""; // backing field for property.
     private bool         showTransportControls = true;
@@ -325,7 +320,7 @@ public partial class DirectoryListView : UserControl
         // that part of the listing is just left out.
         try
         {
-            dirs = Directory.GetDirectories( _path, "*", dirEnumOptions );
+            dirs = Directory.GetDirectories( _path, "*" );
         }
         catch ( Exception )
         {
@@ -333,13 +328,14 @@ public partial class DirectoryListView : UserControl
 
         try
         {
-            files = Directory.GetFiles( _path, "*.*", fileEnumOptions );
+            files = Directory.GetFiles( _path, "*.*" );
         }
         catch ( Exception )
         {
         }
 
-        using ( lvwItems.EditingLock() )
+        // The lock clears the previous listing first.
+        using ( lvwItems.EditingLock( true ) )
         {
             // Folders are added before files, so they are listed first.
             if ( dirs != null && dirs.Any() )

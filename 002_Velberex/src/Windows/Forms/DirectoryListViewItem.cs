@@ -1,4 +1,3 @@
-using Velberex.Core;
 using System;
 using System.ComponentModel;
 using System.IO;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
-using Velberex.Core;
 
 namespace Velberex.Windows.Forms
 {

@@ -1,4 +1,3 @@
-using Velberex.Core;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Velberex.Core;
 
 namespace Velberex.Windows.Forms
 {

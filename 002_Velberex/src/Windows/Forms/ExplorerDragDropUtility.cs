@@ -1,4 +1,3 @@
-using Velberex.Core.Extensions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,6 +6,11 @@ using System.Windows.Forms;
 
 namespace Velberex.Windows.Forms
 {
+    /// <summary>
+    /// Receives the files dropped on a control watched by an <see cref="ExplorerDragDropUtility"/>.
+    /// </summary>
+    public delegate void ExplorerDragDropUtilityHook(ExplorerDragDropUtility utility, List<string> files);
+
     [ToolboxBitmap(typeof(ExplorerDragDropUtility), "ToolboxBitmaps.ExplorerDragDropUtility.png")]
     public class ExplorerDragDropUtility : Component, IDisposable
     {

@@ -133,6 +133,11 @@ public static class User32
     }
 
     /// <summary>
+    ///     A hook procedure for <see cref="UnsafeNativeMethods.SetWindowsHookEx"/>.
+    /// </summary>
+    public delegate IntPtr HookProc(int nCode, IntPtr wParam, IntPtr lParam);
+
+    /// <summary>
     ///     Holds the <c>ref</c> form of GetWindowRect. One class cannot declare it beside the
     ///     <c>out</c> form, and callers use both, so <see cref="UnsafeNativeMethods"/> inherits it.
     /// </summary>
@@ -253,6 +258,35 @@ public static class User32
         public static extern bool UpdateLayeredWindow(IntPtr hwnd, IntPtr hdcDst, ref Structures.Point pptDst,
             ref Structures.Size psize, IntPtr hdcSrc, ref Structures.Point pptSrc, int crKey,
             ref Structures.BlendFunction pblend, ULWHandler dwFlags);
+
+        /// <summary>
+        /// Asks for WM_HOTKEY messages with the given id whenever the key combination is pressed,
+        /// whichever program has the focus. fsModifiers is a <see cref="Constants.KeyModifiers"/>.
+        /// </summary>
+        [DllImport("user32.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool RegisterHotKey(IntPtr hWnd, int id, Constants.KeyModifiers fsModifiers, uint vk);
+
+        [DllImport("user32.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool UnregisterHotKey(IntPtr hWnd, int id);
+
+        /// <summary>
+        /// Installs a hook procedure (idHook 13, WH_KEYBOARD_LL: every key event of the session).
+        /// The delegate must be kept alive until <see cref="UnhookWindowsHookEx"/>.
+        /// </summary>
+        [DllImport("user32.dll", SetLastError = true)]
+        public static extern IntPtr SetWindowsHookEx(int idHook, HookProc lpfn, IntPtr hMod, uint dwThreadId);
+
+        [DllImport("user32.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool UnhookWindowsHookEx(IntPtr hhk);
+
+        /// <summary>
+        /// Hands a hook event on to the next hook procedure.
+        /// </summary>
+        [DllImport("user32.dll")]
+        public static extern IntPtr CallNextHookEx(IntPtr hhk, int nCode, IntPtr wParam, IntPtr lParam);
 
         /// <summary>
         /// Logs off, shuts down or restarts the system; the work goes on after the call returns.

@@ -8,7 +8,6 @@ namespace Velberex.Windows.Forms
     using System.Threading;
     using System.Windows.Forms;
     using static Velberex.Win32.Constants;
-    using Velberex.Windows.Forms.Components.ShellEvents;
 
     /// <summary>
     /// Extends <see cref="Component"/> to provide a hotkey for a desktop application.

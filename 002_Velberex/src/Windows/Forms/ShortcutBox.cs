@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -218,7 +219,7 @@ namespace Velberex.Windows.Forms {
 				}
 			}
 
-			return list.Join(" + ");
+			return string.Join(" + ", list.Cast<string>());
 		}
 
 		/// <summary>

@@ -76,7 +76,7 @@ namespace Velberex.Windows.Forms {
 
         private void copyButton_Click(object sender, EventArgs e) {
             try {
-                Clipboard.SetText(((Color)this.EditorValue).ToHex(AlphaMode.Last));
+                System.Windows.Forms.Clipboard.SetText(((Color)this.EditorValue).ToHex(AlphaMode.Last));
             }
             catch { /* Unable to write to clipboard */ }
         }
@@ -85,7 +85,7 @@ namespace Velberex.Windows.Forms {
             try {
                 // Any failure, whether clipboard access or unparsable text, only raises the alert
                 // and leaves the value unchanged.
-                Color color = ColorTranslator.FromHtml(Clipboard.GetText());
+                Color color = ColorTranslator.FromHtml(System.Windows.Forms.Clipboard.GetText());
                 this.SetColorAndPreview(color);
             }
             catch {

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Velberex.Windows.Forms;
@@ -67,6 +68,13 @@ public class FieldEditor : UserControl
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public object EditorPropertyField => memberEditorPropertyField;
+
+    /// <summary>
+    /// The type of the edited field or property.
+    /// </summary>
+    [Browsable(false)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public Type EditorFieldType => memberEditorPropertyField is FieldInfo fieldInfo ? fieldInfo.FieldType : ((PropertyInfo)memberEditorPropertyField).PropertyType;
 
     /// <summary>
     /// The structure item describing the edited member.

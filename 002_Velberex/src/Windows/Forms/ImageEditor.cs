@@ -160,7 +160,7 @@ namespace Velberex.Windows.Forms
                 {
                     // A beep is the only signal that the file was missing or unreadable; the
                     // method then returns false.
-                    if (OperatingSystem.IsWindows())
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                     {
                         System.Media.SystemSounds.Beep.Play();
                     }
@@ -169,7 +169,7 @@ namespace Velberex.Windows.Forms
             }
             else
             {
-                if (OperatingSystem.IsWindows())
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
                     System.Media.SystemSounds.Beep.Play();
                 }

@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System.Reflection;
 
-using Velberex.Core.Attributes;
-using Velberex.Core.Extensions;
 using Velberex.Windows.Forms.Controls.Metro;
 
 namespace Velberex.Windows.Forms;

@@ -1,4 +1,3 @@
-using Velberex.Core.Reflection;
 using System;
 using System.ComponentModel;
 using System.Drawing;

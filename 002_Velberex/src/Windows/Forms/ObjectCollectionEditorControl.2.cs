@@ -1,8 +1,28 @@
-using Velberex.Core;
 using System.Text.Json;
 
 namespace Velberex.Windows.Forms
 {
+	/// <summary>
+	/// How an object of an <see cref="ObjectCollectionEditorControl"/> was updated.
+	/// </summary>
+	public enum ObjectUpdatedType { Initialization, Added, Edit, Deleted, Resorted }
+
+	/// <summary>
+	/// How the add button of an <see cref="ObjectCollectionEditorControl"/> adds an item: added at
+	/// once and selected for editing, or edited in a dialog first and added only when accepted.
+	/// </summary>
+	public enum ObjectCollectionEditorControlAddMode { AutoEdit, EditBeforeAdded }
+
+	/// <summary>
+	/// How an <see cref="ObjectCollectionEditorControl"/> copies an item to duplicate it; None
+	/// hides the duplicate command.
+	/// </summary>
+	public enum ObjectCollectionEditorControlDuplicationMethod { None, AssistedDeepCopy, BinarySerializedCopy }
+
+	public delegate void SelectionChangedEventHandler(object sender, ObjectCollectionEditorControlSelectionChangedEventArgs e);
+
+	public delegate void ObjectUpdatedEventHandler(object sender, ObjectCollectionEditorControlObjectUpdatedEventArgs e);
+
 	public class ObjectCollectionEditorControlSelectionChangedEventArgs : EventArgs
 	{
 		#region Functions

@@ -1,5 +1,7 @@
 namespace Velberex.Windows.Forms
 {
+	public delegate void CustomButtonClickEventHandler(object sender, CustomButtonClickEventArgs e);
+
 	public class CustomButtonClickEventArgs : EventArgs
 	{
 		#region Functions

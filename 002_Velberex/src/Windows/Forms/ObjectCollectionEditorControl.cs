@@ -2068,7 +2068,7 @@ namespace Velberex.Windows.Forms
             ListViewItem currentItem = objectList.FirstSelectedItem;
             if (currentItem != null)
             {
-                object asItem = currentItem.GetTag();
+                object asItem = currentItem.GetTag<object>();
                 if (asItem != null)
                 {
                     // This check runs for every DuplicationMethod, including AssistedDeepCopy, so
@@ -2081,10 +2081,20 @@ namespace Velberex.Windows.Forms
                     }
 
                     object dupe = null;
-                    // Only AssistedDeepCopy produces a copy. Any other method leaves dupe null,
-                    // and the click does nothing more.
+                    // AssistedDeepCopy asks the DeepCopier and BinarySerializedCopy round-trips the
+                    // object through the binary formatter. Any other method leaves dupe null, and
+                    // the click does nothing more.
                     switch (memberDuplicationMethod)
                     {
+                        case ObjectCollectionEditorControlDuplicationMethod.BinarySerializedCopy:
+                            using (var stream = new System.IO.MemoryStream())
+                            {
+                                var formatter = Serialize.NewBinaryFormatter();
+                                formatter.Serialize(stream, asItem);
+                                stream.Position = 0;
+                                dupe = formatter.Deserialize(stream);
+                            }
+                            break;
                         case ObjectCollectionEditorControlDuplicationMethod.AssistedDeepCopy:
                             if (_DeepCopier == null)
                             {

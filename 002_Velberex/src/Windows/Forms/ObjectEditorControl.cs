@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Velberex.Core;
 using Velberex.Windows.Forms.Controls.Metro;
 
 namespace Velberex.Windows.Forms {
@@ -580,7 +579,7 @@ namespace Velberex.Windows.Forms {
           currentControlTop = TabPadding;
         }
 
-        Control addTo = (this.isTabbed ? tab.TabPageControl : this);
+        Control addTo = (this.isTabbed ? (Control)tab.TabPageControl : this);
 
         foreach (ObjectStructureGrouping group in tab.GroupsList) {
           Control addGroupTo = addTo;
@@ -992,7 +991,7 @@ namespace Velberex.Windows.Forms {
         text.AcceptsTab = item.Multiline.AcceptsTab;
         text.Height = item.Multiline.Height;
         text.WordWrap = item.Multiline.WordWrap;
-        text.ScrollBars = item.Multiline.Scrollbars;
+        text.ScrollBars = (System.Windows.Forms.ScrollBars)item.Multiline.Scrollbars;
         text.ReadOnly = item.Multiline.ReadOnly;
 
         if (item.Multiline.TypewriterText) {

@@ -109,7 +109,7 @@ namespace Velberex.Windows.Forms
 		Description("The ImageRef for an internal Iconography CompositeImage to be used within the control."),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
 		EditorBrowsable(EditorBrowsableState.Never),
-		Editor(typeof(Velberex.Windows.Forms.ImageRefUITypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
+		Editor(typeof(Velberex.ImageRefUITypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
 		public string HeaderImageRefString
 		{
 			get { return _HeaderImageRefString; }
@@ -182,7 +182,7 @@ namespace Velberex.Windows.Forms
 		Description("The ImageRef for an internal Iconography CompositeImage to use as the icon for the dialog."),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
 		EditorBrowsable(EditorBrowsableState.Never),
-		Editor(typeof(Velberex.Windows.Forms.ImageRefUITypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
+		Editor(typeof(Velberex.ImageRefUITypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
 		public string IconImageRefString
 		{
 			get { return _IconImageRefString; }
@@ -343,6 +343,25 @@ namespace Velberex.Windows.Forms
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
+		}
+	}
+
+	/// <summary>
+	/// Opens an <see cref="ObjectEditorDialog"/> for any object.
+	/// </summary>
+	public static class ObjectEditorDialogExtensions
+	{
+		/// <summary>
+		/// Edits the object in a modal <see cref="ObjectEditorDialog"/>; the changes are written to
+		/// it only when the dialog is accepted.
+		/// </summary>
+		public static DialogResult Edit(this object value, IWin32Window owner)
+		{
+			using (ObjectEditorDialog dialog = new ObjectEditorDialog())
+			{
+				dialog.SelectedObject = value;
+				return dialog.ShowDialog(owner);
+			}
 		}
 	}
 }

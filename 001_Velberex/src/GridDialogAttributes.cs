@@ -129,10 +129,10 @@ namespace Velberex
         public int ObjectEditorControlSpacing { get; set; } = 6;
 
         /// <summary>
-        /// Constructors without this parameter leave it at the enum's zero value, not
-        /// ObjectOptions.Properties.
+        /// Constructors without this parameter leave it at ObjectOptions.Properties, as the one
+        /// with it does by default.
         /// </summary>
-        public ObjectOptions ObjectEditorDisplayOptions { get; set; }
+        public ObjectOptions ObjectEditorDisplayOptions { get; set; } = ObjectOptions.Properties;
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, AllowMultiple = false)]

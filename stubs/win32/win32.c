@@ -13,6 +13,8 @@
  * /tmp/velberex-win32-power.log). Nothing in this file may log off, restart or power off the
  * machine.
  *
+ * LockWindowUpdate keeps Windows' one-locked-window rule without holding back drawing.
+ *
  * DwmGetColorizationParameters and DwmGetColorizationColor answer with the accent colour
  * $VELBEREX_WIN32_ACCENT (hex AARRGGBB), else 0xFF0078D7.
  *
@@ -579,6 +581,30 @@ int32_t GetWindowLong(HWND handle, int index)
 }
 
 int32_t GetWindowLongA(HWND handle, int index) { return GetWindowLong(handle, index); }
+
+/*
+ * Windows lets one window at a time be locked against drawing: a second lock fails while one is
+ * held, and a NULL handle releases it. The stand-in keeps that bookkeeping. Mono paints through its
+ * own X11 driver, so drawing into the locked window is not held back.
+ */
+static HWND locked_window;
+
+BOOL LockWindowUpdate(HWND handle)
+{
+    Window w = (Window)handle, root_return, parent, *children = NULL;
+    unsigned int count;
+    int ok;
+    if (!begin()) return 0;
+    if (!w) {
+        ok = 1;
+        locked_window = 0;
+    } else {
+        ok = !locked_window && XQueryTree(dpy, w, &root_return, &parent, &children, &count);
+        if (children) XFree(children);
+        if (ok) locked_window = handle;
+    }
+    return end() && ok;
+}
 
 /* Stand-in for a log-off, restart or power-off request: it only logs the request. */
 BOOL ExitWindowsEx(UINT flags, UINT reason)

@@ -11,7 +11,7 @@ namespace Velberex.Windows.Forms
 	/// How the add button of an <see cref="ObjectCollectionEditorControl"/> adds an item: added at
 	/// once and selected for editing, or edited in a dialog first and added only when accepted.
 	/// </summary>
-	public enum ObjectCollectionEditorControlAddMode { AutoEdit, EditBeforeAdded }
+	public enum ObjectCollectionEditorControlAddMode { EditBeforeAdded, AutoEdit }
 
 	/// <summary>
 	/// How an <see cref="ObjectCollectionEditorControl"/> copies an item to duplicate it; None

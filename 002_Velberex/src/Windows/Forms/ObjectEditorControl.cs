@@ -17,7 +17,7 @@ namespace Velberex.Windows.Forms {
     #region Private Variables
     private ObjectStructure structure;
     private object memberSelectedObject;
-    private ObjectOptions memberDisplayOptions;
+    private ObjectOptions memberDisplayOptions = ObjectOptions.Properties;
 
     private bool memberAutoSaveOnPropertyChange;
 
@@ -154,7 +154,7 @@ namespace Velberex.Windows.Forms {
     [Description("The type of fields on the object which are displayed by the control.")]
     [Category("Appearance")]
     [Browsable(true)]
-    [DefaultValue(ObjectOptions.None)]
+    [DefaultValue(ObjectOptions.Properties)]
     public ObjectOptions DisplayOptions {
       get {
         return this.memberDisplayOptions;

@@ -252,8 +252,8 @@ namespace Velberex.Windows.Forms
 		/// <summary>
 		/// Gets or sets the display options to use
 		/// </summary>
-		[Description("The display options to use when rendering the object."), Category("Appearance"), Browsable(true), DefaultValue(ObjectOptions.None)]
-		public ObjectOptions ObjectEditorDisplayOptions { get; set; }
+		[Description("The display options to use when rendering the object."), Category("Appearance"), Browsable(true), DefaultValue(ObjectOptions.Properties)]
+		public ObjectOptions ObjectEditorDisplayOptions { get; set; } = ObjectOptions.Properties;
 
 		/// <summary>
 		/// Gets or sets the selected object

@@ -13,6 +13,10 @@
  * /tmp/velberex-win32-power.log). Nothing in this file may log off, restart or power off the
  * machine.
  *
+ * LockWindowUpdate keeps Windows' one-locked-window rule without holding back drawing.
+ * SendMessage takes WM_SETREDRAW as handled, and GetScrollPos/SetScrollPos have no native scroll
+ * bar to work on (Mono's are managed controls): both answer 0.
+ *
  * DwmGetColorizationParameters and DwmGetColorizationColor answer with the accent colour
  * $VELBEREX_WIN32_ACCENT (hex AARRGGBB), else 0xFF0078D7.
  *
@@ -579,6 +583,42 @@ int32_t GetWindowLong(HWND handle, int index)
 }
 
 int32_t GetWindowLongA(HWND handle, int index) { return GetWindowLong(handle, index); }
+
+/* Messages sent to a window. The one a job reaches is WM_SETREDRAW (0x000B, SuspendDrawing/ResumeDrawing): Mono
+ * draws its controls itself and has no redraw switch in X, so it is taken as handled (0), as Windows answers it. No
+ * other message is understood here: 0. */
+intptr_t SendMessage(HWND handle, UINT message, uintptr_t wparam, intptr_t lparam)
+{
+    return 0;
+}
+
+/* Scroll bars of Mono's controls are its own managed controls, not X windows: there is no native position to read or set. */
+int32_t GetScrollPos(HWND handle, int bar) { return 0; }
+int32_t SetScrollPos(HWND handle, int bar, int position, BOOL redraw) { return 0; }
+
+/*
+ * Windows lets one window at a time be locked against drawing: a second lock fails while one is
+ * held, and a NULL handle releases it. The stand-in keeps that bookkeeping. Mono paints through its
+ * own X11 driver, so drawing into the locked window is not held back.
+ */
+static HWND locked_window;
+
+BOOL LockWindowUpdate(HWND handle)
+{
+    Window w = (Window)handle, root_return, parent, *children = NULL;
+    unsigned int count;
+    int ok;
+    if (!begin()) return 0;
+    if (!w) {
+        ok = 1;
+        locked_window = 0;
+    } else {
+        ok = !locked_window && XQueryTree(dpy, w, &root_return, &parent, &children, &count);
+        if (children) XFree(children);
+        if (ok) locked_window = handle;
+    }
+    return end() && ok;
+}
 
 /* Stand-in for a log-off, restart or power-off request: it only logs the request. */
 BOOL ExitWindowsEx(UINT flags, UINT reason)

@@ -14,7 +14,7 @@ namespace Tests;
 public class NsaTests
 {
     /// <summary>stubs/server/server.py on a free port, for the length of one test.</summary>
-    private sealed class StandIn : IDisposable
+    internal sealed class StandIn : IDisposable
     {
         private readonly Process process;
 

@@ -24,12 +24,12 @@ public class NtTests
     private static string Marker => Path.Combine(Home, "marker");
 
     /// <summary>Writes Settings.json with <paramref name="events"/> as its event list; returns the wake port.</summary>
-    private static int Seed(string events = "", bool welcomeShown = true)
+    private static int Seed(string events = "", bool welcomeShown = true, bool checkForUpdate = false)
     {
         int port;
         using (var probe = new UdpClient(0)) port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
         Directory.CreateDirectory(Path.GetDirectoryName(SettingsFile)!);
-        File.WriteAllText(SettingsFile, ("{'Session':{'WelcomeScreenShown':" + (welcomeShown ? "true" : "false") + "},'Startup':{'CheckForUpdate':false}," +
+        File.WriteAllText(SettingsFile, ("{'Session':{'WelcomeScreenShown':" + (welcomeShown ? "true" : "false") + "},'Startup':{'CheckForUpdate':" + (checkForUpdate ? "true" : "false") + "}," +
             $"'Advanced':{{'WakePort':{port},'WakeSendIp':'127.0.0.1'}},'Events':{{'List':[{events}]}}}}").Replace('\'', '"'));
         return port;
     }
@@ -397,4 +397,23 @@ public class NtTests
     [Fact]
     public void AProcessPickedFromTheListIsEndedByTheAction()
         => Assert.Equal(new[] { "True", "The Process action was executed successfully.", "ended" }, RunProgram(nameof(PickAndEndAProcess)));
+
+    public static void StartupUpdateCheck()
+    {
+        Seed(checkForUpdate: true);
+        RunNT(main =>
+        {
+            Host.WhenOpen<Velberex.Windows.Forms.Framework.Update.UpdateAvailable>(update => Console.WriteLine(Field<Control>(update, "labNewVersion").Text));
+            PumpUntil(() => main.tssGeneral.Text.StartsWith("An update"));
+            Console.WriteLine(main.tssGeneral.Text);
+        });
+    }
+
+    [Fact]
+    public void TheUpdateCheckAtStartFindsTheNewerVersion()
+    {
+        using NsaTests.StandIn server = new();
+        Assert.Equal(new[] { "1.1.0", "An update is available for Network Trigger; please use the Check for Update item in the Help menu to update..." },
+            Lines(Host.Run(Host.NewHome(), typeof(NtTests), nameof(StartupUpdateCheck), $"updateurl={server.Url}products/network-trigger/update/update.cat.huu")));
+    }
 }

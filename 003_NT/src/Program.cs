@@ -79,6 +79,8 @@ namespace NT {
 		/// <summary>Sets up the updater service.</summary>
 		private static void setupUpdateChecking() {
 			App.Update.UpdaterService = new UpdateCatalogUpdaterService();
+			// An update catalog given on the command line ("updateurl=<url>") is used instead of AppPaths.UpdateUrl.
+			App.Update.UpdateCatalogUrl = App.CommandLine.GetValue<string?>("updateurl");
 		} // setupUpdateChecking()
 
 		/// <summary>Associates an exception handler service with our framework instance.</summary>

@@ -132,6 +132,39 @@ public class NtTests
     public void AWakePacketTriggersTheWakeEventAndRunsItsAction()
         => Assert.Equal(new[] { "action ran", "Wake received and matched from IP 127", "2" }, RunProgram(nameof(WakeRunsTheActionOfAnEnabledEvent)));
 
+    public static void ToggleTheWindow()
+    {
+        int port = Seed(Event("Wake", true, "", Action("App", $"'ActionToPerform':{(int)NetworkTriggerAction.ToggleMainWindow}")));
+        RunNT(main =>
+        {
+            SendWake(port);
+            PumpUntil(() => !main.Visible);
+            Console.WriteLine(main.Visible ? "shown" : "hidden");
+        });
+    }
+
+    [Fact]
+    public void TheAppActionTogglesTheMainWindowWhenAWakeArrives()
+        => Assert.Equal(new[] { "hidden" }, RunProgram(nameof(ToggleTheWindow)));
+
+    public static void SendAWake()
+    {
+        Seed(Event("Ping", true, "", Action("Wake", "'MacId':'AA:BB:CC:DD:EE:FF'")));
+        using var receiver = new UdpClient(new IPEndPoint(IPAddress.Loopback, 9)); // wake packets go to port 9
+        RunNT(main =>
+        {
+            Assert.Equal("127.0.0.1", NT.Program.App.Settings.Advanced.WakeSendIp); // never the broadcast address
+            RunFirstAction(main);
+            IPEndPoint? sender = null;
+            Task<byte[]> received = Task.Run(() => receiver.Receive(ref sender));
+            Console.WriteLine(received.Wait(5000) ? $"{received.Result.Length} bytes, {BitConverter.ToString(received.Result, 6, 6)}" : "nothing");
+        });
+    }
+
+    [RootFact]
+    public void WakeDeviceSendsItsPacketToTheAddressOfTheSettings()
+        => Assert.Equal(new[] { "The Wake Device action was executed successfully.", "102 bytes, AA-BB-CC-DD-EE-FF" }, RunProgram(nameof(SendAWake)));
+
     public static void PingRunsTheAction()
     {
         Seed(Event("Ping", true, "", Action("Process", $"'Executable':'{MarkerScript()}'")));
@@ -143,12 +176,12 @@ public class NtTests
         });
     }
 
-    /// <summary>The ping listener's raw ICMP socket needs root.</summary>
+    /// <summary>A raw ICMP socket and a port below 1024 need root.</summary>
     public sealed class RootFactAttribute : FactAttribute
     {
         public RootFactAttribute()
         {
-            if (System.Environment.UserName != "root") Skip = "A raw ICMP socket needs root.";
+            if (System.Environment.UserName != "root") Skip = "Needs root (a raw ICMP socket or port 9).";
         }
     }
 

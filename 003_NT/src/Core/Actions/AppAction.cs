@@ -53,6 +53,10 @@ public class AppAction : BaseAction
         if (settings == null)
             return (false, "Settings object appears to be null.");
 
+        // Events fire on the listeners' threads; the main window is changed on its own thread.
+        if (Common.Forms.MainForm.IsAvailable() && Common.Forms.MainForm.InvokeRequired)
+            return await (Task<(bool, string?)>)Common.Forms.MainForm.Invoke(new Func<Task<(bool, string?)>>(() => Execute(data)));
+
         switch (settings.ActionToPerform)
         {
             case NetworkTriggerAction.MinimiseMainWindow:

@@ -195,8 +195,11 @@ public class NtTests
         RunNT(main =>
         {
             ListView events = Find<ListView>(main, "lvwEvents"), actions = Find<ListView>(main, "lvwActions");
-            Field<ToolStripDropDownItem>(main, "tbrEvents_Add").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Wake").PerformClick();
+            ToolStripItem addWake = Field<ToolStripDropDownItem>(main, "tbrEvents_Add").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Wake");
+            addWake.PerformClick();
             Find<Control>(main, "txtEvent_Name").Text = "Desk PC";
+            CloseNextMessageBox();
+            addWake.PerformClick(); // the edition allows one event
             ShowActions(main);
             ToolStripDropDownItem addAction = Field<ToolStripDropDownItem>(main, "tbrActions_Add");
             addAction.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "Filesystem").DropDownItems[0].PerformClick();
@@ -212,7 +215,7 @@ public class NtTests
 
     [Fact]
     public void EventsAndActionsAreAddedRenamedDisabledAndRemoved()
-        => Assert.Equal(new[] { "Desk PC;1;Process;False", "0;0" }, RunProgram(nameof(AddRenameDisableAndRemove)));
+        => Assert.Equal(new[] { "Event Limit", "Desk PC;1;Process;False", "0;0" }, RunProgram(nameof(AddRenameDisableAndRemove)));
 
     public static void RunManuallyAndKeep()
     {

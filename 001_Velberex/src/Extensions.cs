@@ -418,13 +418,6 @@ public static class DrawingExtensions
 /// </summary>
 public static class ColorExtensions
 {
-    /// <summary>Beyond this many cached brushes (or pens) the cache starts again, so animated colours do not pile up.</summary>
-    private const int CACHE_SIZE = 512;
-
-    private static readonly System.Collections.Concurrent.ConcurrentDictionary<int, SolidBrush> brushes = new();
-
-    private static readonly System.Collections.Concurrent.ConcurrentDictionary<(int, float, System.Drawing.Drawing2D.DashStyle), Pen> pens = new();
-
     /// <summary>The colour <paramref name="amount"/> of the way (0 to 1) from <paramref name="from"/> to <paramref name="to"/>, alpha included.</summary>
     public static Color Lerp(this Color from, Color to, float amount)
     {
@@ -474,31 +467,5 @@ public static class ColorExtensions
             return (int)Math.Round(v * 255);
         }
         return Color.FromArgb(color.A, Channel(h + 1 / 3.0), Channel(h), Channel(h - 1 / 3.0));
-    }
-
-    /// <summary>
-    /// A brush of the colour. Unless <paramref name="fixedBrush"/> is set the brush is shared from a cache and must
-    /// not be disposed; a fixed brush is a new one that the caller keeps.
-    /// </summary>
-    public static SolidBrush ToBrush(this Color color, bool fixedBrush = false)
-    {
-        if (fixedBrush)
-            return new SolidBrush(color);
-        if (brushes.Count > CACHE_SIZE)
-            brushes.Clear();
-        return brushes.GetOrAdd(color.ToArgb(), argb => new SolidBrush(Color.FromArgb(argb)));
-    }
-
-    /// <summary>
-    /// A pen of the colour. Unless <paramref name="fixedBrush"/> is set the pen is shared from a cache and must not
-    /// be disposed; a fixed pen is a new one that the caller keeps.
-    /// </summary>
-    public static Pen ToPen(this Color color, float width = 1, System.Drawing.Drawing2D.DashStyle dashStyle = System.Drawing.Drawing2D.DashStyle.Solid, bool fixedBrush = false)
-    {
-        if (fixedBrush)
-            return new Pen(color, width) { DashStyle = dashStyle };
-        if (pens.Count > CACHE_SIZE)
-            pens.Clear();
-        return pens.GetOrAdd((color.ToArgb(), width, dashStyle), key => new Pen(Color.FromArgb(key.Item1), key.Item2) { DashStyle = key.Item3 });
     }
 }

@@ -143,6 +143,26 @@ namespace Velberex
     }
 
     /// <summary>
+    /// Brushes and pens of a colour, shared from the <see cref="Velberex.Windows.Forms.DrawingCache"/>.
+    /// </summary>
+    public static class ColorDrawingExtensions
+    {
+        /// <summary>
+        /// A brush of the colour. Unless <paramref name="fixedBrush"/> is set the brush is shared from the cache and must
+        /// not be disposed; a fixed brush is a new one that the caller keeps.
+        /// </summary>
+        public static SolidBrush ToBrush(this Color color, bool fixedBrush = false)
+            => fixedBrush ? new SolidBrush(color) : Velberex.Windows.Forms.DrawingCache.Brushes.Add(color);
+
+        /// <summary>
+        /// A pen of the colour. Unless <paramref name="fixedBrush"/> is set the pen is shared from the cache and must not
+        /// be disposed; a fixed pen is a new one that the caller keeps.
+        /// </summary>
+        public static Pen ToPen(this Color color, float width = 1, System.Drawing.Drawing2D.DashStyle dashStyle = System.Drawing.Drawing2D.DashStyle.Solid, bool fixedBrush = false)
+            => fixedBrush ? new Pen(color, width) { DashStyle = dashStyle } : Velberex.Windows.Forms.DrawingCache.Pens.Add(color, width, dashStyle);
+    }
+
+    /// <summary>
     /// Extension methods for Windows Forms timers; they can also be called statically.
     /// </summary>
     public static class TimerExtensions

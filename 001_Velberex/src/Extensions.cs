@@ -413,8 +413,7 @@ public static class DrawingExtensions
 }
 
 /// <summary>
-/// Colour maths: blending, contrast and brightness, and brushes and pens of a colour. They can also
-/// be called statically.
+/// Colour maths: blending, contrast and brightness. They can also be called statically.
 /// </summary>
 public static class ColorExtensions
 {

@@ -5,8 +5,7 @@ namespace Velberex.Update.FetcherServices
     public interface IUpdateFetcherService
     {
         /// <summary>
-        /// Returns an unnamed tuple; only the bool is clearly a success flag, the two strings carry
-        /// no names here.
+        /// Returns a named tuple; only the bool is a success flag.
         /// </summary>
         Task<(bool ok, string? updateCatalogOrErrorJson, string? error)> GetUpdateInformation(FetcherOptions options = FetcherOptions.None);
         Task<(bool success, Changelog? changelog, string? errorMessage)> GetChangelogInformation(UpdateCatalog catalog);

@@ -181,8 +181,7 @@ public abstract class BaseEvent
 public class HistoryItem
 {
     /// <summary>
-    /// Time is a get-only property fixed at construction, so deserialized items receive the load
-    /// time instead of the original time.
+    /// Time is fixed at construction; deserialized items read back their original time.
     /// </summary>
     [DefaultValue(null)]
     public DateTime? Time { get; init; } = DateTime.Now;

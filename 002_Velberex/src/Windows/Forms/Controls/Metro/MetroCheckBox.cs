@@ -541,7 +541,7 @@ public class MetroCheckBox : CheckBox
             OnParentChanged(EventArgs.Empty);
         }
 
-        // Only the disabled state is resolved here; it ends with a repaint and returns early.
+        // The disabled state ends with a repaint and returns early.
         if (Enabled == false)
         {
             // control disable

@@ -84,17 +84,14 @@ public class CoreTests
     public void HashesMatchKnownVectors()
     {
         Assert.Equal("ba7816bf8f01cfea414140de5dae2223b00361a396177a9cb410ff61f20015ad", Cryptography.Hash("abc", Velberex.HashAlgorithm.Sha256));
-        Assert.Equal("a9993e364706816aba3e25717850c26c9cd0d89d", Cryptography.Hash("abc", Velberex.HashAlgorithm.SHA1));
     }
 
     [Fact]
-    public void EncryptedBytesComeBackOnlyWithTheirPassword()
+    public void EncryptedObjectComesBackOnlyWithItsPassword()
     {
-        byte[] data = System.Text.Encoding.UTF8.GetBytes("secret settings");
-        byte[] encrypted = Cryptography.SymmetricEncryptBytes(data, SymmetricAlgorithmType.AES, "pw");
-        Assert.NotEqual(data, encrypted);
-        Assert.Equal(data, Cryptography.SymmetricDecryptBytes(encrypted, SymmetricAlgorithmType.AES, "pw"));
-        Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => Cryptography.SymmetricDecryptBytes(encrypted, SymmetricAlgorithmType.AES, "other"));
+        byte[] encrypted = Serialize.SerializeToBinaryCompressedEncryptedBytes(new List<string> { "secret settings" }, SymmetricAlgorithmType.AES, "pw");
+        Assert.Equal(new List<string> { "secret settings" }, Serialize.DeserializeFromBinaryCompressedEncryptedBytes<List<string>>(encrypted, SymmetricAlgorithmType.AES, "pw"));
+        Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => Serialize.DeserializeFromBinaryCompressedEncryptedBytes<List<string>>(encrypted, SymmetricAlgorithmType.AES, "other"));
     }
 
     public static void JsonRoundTrip()

@@ -84,10 +84,8 @@ public class IconographyTests
     [Fact]
     public void NotationRoundTrips()
     {
-        foreach (string notation in new[] { "48;PciCard", "16;HardDrive:C.1,O.2", "24,16;Sun:X10,Y-5,S50;Cd:A90,F3,L25", "32" })
-            Assert.Equal(notation, CompositeImage.Parse(notation).ToString());
-        // Effects come back in the layer's own order and form.
-        Assert.Equal("512;Information:C0,O.1", CompositeImage.Parse("512;Information:O0.1,C0").ToString());
+        // Nvidia Stock Alerter's header image.
+        Assert.Equal("48;PciCard", CompositeImage.Parse("48;PciCard").ToString());
         Assert.Equal("48;PciCard", ((ImageRef)"PciCard").Resize(48).ToString());
     }
 

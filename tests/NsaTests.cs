@@ -48,6 +48,18 @@ public class NsaTests
     private static void Key(Form form, Keys key)
         => form.GetType().GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(form, new object[] { new Message(), key });
 
+    /// <summary>Opens <paramref name="box"/>'s list, which draws its items, and clicks the item with <paramref name="key"/>, as the mouse picks it (Mono's list is the box's listbox_ctrl).</summary>
+    private static void Pick(MetroComboBox box, string key)
+    {
+        box.DroppedDown = true;
+        Host.Pump(300);
+        object list = typeof(ComboBox).GetField("listbox_ctrl", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(box)!;
+        var item = (Rectangle)list.GetType().GetMethod("GetItemDisplayRectangle", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(list, new object[] { box.Items.IndexOf(box.Items.First(i => i.Key == key)), 0 })!;
+        list.GetType().GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + 5, item.Y + 2, 0) });
+    }
+
     /// <summary>Prints the title and text of the next message box (Mono keeps the text in msgbox_text) and closes it; then calls <paramref name="seen"/>.</summary>
     private static void WhenMessageBox(Action seen)
     {
@@ -83,8 +95,9 @@ public class NsaTests
         Label availability = Field<Label>(main, "labAvailability"), price = Field<Label>(main, "labPrice");
         Button check = Field<Button>(main, "cmdCheck");
 
-        Field<MetroComboBox>(main, "cboCountry").SelectItemByKey("en-gb");
-        sku.SelectItemByKey("NVGFT480");
+        // Both lists open under the program's render style, and the mouse picks from them.
+        Pick(Field<MetroComboBox>(main, "cboCountry"), "en-gb");
+        Pick(sku, "NVGFT480");
         check.PerformClick();
         Until(() => main.Text == "NSA [2]");
         Console.WriteLine($"{availability.Text}|{price.Text}|{Field<Label>(main, "labSku").Text}|{main.Text}");

@@ -1,6 +1,7 @@
 namespace Velberex.Windows.Forms.Controls.Metro;
 
 using Velberex.Windows.Forms.Metro;
+using Velberex.Windows.Forms.Metro.Themes;
 using System.Diagnostics;
 
 [DebuggerDisplay("Key: {Key}, Data: {Data.ToString()}")]
@@ -35,8 +36,8 @@ public abstract class ComboBoxBaseItem
     #region Internal Methods
 
     /// <summary>
-    /// The selected state uses the theme accent in the modern render style and system colours
-    /// otherwise.
+    /// The selected state uses the theme accent in the modern render style (the system theme while
+    /// none is set) and system colours otherwise.
     /// </summary>
     public void DrawItemBackground(DrawItemEventArgs e)
     {
@@ -45,7 +46,8 @@ public abstract class ComboBoxBaseItem
         // If no framework instance exists, the classic system brushes are used.
         if (WindowsFramework.Instance?.Options.RenderStyle == RenderStyle.Modern)
         {
-            backBrush = (e.State & DrawItemState.Selected) == DrawItemState.Selected ? MetroDesignManager.Theme.Accent.Light7.ToBrush() : MetroDesignManager.Theme.Window.BackBrush;
+            BaseMetroTheme theme = MetroDesignManager.Theme ?? MetroDesignManager.GetTheme(KnownMetroThemes.System);
+            backBrush = (e.State & DrawItemState.Selected) == DrawItemState.Selected ? theme.Accent.Light7.ToBrush() : theme.Window.BackBrush;
         }
         else
         {

@@ -115,6 +115,11 @@ public class NsaTests
         Until(() => main.Text == "Nvidia Stock Alerter");
         Host.Pump(500);
         Console.WriteLine($"{availability.Text}|{price.Text}|{Field<LinkLabel>(main, "lnkProductPage").Visible}|{check.Text}|{main.Location != Point.Empty}");
+        // With no browser here, the product link's alert tells why it couldn't open.
+        bool alerted = false;
+        WhenMessageBox(() => alerted = true);
+        main.GetType().GetMethod("lnkProductPage_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(main, new object?[] { null, null });
+        Until(() => alerted);
         Console.WriteLine($"{NSA.Program.App.Settings.Session.LastSelectedSkuCode}|{NSA.Program.App.Settings.Advanced.GetMyAttention}");
     });
 
@@ -127,6 +132,7 @@ public class NsaTests
                 "no stock available|£1,269|NVGFT480_UK|NSA [2]",
                 "Checks: 2|Nvidia Stock Alerter|&check every 2 seconds",
                 "STOCK AVAILABLE|£1,579|True|&check every 2 seconds|True",
+                "An Error has Occurred: Couldn't open the link because: Cannot find the specified file", "", $"Link: {server.Url}product/NVGFT490?locale=en-gb",
                 "NVGFT490|True"
             },
             Host.Run(Host.NewHome(), typeof(NsaTests), nameof(CheckStock), server.Url, "noupdatecheck").Trim().Split('\n').Select(l => l.Trim()));

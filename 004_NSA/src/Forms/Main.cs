@@ -271,7 +271,12 @@ namespace NSA.Forms
 
 			try
 			{
-				new UrlRef(productLink).OpenInBrowser();
+				// A failure to open comes back as its message rather than as an exception.
+				var (_, failure) = new UrlRef(productLink).OpenInBrowser();
+				if (failure is not null)
+				{
+					throw new InvalidOperationException(failure);
+				}
 			}
 			catch (Exception ex)
 			{

@@ -194,7 +194,7 @@ public class NsaTests
             Host.Run(Host.NewHome(), typeof(NsaTests), nameof(ChangeSettings), server.Url, "noupdatecheck").Trim().Split('\n').Select(l => l.Trim()));
     }
 
-    /// <summary>The start-up check finds a newer version: the update window shows both versions and the changelog.</summary>
+    /// <summary>The start-up check finds a newer version: the update window shows both versions and the changelog, the current one in bold.</summary>
     public static void StartupUpdate(string url) => RunNsa(url, main =>
     {
         Host.WhenOpen<UpdateAvailable>(update =>
@@ -204,7 +204,7 @@ public class NsaTests
             update.GetType().GetMethod("lnkViewChangelog_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)!
                 .Invoke(update, new object?[] { null, null });
             Until(() => versions.Items.Count > 0);
-            Console.WriteLine(string.Join(",", versions.Items.Cast<ListViewItem>().Select(i => i.Text)));
+            Console.WriteLine(string.Join(",", versions.Items.Cast<ListViewItem>().Select(i => i.Text + (i.Font.Bold ? " (current, bold)" : ""))));
         });
         Label availability = Field<Label>(main, "labAvailability");
         Until(() => availability.Text.StartsWith("An update"));
@@ -225,7 +225,7 @@ public class NsaTests
     {
         const string catalog = "updateurl={0}products/nvidia-stock-alerter/update/update.cat.huu";
         using (StandIn server = new())
-            Assert.Equal(new[] { "1.0.0.0 -> 1.1.0", "1.1,1.0", "An update is available; use Menu -> Check for Update above." },
+            Assert.Equal(new[] { "1.0.0.0 -> 1.1.0.0", "1.1,1.0 (current, bold)", "An update is available; use Menu -> Check for Update above." },
                 Host.Run(Host.NewHome(), typeof(NsaTests), nameof(StartupUpdate), server.Url, string.Format(catalog, server.Url)).Trim().Split('\n').Select(l => l.Trim()));
 
         string home = Host.NewHome(), updates = Path.Combine(home, "data", "updates");

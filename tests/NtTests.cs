@@ -449,7 +449,7 @@ public class NtTests
     public void TheUpdateCheckAtStartFindsTheNewerVersion()
     {
         using NsaTests.StandIn server = new();
-        Assert.Equal(new[] { "1.1.0", "An update is available for Network Trigger; please use the Check for Update item in the Help menu to update..." },
+        Assert.Equal(new[] { "1.1.0.0", "An update is available for Network Trigger; please use the Check for Update item in the Help menu to update..." },
             Lines(Host.Run(Host.NewHome(), typeof(NtTests), nameof(StartupUpdateCheck), $"updateurl={server.Url}products/network-trigger/update/update.cat.huu")));
     }
 }

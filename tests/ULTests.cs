@@ -73,26 +73,27 @@ public class ULTests
 
     public static void CopyAndDelete() => RunUL((main, list) =>
     {
-        ListViewItem example = list.Items.Cast<ListViewItem>().Single(i => i.Text == "Example App");
-        example.Selected = true;
+        list.Items.Cast<ListViewItem>().Single(i => i.Text == "Example App").Selected = true;
+        Application.DoEvents();
+        // The Delete key on the list, as the user presses it, before the context menu has ever opened.
+        list.GetType().GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(list, new object[] { new KeyEventArgs(Keys.Delete) });
+        Console.WriteLine(Rows(list));
+        using RegistryKey? key = Registry.CurrentUser.OpenSubKey(UninstallPath + @"\exampleapp");
+        Console.WriteLine(key == null ? "deleted" : "still there");
+
+        list.Items.Cast<ListViewItem>().Single(i => i.Text == "Another Tool").Selected = true;
         Application.DoEvents();
         ContextMenuStrip menu = Field<ContextMenuStrip>(main, "ctxEntries");
         menu.Show(list, new Point(5, 5));
         Application.DoEvents();
         Field<ToolStripMenuItem>(main, "ctxEntries_CopyLocation").PerformClick();
         Console.WriteLine(Clipboard.GetText().Trim());
-
         menu.Close();
-        // The Delete key on the list, as the user presses it.
-        list.GetType().GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(list, new object[] { new KeyEventArgs(Keys.Delete) });
-        Console.WriteLine(Rows(list));
-        using RegistryKey? key = Registry.CurrentUser.OpenSubKey(UninstallPath + @"\exampleapp");
-        Console.WriteLine(key == null ? "deleted" : "still there");
     });
 
     [Fact]
     public void CopyLocationGivesTheRegistryPathAndDeleteRemovesTheKeyAndRow()
-        => Assert.Equal(new[] { @"HKEY_CURRENT_USER\" + UninstallPath + @"\exampleapp", "Another Tool", "deleted" },
+        => Assert.Equal(new[] { "Another Tool", "deleted", @"HKEY_LOCAL_MACHINE\" + UninstallPath + @"\anothertool" },
             Host.Run(Host.NewHome(), typeof(ULTests), nameof(CopyAndDelete)).Trim().Split('\n').Select(l => l.Trim()),
             StringComparer.OrdinalIgnoreCase); // Mono's registry keeps key names in lower case
 

@@ -115,9 +115,9 @@ namespace UL.Forms
             if (lvwEntries.SelectedItems.Count == 0)
                 return;
 
-            // PerformClick goes through the menu item, so the Delete key takes effect only while
-            // ctxEntries_Delete is enabled, and ctxEntries_Opened is what sets that.
-            ctxEntries_Delete.PerformClick();
+            // The menu item's handler is called directly: PerformClick would do nothing while
+            // ctxEntries_Delete is disabled, and only ctxEntries_Opened enables it.
+            ctxEntries_Delete_Click(sender, e);
         }
 
         /// <summary>

@@ -48,6 +48,18 @@ public class NsaTests
     private static void Key(Form form, Keys key)
         => form.GetType().GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(form, new object[] { new Message(), key });
 
+    /// <summary>Opens <paramref name="box"/>'s list, which draws its items, and clicks the item with <paramref name="key"/>, as the mouse picks it (Mono's list is the box's listbox_ctrl).</summary>
+    private static void Pick(MetroComboBox box, string key)
+    {
+        box.DroppedDown = true;
+        Host.Pump(300);
+        object list = typeof(ComboBox).GetField("listbox_ctrl", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(box)!;
+        var item = (Rectangle)list.GetType().GetMethod("GetItemDisplayRectangle", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(list, new object[] { box.Items.IndexOf(box.Items.First(i => i.Key == key)), 0 })!;
+        list.GetType().GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + 5, item.Y + 2, 0) });
+    }
+
     /// <summary>Prints the title and text of the next message box (Mono keeps the text in msgbox_text) and closes it; then calls <paramref name="seen"/>.</summary>
     private static void WhenMessageBox(Action seen)
     {
@@ -83,8 +95,9 @@ public class NsaTests
         Label availability = Field<Label>(main, "labAvailability"), price = Field<Label>(main, "labPrice");
         Button check = Field<Button>(main, "cmdCheck");
 
-        Field<MetroComboBox>(main, "cboCountry").SelectItemByKey("en-gb");
-        sku.SelectItemByKey("NVGFT480");
+        // Both lists open under the program's render style, and the mouse picks from them.
+        Pick(Field<MetroComboBox>(main, "cboCountry"), "en-gb");
+        Pick(sku, "NVGFT480");
         check.PerformClick();
         Until(() => main.Text == "NSA [2]");
         Console.WriteLine($"{availability.Text}|{price.Text}|{Field<Label>(main, "labSku").Text}|{main.Text}");
@@ -102,6 +115,11 @@ public class NsaTests
         Until(() => main.Text == "Nvidia Stock Alerter");
         Host.Pump(500);
         Console.WriteLine($"{availability.Text}|{price.Text}|{Field<LinkLabel>(main, "lnkProductPage").Visible}|{check.Text}|{main.Location != Point.Empty}");
+        // With no browser here, the product link's alert tells why it couldn't open.
+        bool alerted = false;
+        WhenMessageBox(() => alerted = true);
+        main.GetType().GetMethod("lnkProductPage_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(main, new object?[] { null, null });
+        Until(() => alerted);
         Console.WriteLine($"{NSA.Program.App.Settings.Session.LastSelectedSkuCode}|{NSA.Program.App.Settings.Advanced.GetMyAttention}");
     });
 
@@ -114,6 +132,7 @@ public class NsaTests
                 "no stock available|£1,269|NVGFT480_UK|NSA [2]",
                 "Checks: 2|Nvidia Stock Alerter|&check every 2 seconds",
                 "STOCK AVAILABLE|£1,579|True|&check every 2 seconds|True",
+                "An Error has Occurred: Couldn't open the link because: Cannot find the specified file", "", $"Link: {server.Url}product/NVGFT490?locale=en-gb",
                 "NVGFT490|True"
             },
             Host.Run(Host.NewHome(), typeof(NsaTests), nameof(CheckStock), server.Url, "noupdatecheck").Trim().Split('\n').Select(l => l.Trim()));
@@ -175,7 +194,7 @@ public class NsaTests
             Host.Run(Host.NewHome(), typeof(NsaTests), nameof(ChangeSettings), server.Url, "noupdatecheck").Trim().Split('\n').Select(l => l.Trim()));
     }
 
-    /// <summary>The start-up check finds a newer version: the update window shows both versions and the changelog.</summary>
+    /// <summary>The start-up check finds a newer version: the update window shows both versions and the changelog, the current one in bold.</summary>
     public static void StartupUpdate(string url) => RunNsa(url, main =>
     {
         Host.WhenOpen<UpdateAvailable>(update =>
@@ -185,7 +204,7 @@ public class NsaTests
             update.GetType().GetMethod("lnkViewChangelog_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)!
                 .Invoke(update, new object?[] { null, null });
             Until(() => versions.Items.Count > 0);
-            Console.WriteLine(string.Join(",", versions.Items.Cast<ListViewItem>().Select(i => i.Text)));
+            Console.WriteLine(string.Join(",", versions.Items.Cast<ListViewItem>().Select(i => i.Text + (i.Font.Bold ? " (current, bold)" : ""))));
         });
         Label availability = Field<Label>(main, "labAvailability");
         Until(() => availability.Text.StartsWith("An update"));
@@ -206,7 +225,7 @@ public class NsaTests
     {
         const string catalog = "updateurl={0}products/nvidia-stock-alerter/update/update.cat.huu";
         using (StandIn server = new())
-            Assert.Equal(new[] { "1.0.0.0 -> 1.1.0", "1.1,1.0", "An update is available; use Menu -> Check for Update above." },
+            Assert.Equal(new[] { "1.0.0.0 -> 1.1.0.0", "1.1,1.0 (current, bold)", "An update is available; use Menu -> Check for Update above." },
                 Host.Run(Host.NewHome(), typeof(NsaTests), nameof(StartupUpdate), server.Url, string.Format(catalog, server.Url)).Trim().Split('\n').Select(l => l.Trim()));
 
         string home = Host.NewHome(), updates = Path.Combine(home, "data", "updates");

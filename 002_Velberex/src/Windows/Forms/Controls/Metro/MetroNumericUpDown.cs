@@ -820,7 +820,9 @@ namespace Velberex.Windows.Forms.Controls.Metro;
     private void txtValue_TextChanged(object? sender, EventArgs e)
     {
         // Programmatic writes set ChangingText first. The first TextChanged after that clears the
-        // flag; any other change counts as a user edit.
+        // flag; any other change counts as a user edit. Text follows the box, as ParseEditText
+        // reads it.
+        this.Text = this.txtValue.Text;
         if (this.ChangingText)
         {
             this.ChangingText = false;
@@ -1099,6 +1101,9 @@ namespace Velberex.Windows.Forms.Controls.Metro;
             this.ChangingText = true;
             this.Text = this.GetNumberText(this.currentValue);
             this.txtValue.Text = this.Text;
+            // An unchanged text raises no TextChanged, so the flag is cleared here too, or the next
+            // keystroke would not count as typing.
+            this.ChangingText = false;
         }
     }
 

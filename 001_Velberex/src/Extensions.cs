@@ -452,10 +452,10 @@ public static class ColorExtensions
     /// <summary>The colour moved <paramref name="amount"/> of the way towards its contrast (black or white).</summary>
     public static Color LerpToContrastBrightness(this Color color, float amount = 0.5f) => color.Lerp(color.Contrast(), amount);
 
-    /// <summary>The colour with its hue and saturation at the brightness (lightness) <paramref name="level"/>, from 0 to 1.</summary>
+    /// <summary>The colour with its hue and saturation and its brightness (lightness) times <paramref name="level"/>: 1 keeps it, less darkens, more lightens.</summary>
     public static Color SetBrightness(this Color color, float level)
     {
-        double l = level < 0 ? 0 : level > 1 ? 1 : level;
+        double l = Math.Min(1, Math.Max(0, color.GetBrightness() * level));
         double h = color.GetHue() / 360.0, s = color.GetSaturation();
         if (s == 0)
             return Color.FromArgb(color.A, (int)Math.Round(l * 255), (int)Math.Round(l * 255), (int)Math.Round(l * 255));

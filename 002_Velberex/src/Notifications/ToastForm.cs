@@ -157,11 +157,11 @@ namespace Velberex.Notifications
             // Stops 8 px from the right. With a working width of 1920 and Width 413, X is 1499.
             Point endLocation = new Point(workingArea.Width - Width - 8, Location.Y);
             // The countdown starts only when the 1000 ms slide-in finishes, so displayedAt does
-            // not include the slide time.
+            // not include the slide time, and not at all on a toast closed during it.
             ControlAnimationExtensions.Location(this, endLocation, () =>
             {
                 displayedAt = DateTime.Now;
-                tmrCloseTimer.Enabled = true;
+                tmrCloseTimer.Enabled = this.IsAvailable();
             }, 1000, -1, false, false, true, Easing.EaseOutQuint);
 
             displayTimerBarWidth = Width - 30;

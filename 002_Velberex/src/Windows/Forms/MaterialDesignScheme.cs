@@ -110,9 +110,9 @@ namespace Velberex.Windows.Forms
 					}
 					else if (c is PropertyGrid p)
 					{
-						p.SelectedItemWithFocusBackColor = scheme!.Selection.Back;
-						p.SelectedItemWithFocusForeColor = scheme.Selection.Text;
-						p.ViewBorderColor = Color.White;
+						// Mono's PropertyGrid lacks these colours: only this call fails there.
+						try { MaterializePropertyGrid(p); }
+						catch (MissingMethodException) { }
 						continue;
 					}
 					else if (c is Button b)
@@ -148,6 +148,15 @@ namespace Velberex.Windows.Forms
 				MaterializeControl?.Invoke(c!);
 				MaterializeControls(c!.Controls);
 			}
+		}
+
+		// Not inlined, so the JIT fails this method alone where the properties are missing.
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private static void MaterializePropertyGrid(PropertyGrid p)
+		{
+			p.SelectedItemWithFocusBackColor = scheme!.Selection.Back;
+			p.SelectedItemWithFocusForeColor = scheme.Selection.Text;
+			p.ViewBorderColor = Color.White;
 		}
 	}
 

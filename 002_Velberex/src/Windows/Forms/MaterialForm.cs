@@ -193,6 +193,7 @@ public partial class MaterialForm : Form, IMetrics
         // hand, passing null as the previous renderer.
         var args = new RendererChangedEventArgs(WindowsFramework.Instance.Options.MaterialManager.Renderer, null);
         WindowsFramework.Instance.Options.MaterialManager.RendererChanged += this.MaterialManager_RendererChanged;
+        MaterialDesignManager.SchemeChanged += this.MaterialDesignManager_SchemeChanged;
         this.MaterialManager_RendererChanged(WindowsFramework.Instance.Options.MaterialManager.Renderer, args);
         this.OnMaterialRendererChanged(args);
     }
@@ -203,6 +204,7 @@ public partial class MaterialForm : Form, IMetrics
             // Unsubscribing means the manager's event no longer holds this closed form, and later
             // renderer changes no longer set its BackColor.
             WindowsFramework.Instance.Options.MaterialManager.RendererChanged -= this.MaterialManager_RendererChanged;
+            MaterialDesignManager.SchemeChanged -= this.MaterialDesignManager_SchemeChanged;
         }
 
         base.OnFormClosed(e);

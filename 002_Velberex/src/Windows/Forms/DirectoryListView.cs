@@ -156,6 +156,7 @@ public partial class DirectoryListView : UserControl
 
     private void lvwItems_BeforeLabelEdit( object sender, LabelEditEventArgs e )
     {
+        ( (BaseListViewItem)lvwItems.Items[e.Item] ).IsBeingRenamed = true;
     }
 
     private void lvwItems_AfterLabelEdit( object sender, LabelEditEventArgs e )
@@ -163,17 +164,25 @@ public partial class DirectoryListView : UserControl
         // The rename is rejected, and the old label kept, when the cleaned name is empty or the
         // item isn't flagged as being renamed.
         if ( !e.Label.ToValidOsFileName().Populated() ||
-            lvwItems.Items[e.Item] is not BaseListViewItem {IsBeingRenamed: true} )
+            lvwItems.Items[e.Item] is not BaseListViewItem {IsBeingRenamed: true} item )
         {
             e.CancelEdit = true;
             return;
         }
 
-        if ( lvwItems.Items[e.Item] is FileListViewItem fileListViewItem )
+        // The item shows the cleaned name through its Path, or keeps its old one when the disk
+        // refuses the rename (e.g. the name is taken).
+        item.IsBeingRenamed = false;
+        e.CancelEdit        = true;
+        if ( item is FileListViewItem fileListViewItem )
         {
+            FileRef renamed = fileListViewItem.Path.Rename( e.Label.ToValidOsFileName(), false );
+            if ( renamed.Populated() ) fileListViewItem.Path = renamed;
         }
-        else if ( lvwItems.Items[e.Item] is DirectoryListViewItem directoryListViewItem )
+        else if ( item is DirectoryListViewItem directoryListViewItem )
         {
+            DirectoryRef renamed = directoryListViewItem.Path.Rename( e.Label.ToValidOsFileName() );
+            if ( renamed.Populated() ) directoryListViewItem.Path = renamed;
         }
     }
 
@@ -230,6 +239,13 @@ public partial class DirectoryListView : UserControl
 
     private void ctxItems_CreateFolder_Click( object sender, EventArgs e )
     {
+        // The first free name of "New Folder", "New Folder (2)" … in the listed directory.
+        DirectoryRef folder = Path + "New Folder";
+        for ( int n = 2; folder.Exists; n++ ) folder = Path + $"New Folder ({n})";
+        if ( !folder.Create() ) return;
+
+        ListDirectory();
+        lvwItems.Items.OfType<DirectoryListViewItem>().First( item => item.Path == folder ).BeginEdit();
     }
 
     /// <summary>Goes up however many directory levels.</summary>
@@ -353,6 +369,7 @@ public partial class DirectoryListView : UserControl
                 foreach ( var file in files )
                 {
                     var fileListViewItem = new FileListViewItem( file );
+                    fileListViewItem.SubItems.Add( fileListViewItem.Path.FriendlyFileSize );
 
                     lvwItems.Items.Add( fileListViewItem );
                 }

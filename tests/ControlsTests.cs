@@ -1,5 +1,8 @@
+using System.IO;
+using Velberex.Notifications;
 using Velberex.Windows.Forms;
 using Velberex.Windows.Forms.Controls.Metro;
+using Velberex.Windows.Forms.Metro.Themes;
 using Xunit;
 
 namespace Tests;
@@ -217,5 +220,105 @@ public class ControlsTests
         tip.Show(tip.GetToolTip(button), button);
         Application.DoEvents();
         tip.Hide(button);
+    }
+
+    [Fact]
+    public void MetroNumericUpDownKeepsATypedNumber() => Run(nameof(NumericUpDownKeepsTyping));
+
+    public static void NumericUpDownKeepsTyping()
+    {
+        MetroDesignManager.SetTheme(KnownMetroThemes.Teal);
+        var box = new MetroNumericUpDown { Maximum = 100 };
+        using Form form = Show(box);
+        TextBox typing = box.Controls.OfType<TextBox>().Single();
+        decimal Type(string text)
+        {
+            typing.Text = text;
+            // Leaving the box takes the number.
+            Raise(typing, "OnLostFocus", EventArgs.Empty);
+            return box.Value;
+        }
+
+        Assert.Equal(42, Type("42"));
+        // The box rewrote "42" unchanged: the next keystroke is typing all the same.
+        Assert.Equal(7, Type("7"));
+        Assert.Equal(100, Type("500"));
+    }
+
+    [Fact]
+    public void ToastClosedWhileSlidingInLeavesTheQueueGoing() => Run(nameof(ToastClosedEarly));
+
+    public static void ToastClosedEarly()
+    {
+        MetroDesignManager.SetTheme(KnownMetroThemes.Teal);
+        Toasts.Queue("first", 300);
+        Toasts.Queue("second", 5000);
+        Host.Pump(200);
+
+        // A click closes the first toast while it still slides in (1 s); the second takes its place.
+        ToastForm first = Application.OpenForms.OfType<ToastForm>().Single();
+        Raise(first, "OnClick", EventArgs.Empty);
+        Assert.Equal("second", Application.OpenForms.OfType<ToastForm>().Single().Toast.Text);
+
+        // Past the end of the first's slide-in and its display time: the second still shows.
+        Host.Pump(3000);
+        Assert.Equal("second", Application.OpenForms.OfType<ToastForm>().Single().Toast.Text);
+    }
+
+    [Fact]
+    public void MaterialSchemeColoursAMaterialForm() => Run(nameof(SchemeColoursForm));
+
+    public static void SchemeColoursForm()
+    {
+        new WindowsFramework<TestPaths, TestSettings>();
+        var grid = new PropertyGrid();
+        var button = new Button();
+        var status = new StatusStrip();
+        using var form = new MaterialForm();
+        // The grid first: Mono's lacks the colours Materialize gives it, and the controls after it are still coloured.
+        form.Controls.AddRange(new Control[] { grid, button, status });
+        form.Show();
+        Application.DoEvents();
+
+        // As FormMaterialSelector applies the scheme picked in it.
+        MaterialDesignManager.SetScheme(KnownMaterialDesignScheme.Teal);
+        MaterialDesignScheme scheme = MaterialDesignManager.Scheme!;
+        Assert.Equal((FlatStyle.Flat, scheme.ButtonFace.Back), (button.FlatStyle, button.BackColor));
+        Assert.Equal(scheme.StatusBar.Back, status.BackColor);
+    }
+
+    [Fact]
+    public void DirectoryListViewCreatesAndRenamesOnDisk() => Run(nameof(DirectoryListViewEdits));
+
+    public static void DirectoryListViewEdits()
+    {
+        string dir = Host.NewHome();
+        File.WriteAllBytes(Path.Combine(dir, "notes.txt"), new byte[2500]);
+        File.WriteAllBytes(Path.Combine(dir, "taken.txt"), new byte[1]);
+        var view = new DirectoryListView { Size = new Size(480, 360), FileOptions = FileObjectOptions.AllowFolderCreation };
+        using Form form = Show(view);
+        view.Path = dir;
+        var list = (ListViewEx)view.Controls.Find("lvwItems", true).Single();
+        ListViewItem Item(string name) => list.Items.Cast<ListViewItem>().Single(item => item.Text == name);
+        // As the list hands on a name typed into its label edit box.
+        void Rename(ListViewItem item, string name) => Raise(list, "OnAfterLabelEdit", new LabelEditEventArgs(item.Index, name));
+
+        Assert.Equal("2.44 KB", Item("notes.txt").SubItems[1].Text);
+
+        // Create Folder… makes the folder and starts the edit of its name.
+        list.ContextMenuStrip!.Items[0].PerformClick();
+        Assert.True(Directory.Exists(Path.Combine(dir, "New Folder")));
+        Rename(Item("New Folder"), "Photos");
+        Assert.True(Directory.Exists(Path.Combine(dir, "Photos")));
+        Assert.False(Directory.Exists(Path.Combine(dir, "New Folder")));
+
+        // A file renamed onto a name that is taken keeps its name, on disk and in the list.
+        Item("notes.txt").BeginEdit();
+        Rename(Item("notes.txt"), "taken.txt");
+        Assert.Equal(2500, new FileInfo(Path.Combine(dir, "notes.txt")).Length);
+        Item("notes.txt").BeginEdit();
+        Rename(Item("notes.txt"), "letter.txt");
+        Assert.Equal(2500, new FileInfo(Path.Combine(dir, "letter.txt")).Length);
+        Assert.Equal("2.44 KB", Item("letter.txt").SubItems[1].Text);
     }
 }

@@ -30,4 +30,23 @@ public class MetroTests
         Assert.True(MetroDesignManager.SetTheme(KnownMetroThemes.Teal));
         Assert.Equal(KnownMetroThemes.Teal, MetroDesignManager.Theme.KnownTheme);
     }
+
+    [Fact]
+    public void BrightnessSliderScalesTheAccent() => Host.Run(Host.NewHome(), typeof(MetroTests), nameof(ScaleBrightness));
+
+    public static void ScaleBrightness()
+    {
+        MetroDesignManager.SetTheme(KnownMetroThemes.Teal);
+        Color accent = MetroDesignManager.Theme.Accent.BackColor;
+
+        // As the theme editor's slider hands it on: its middle (100) is 1.0, which keeps the accent.
+        MetroDesignManager.SetBrightness(1.0f);
+        Assert.Equal(accent.ToArgb(), MetroDesignManager.Theme.Accent.BackColor.ToArgb());
+
+        // Half darkens it to half the lightness, in the same hue.
+        MetroDesignManager.SetBrightness(0.5f);
+        Color darker = MetroDesignManager.Theme.Accent.BackColor;
+        Assert.Equal(accent.GetBrightness() / 2, darker.GetBrightness(), 2);
+        Assert.Equal(accent.GetHue(), darker.GetHue(), 0);
+    }
 }

@@ -250,7 +250,7 @@ public class ControlsTests
 
     public static void ToastClosedEarly()
     {
-        MetroDesignManager.SetTheme(KnownMetroThemes.Teal);
+        // No theme is set (as under the modern render style): the toast takes the system one.
         Toasts.Queue("first", 300);
         Toasts.Queue("second", 5000);
         Host.Pump(200);

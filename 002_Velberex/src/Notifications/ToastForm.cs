@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using Velberex.Windows.Forms;
+using Velberex.Windows.Forms.Metro.Themes;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Velberex.Notifications
@@ -52,9 +53,11 @@ namespace Velberex.Notifications
                 {
                     case NotificationType.Information:
                         accentImage = IconographyCache.GetCompositedImage("16;Information:C0,O.6");
-                        accentBrush = MetroDesignManager.Theme.Accent.BackBrush;
-                        accentColor = MetroDesignManager.Theme.Accent.BackColor;
-                        backColor = MetroDesignManager.Theme.Accent.Light8;
+                        // The system theme while none is set (as under the modern render style).
+                        var theme = MetroDesignManager.Theme ?? MetroDesignManager.GetTheme(KnownMetroThemes.System);
+                        accentBrush = theme.Accent.BackBrush;
+                        accentColor = theme.Accent.BackColor;
+                        backColor = theme.Accent.Light8;
 
                         break;
                     case NotificationType.Success:

@@ -216,7 +216,7 @@ namespace NT.Core.Actions.ProcessAction
 				{
 					// ShellExecute runs on a thread-pool thread so the launch does not block the
 					// caller.
-					var result = await Task.Run(() => fileRef.ShellExecute(null, true));
+					var result = await Task.Run(() => fileRef.ShellExecute(this.settings.Arguments, true));
 					data.BaseEvent?.WriteHistory($"[Action] Executed '{fileRef.Name}'. Result was {result.Item1}.{(result.Item3 != null ? $" Error Message: {result.Item3}" : "")}", HistoryItemSeverity.Information);
 
 					// Item1 is the success flag and Item3 the error message returned by

@@ -123,15 +123,14 @@ namespace NT.Core.Actions
                     // one lock to avoid duplicate entries from parallel rules.
                     lock (WakeListener.IgnoredWakeMacIds)
                     {
-                        if (!WakeListener.IgnoredWakeMacIds.Contains(wp.MacId))
-                            WakeListener.IgnoredWakeMacIds.Add(wp.MacId);
+                        if (!WakeListener.IgnoredWakeMacIds.Contains(wp.MacIdCleaned))
+                            WakeListener.IgnoredWakeMacIds.Add(wp.MacIdCleaned);
                     }
                 }
 
                 try
                 {
-                    // Sends a single packet.
-                    wp.SendWake(1, WakeListener.Target(wp, WakeOptions.AllowNoChecksum));
+                    wp.SendWake(settings.SendCount, WakeListener.Target(wp, WakeOptions.AllowNoChecksum));
                 }
                 catch (Exception e)
                 {

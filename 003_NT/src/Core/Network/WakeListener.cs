@@ -35,7 +35,7 @@ internal static class WakeListener
     /// <summary>
     /// A known collection of MAC IDs that should be ignored, such as those that come from ourselves.
     /// </summary>
-    internal static readonly HashSet<string> IgnoredWakeMacIds = [];
+    internal static readonly HashSet<string> IgnoredWakeMacIds = new(StringComparer.OrdinalIgnoreCase);
 
     #endregion Internal Fields
 
@@ -270,10 +270,10 @@ internal static class WakeListener
                     {
                         // One match suppresses one packet, since the MAC ID is removed and the
                         // next wake for that MAC raises an event.
-                        if (IgnoredWakeMacIds.Contains(packet.MacId))
+                        if (IgnoredWakeMacIds.Contains(packet.MacIdCleaned))
                         {
                             Program.App.Log.Write($"Encountered a wake event that has a MAC ID that appears to have originated from us; ignoring. MAC ID: {packet.MacId}. Disable this feature in Settings - Events.");
-                            IgnoredWakeMacIds.Remove(packet.MacId);
+                            IgnoredWakeMacIds.Remove(packet.MacIdCleaned);
                             weSendIt = false;
                         }
                     }

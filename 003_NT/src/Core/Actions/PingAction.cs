@@ -32,8 +32,8 @@ public class PingAction : BaseAction
 	private PingActionSettings? settings;
 
 	/// <summary>
-	/// Reports failure whenever the ping cannot even be attempted; once a send is attempted, the
-	/// result is never set true, so callers always receive (false, null) in that case.
+	/// Reports failure whenever the ping cannot even be attempted; once sent, success when any of
+	/// the SendCount pings was answered.
 	/// </summary>
 	public override async Task<(bool, string?)> Execute(BaseActionData data)
 	{
@@ -86,12 +86,13 @@ public class PingAction : BaseAction
 					if (!PingListener.IgnoredPingIps.Contains(remoteIp))
 						PingListener.IgnoredPingIps.Add(remoteIp);
 
-			// One ping is sent using the default timeout, regardless of SendCount. Host names are
-			// resolved by Ping.Send, and failures are logged rather than thrown.
+			// SendCount pings are sent using the default timeout. Host names are resolved by
+			// Ping.Send, and failures are logged rather than thrown.
 			try
 			{
 				var ping = new Ping();
-				ping.Send(remoteIp);
+				for (var i = 0; i < settings.SendCount; i++)
+					success |= ping.Send(remoteIp).Status == IPStatus.Success;
 			}
 			catch (Exception ex)
 			{

@@ -129,7 +129,7 @@ partial class PingActionEditor
 		numSendCount.Name = "numSendCount";
 		numSendCount.Size = new Size(79, 25);
 		numSendCount.TabIndex = 6;
-		numSendCount.TextAlign = HorizontalAlignment.Right;
+		numSendCount.TextAlign = HorizontalAlignment.Center;
 		toolTipEx.SetToolTip(numSendCount, "The total number of times to send the ping packet to the device.");
 		toolTipEx.SetTTEXTitle(numSendCount, "Send &Count");
 		numSendCount.Value = new decimal(new int[] { 1, 0, 0, 0 });

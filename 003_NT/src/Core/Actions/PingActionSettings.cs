@@ -6,8 +6,7 @@ using Velberex;
 namespace NT.Core.Actions;
 
 /// <summary>
-/// Stores the target and options that PingAction and PingActionEditor read. Here, SendCount is only
-/// stored and shown.
+/// Stores the target and options that PingAction and PingActionEditor read.
 /// </summary>
 public class PingActionSettings : BaseActionSettings
 {
@@ -24,7 +23,8 @@ public class PingActionSettings : BaseActionSettings
 	public bool RelayPingEvent { get; set; }
 
 	/// <summary>
-	/// Nothing is ever appended, so this always returns null.
+	/// The IP address goes in brackets after a name, or stands alone without one; with neither set
+	/// the summary is null.
 	/// </summary>
 	[Ignore]
 	public override string? Summary
@@ -32,6 +32,10 @@ public class PingActionSettings : BaseActionSettings
 		get
 		{
 			var sb = new StringBuilder();
+			if (Name.Populated())
+				sb.Append(Name);
+			if (IpAddress.Populated())
+				sb.Append(Name.Populated() ? $" [{IpAddress}]" : IpAddress);
 
 			return sb.Length > 0 ? sb.ToString() : null;
 		}

@@ -213,7 +213,7 @@ namespace NT.Core.Actions.Application
 
         public override void PopulateOptions()
         {
-            using (this.cboAction.EditingLock())
+            using (this.cboAction.EditingLock(true))
             {
                 var cleanImg = IconographyCache.GetBlankImage(16, 16);
 

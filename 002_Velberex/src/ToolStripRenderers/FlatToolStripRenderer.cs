@@ -12,5 +12,21 @@ namespace Velberex.ToolStripRenderers
         {
             RoundedEdges = roundedEdges;
         }
+
+        /// <summary>
+        /// Paints a status strip with the status strip colours of the table, as .NET does; Mono's renderer paints it
+        /// with the menu strip colours.
+        /// </summary>
+        protected override void OnRenderToolStripBackground(ToolStripRenderEventArgs e)
+        {
+            if (e.ToolStrip is not StatusStrip)
+            {
+                base.OnRenderToolStripBackground(e);
+                return;
+            }
+
+            using var brush = new System.Drawing.Drawing2D.LinearGradientBrush(e.AffectedBounds, ColorTable.StatusStripGradientBegin, ColorTable.StatusStripGradientEnd, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+            e.Graphics.FillRectangle(brush, e.AffectedBounds);
+        }
     }
 }

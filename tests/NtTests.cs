@@ -44,7 +44,7 @@ public class NtTests
     private static string MarkerScript()
     {
         string script = Path.Combine(Home, "mark.sh");
-        File.WriteAllText(script, $"#!/bin/sh\necho ran >> '{Marker}'\n");
+        File.WriteAllText(script, $"#!/bin/sh\necho ran \"$@\" >> '{Marker}'\n");
         Process.Start("chmod", $"+x \"{script}\"")!.WaitForExit();
         return script;
     }
@@ -75,10 +75,14 @@ public class NtTests
         if (select) Find<ListView>(main, "lvwActions").Items[0].Selected = true;
     }
 
-    /// <summary>Picks the first action and runs it from the actions list's context menu.</summary>
-    private static void RunFirstAction(NT.Forms.Main main)
+    /// <summary>Picks the action at <paramref name="index"/> alone and runs it from the actions list's context menu.</summary>
+    private static void RunAction(NT.Forms.Main main, int index = 0)
     {
-        ShowActions(main, true);
+        ShowActions(main);
+        ListView actions = Find<ListView>(main, "lvwActions");
+        actions.SelectedItems.Clear();
+        actions.Items[index].Selected = true;
+        main.tssGeneral.Text = "";
         Field<ContextMenuStrip>(main, "ctxActions").Show(main, Point.Empty);
         Field<ToolStripMenuItem>(main, "ctxActions_RunAction").PerformClick();
         PumpUntil(() => main.tssGeneral.Text.StartsWith("The "));
@@ -147,23 +151,30 @@ public class NtTests
     public void TheAppActionTogglesTheMainWindowWhenAWakeArrives()
         => Assert.Equal(new[] { "hidden" }, RunProgram(nameof(ToggleTheWindow)));
 
-    public static void SendAWake()
+    public static void SendAWakeAndAPing()
     {
-        Seed(Event("Ping", true, "", Action("Wake", "'MacId':'AA:BB:CC:DD:EE:FF'")));
-        using var receiver = new UdpClient(new IPEndPoint(IPAddress.Loopback, 9)); // wake packets go to port 9
+        Seed(Event("Wake", true, "", Action("Wake", "'MacId':'AA:BB:CC:DD:EE:FF','SendCount':3"), Action("Ping", "'Name':'Here','IpAddress':'127.0.0.1'")));
+        using var receiver = new UdpClient(new IPEndPoint(IPAddress.Loopback, 9)) { Client = { ReceiveTimeout = 2000 } }; // wake packets go to port 9
         RunNT(main =>
         {
             Assert.Equal("127.0.0.1", NT.Program.App.Settings.Advanced.WakeSendIp); // never the broadcast address
-            RunFirstAction(main);
+            RunAction(main);
             IPEndPoint? sender = null;
-            Task<byte[]> received = Task.Run(() => receiver.Receive(ref sender));
-            Console.WriteLine(received.Wait(5000) ? $"{received.Result.Length} bytes, {BitConverter.ToString(received.Result, 6, 6)}" : "nothing");
+            Task<string> received = Task.Run(() => string.Join("|", Enumerable.Range(0, 4).Select(i =>
+            {
+                try { byte[] packet = receiver.Receive(ref sender); return $"{packet.Length} bytes, {BitConverter.ToString(packet, 6, 6)}"; }
+                catch (SocketException) { return "no more"; }
+            })));
+            Console.WriteLine(received.Wait(10000) ? received.Result : "nothing");
+            RunAction(main, 1);
+            Console.WriteLine(Rows(Find<ListView>(main, "lvwActions"), 1));
         });
     }
 
     [RootFact]
-    public void WakeDeviceSendsItsPacketToTheAddressOfTheSettings()
-        => Assert.Equal(new[] { "The Wake Device action was executed successfully.", "102 bytes, AA-BB-CC-DD-EE-FF" }, RunProgram(nameof(SendAWake)));
+    public void WakeDeviceSendsItsPacketsToTheAddressOfTheSettingsAndPingReportsTheReply()
+        => Assert.Equal(new[] { "The Wake Device action was executed successfully.", "102 bytes, AA-BB-CC-DD-EE-FF|102 bytes, AA-BB-CC-DD-EE-FF|102 bytes, AA-BB-CC-DD-EE-FF|no more",
+            "The Ping action was executed successfully.", "AA:BB:CC:DD:EE:FF|Here [127.0.0.1]" }, RunProgram(nameof(SendAWakeAndAPing)));
 
     public static void PingRunsTheAction()
     {
@@ -219,11 +230,12 @@ public class NtTests
 
     public static void RunManuallyAndKeep()
     {
-        Seed(Event("Wake", true, "", Action("Process", $"'Executable':'{MarkerScript()}'")));
+        Seed(Event("Wake", true, "", Action("Process", $"'Executable':'{MarkerScript()}','Arguments':'one two'")));
         RunNT(main =>
         {
-            RunFirstAction(main);
-            Console.WriteLine(File.Exists(Marker) ? "action ran" : "no action");
+            RunAction(main);
+            PumpUntil(() => File.Exists(Marker));
+            Console.WriteLine(File.Exists(Marker) ? File.ReadAllText(Marker).Trim() : "no action");
         });
         // The event and its action were saved at exit and read back.
         NT.Program.App.Settings.Load(SettingsFile);
@@ -232,7 +244,7 @@ public class NtTests
 
     [Fact]
     public void AnActionRunsManuallyAndIsSavedWithItsEvent()
-        => Assert.Equal(new[] { "The Process action was executed successfully.", "action ran", "True" }, RunProgram(nameof(RunManuallyAndKeep)));
+        => Assert.Equal(new[] { "The Process action was executed successfully.", "ran one two", "True" }, RunProgram(nameof(RunManuallyAndKeep)));
 
     public static void MoveAWindow()
     {
@@ -242,15 +254,18 @@ public class NtTests
             using var probe = new Form { Text = "NT Probe", StartPosition = FormStartPosition.Manual, Location = new Point(10, 10), ClientSize = new Size(200, 100) };
             probe.Show();
             Host.Pump(300);
-            RunFirstAction(main);
+            RunAction(main);
             Host.Pump(300);
             Console.WriteLine(probe.Location);
+            // Selected again, the editor fills its drop-down anew.
+            RunAction(main);
+            Console.WriteLine(Find<Velberex.Windows.Forms.Controls.Metro.MetroComboBox>(main, "cboAction").Items.Count);
         });
     }
 
     [Fact]
     public void WindowStateMovesAWindowThroughTheWindowsApi()
-        => Assert.Equal(new[] { "The Window State action was executed successfully.", "{X=140,Y=90}" }, RunProgram(nameof(MoveAWindow)));
+        => Assert.Equal(new[] { "The Window State action was executed successfully.", "{X=140,Y=90}", "The Window State action was executed successfully.", "5" }, RunProgram(nameof(MoveAWindow)));
 
     public static void PowerOff()
     {
@@ -425,7 +440,7 @@ public class NtTests
             Find<CheckBox>(main, "chkTerminateIfAlreadyRunning").Checked = true;
             Find<CheckBox>(main, "chkForcefullyTerminate").Checked = true;
             Console.WriteLine(Find<Control>(main, "txtProcessName").Text == name);
-            RunFirstAction(main);
+            RunAction(main);
             Console.WriteLine(sleeper.WaitForExit(5000) ? "ended" : "still running");
         });
     }

@@ -93,6 +93,27 @@ public class FrameworkTests
         => Assert.Equal(new[] { "True", "Ping on the window's thread: True" },
             Host.Run(Host.NewHome(), typeof(FrameworkTests), nameof(MessageFromASecondCopy)).Trim().Split('\n').Select(l => l.Trim()));
 
+    public static void SecondCopy()
+    {
+        var app = new WindowsFramework<TestPaths, TestSettings>();
+        app.Channels.Enabled = true;
+        app.Initialize();
+        RunWindow(app, form =>
+        {
+            // Another program of the same product and HOME, started while this one runs.
+            using Process second = Process.Start(new ProcessStartInfo("mono", $"\"{typeof(Host).Assembly.Location}\" {typeof(FrameworkTests).FullName} {nameof(ShowAbout)}") { UseShellExecute = false })!;
+            second.WaitForExit();
+            Host.Pump(500);
+            Console.WriteLine(second.ExitCode);
+            Console.WriteLine(app.Log.Items.Any(i => i.Text == "Executing the 'Application.AlreadyRunning' command."));
+        });
+    }
+
+    [Fact]
+    public void ASecondCopyTellsTheRunningOneAndExitsWithAlreadyRunning()
+        => Assert.Equal(new[] { "3", "True" },
+            Host.Run(Host.NewHome(), typeof(FrameworkTests), nameof(SecondCopy)).Trim().Split('\n').Select(l => l.Trim()));
+
     public static void SafeModeAtLaunch()
     {
         Host.WhenOpen<SafeModeForm>(form => Console.WriteLine("SafeModeForm: " + form.Text));

@@ -15,6 +15,7 @@ public class Framework<PathsType, SettingsType> : IFramework where PathsType : P
     private System.Threading.Mutex? mutex;
     private string? mutexIdentifier;
     private bool mutexIsOurs;
+    private FileStream? mutexFile;
     internal Action<string?, string, AlertType>? _AlertRedirect;
     internal Func<string?, string, bool, bool>? _QuestionRedirect;
     private System.Threading.Timer? _settingsTimer;
@@ -537,6 +538,12 @@ public class Framework<PathsType, SettingsType> : IFramework where PathsType : P
             catch (Exception) { }
         }
 
+        // Mono's named mutexes are per process: there a lock on a file named after the mutex, in
+        // the data directory, is held by the copy that runs.
+        if (this.mutexIsOurs && Type.GetType("Mono.Runtime") != null)
+            try { (this.mutexFile = new FileStream(this.Paths.DataDirectory + $"{kernel}.mutex", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite)).Lock(0, 1); }
+            catch (IOException) { this.mutexIsOurs = false; }
+
         // Ownership is tested only when SingleInstance is true; otherwise duplicates run, sharing
         // the name without owning the mutex.
         if (this.Options.SingleInstance == true && !this.mutexIsOurs)
@@ -548,7 +555,7 @@ public class Framework<PathsType, SettingsType> : IFramework where PathsType : P
             this.Statistics.TrackStatistics = false;
 
             OnAlreadyRunning();
-            Exit(ExitCodes.AlreadyRunning);
+            Exit(ExitCodes.AlreadyRunning, true);
 
             return false;
         }
@@ -563,7 +570,7 @@ public class Framework<PathsType, SettingsType> : IFramework where PathsType : P
         if (!this.mutexIsOurs) return;
 
         this.mutexIsOurs = false;
-        try { this.mutex!.ReleaseMutex(); this.mutex!.Dispose(); this.Log.Write($"Released our '{this.mutexIdentifier}' mutex.", LogSeverity.Debug); }
+        try { this.mutex!.ReleaseMutex(); this.mutex!.Dispose(); this.mutexFile?.Dispose(); this.Log.Write($"Released our '{this.mutexIdentifier}' mutex.", LogSeverity.Debug); }
         catch (Exception e) { this.Log.Write($"Exception during the release of our '{this.mutexIdentifier}' mutex: {e.Message}", LogSeverity.Error); }
     }
 

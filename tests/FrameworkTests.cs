@@ -116,12 +116,23 @@ public class FrameworkTests
 
     public static void SafeModeAtLaunch()
     {
-        Host.WhenOpen<SafeModeForm>(form => Console.WriteLine("SafeModeForm: " + form.Text));
-        var app = Start(SafeModeState.BringUpSafeModeAfterLaunch);
-        Console.WriteLine(app.Options.SafeMode.SafeModeAction);
+        // Xvfb lets keys go when its last client leaves: this program is one while xdotool holds Ctrl+Shift.
+        using Form client = new();
+        _ = client.Handle;
+        Process.Start("xdotool", "keydown ctrl+shift")!.WaitForExit();
+        try
+        {
+            Host.WhenOpen<SafeModeForm>(form => Console.WriteLine("SafeModeForm: " + form.Text));
+            var app = Start();
+            Console.WriteLine(app.Options.SafeMode.SafeModeAction);
+        }
+        finally
+        {
+            Process.Start("xdotool", "keyup ctrl+shift")!.WaitForExit();
+        }
     }
 
     [Fact]
-    public void SafeModeRequestedAtLaunchBringsUpTheSafeModeForm()
+    public void CtrlShiftHeldAtLaunchBringsUpTheSafeModeForm()
         => Assert.Contains("SafeModeForm: Velberex Tests", Host.Run(Host.NewHome(), typeof(FrameworkTests), nameof(SafeModeAtLaunch)));
 }

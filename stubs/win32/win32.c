@@ -17,6 +17,9 @@
  * SendMessage takes WM_SETREDRAW as handled, and GetScrollPos/SetScrollPos have no native scroll
  * bar to work on (Mono's are managed controls): both answer 0.
  *
+ * GetAsyncKeyState reads the keys held from the X server's keyboard state (XQueryKeymap); of the
+ * virtual keys it knows Shift and Ctrl (either side), the ones asked at launch.
+ *
  * DwmGetColorizationParameters and DwmGetColorizationColor answer with the accent colour
  * $VELBEREX_WIN32_ACCENT (hex AARRGGBB), else 0xFF0078D7.
  *
@@ -618,6 +621,23 @@ BOOL LockWindowUpdate(HWND handle)
         if (ok) locked_window = handle;
     }
     return end() && ok;
+}
+
+/* The high bit is set while the key is held: VK_SHIFT (0x10) or VK_CONTROL (0x11), either side.
+   Other keys read as not held. */
+int16_t GetAsyncKeyState(int vkey)
+{
+    KeySym sides[2] = { vkey == 0x10 ? XK_Shift_L : vkey == 0x11 ? XK_Control_L : NoSymbol,
+                        vkey == 0x10 ? XK_Shift_R : vkey == 0x11 ? XK_Control_R : NoSymbol };
+    char keys[32];
+    int held = 0;
+    if (!sides[0] || !begin()) return 0;
+    XQueryKeymap(dpy, keys);
+    for (int i = 0; i < 2; i++) {
+        KeyCode code = XKeysymToKeycode(dpy, sides[i]);
+        held |= code && (keys[code / 8] & (1 << (code % 8)));
+    }
+    return end() && held ? (int16_t)0x8000 : 0;
 }
 
 /* Stand-in for a log-off, restart or power-off request: it only logs the request. */

@@ -109,6 +109,12 @@ public static class User32
         public static extern IntPtr GetForegroundWindow();
 
         /// <summary>
+        /// The state of a key (a virtual-key code) at the time of the call: the high bit is set while it is held down.
+        /// </summary>
+        [DllImport("user32.dll")]
+        public static extern short GetAsyncKeyState(int vKey);
+
+        /// <summary>
         /// Returns the id of the thread that created the window; lpdwProcessId, if not
         /// <see cref="IntPtr.Zero"/>, receives the process id.
         /// </summary>

@@ -1,5 +1,10 @@
+using System.IO;
+using System.Text.Json;
 using Velberex;
+using Velberex.Exceptions;
+using Velberex.Exceptions.Services;
 using Velberex.Windows.Forms;
+using Velberex.Windows.Forms.Framework.Exceptions;
 using Xunit;
 
 namespace Tests;
@@ -135,4 +140,39 @@ public class FrameworkTests
     [Fact]
     public void CtrlShiftHeldAtLaunchBringsUpTheSafeModeForm()
         => Assert.Contains("SafeModeForm: Velberex Tests", Host.Run(Host.NewHome(), typeof(FrameworkTests), nameof(SafeModeAtLaunch)));
+
+    public static void UnhandledException(string url)
+    {
+        var app = new WindowsFramework<TestPaths, TestSettings>();
+        app.Exceptions.CaptureMode = CaptureMode.ShowUiAlert;
+        app.Exceptions.Service = new GitHubProxyWindowsExceptionService("IxveMex", "Uninstall-List", "<exception-service-secret>", "user-1") { ScriptUrl = url + "api/github" };
+        app.Initialize();
+        var form = new Form();
+        // Thrown from a paint, out of the window's message handling: an unhandled exception of the UI thread.
+        bool thrown = false;
+        form.Paint += (s, e) => { if (!thrown) { thrown = true; throw new InvalidOperationException("Boom"); } };
+        Host.WhenOpen<ExceptionViewer>(viewer =>
+        {
+            Host.WhenOpen<ServerResponse>(_ => { });
+            viewer.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "&Send Report").PerformClick();
+            Console.WriteLine($"{viewer.SubmissionResult.Success}|{viewer.SubmissionResult.Url}");
+            form.BeginInvoke((Action)form.Close);
+        });
+        app.Run(form);
+    }
+
+    [Fact]
+    public void AnUnhandledExceptionOpensTheViewerWhichSendsTheReportToTheProxy()
+    {
+        string home = Host.NewHome();
+        using NsaTests.StandIn server = new("--reports", Path.Combine(home, "reports"));
+        string[] result = Host.Run(home, typeof(FrameworkTests), nameof(UnhandledException), server.Url).Trim().Split(new[] { '|' }, 2);
+
+        Assert.Equal("True", result[0]);
+        using JsonDocument created = JsonDocument.Parse(result[1]);
+        string kept = File.ReadAllText(created.RootElement.GetProperty("file").GetString()!);
+        Assert.Contains("Boom", kept);
+        Assert.Contains("System Information", kept);
+        Assert.Contains("user-1", kept);
+    }
 }

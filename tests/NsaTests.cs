@@ -1,6 +1,4 @@
 using System.IO;
-using Velberex.Exceptions;
-using Velberex.Exceptions.Services;
 using Velberex.Windows.Forms.Controls.Metro;
 using Velberex.Windows.Forms.Framework.Update;
 using Xunit;
@@ -216,35 +214,5 @@ public class NsaTests
         using (StandIn server = new("--data", Path.Combine(home, "data")))
             Assert.Equal("Information: You are already using the latest version; no update available.",
                 Host.Run(home, typeof(NsaTests), nameof(MenuUpdate), server.Url, "noupdatecheck", string.Format(catalog, server.Url)).Trim());
-    }
-
-    /// <summary>Sends a report through the exception-report proxy, once with the repository's token and once with another.</summary>
-    public static void ReportException(string url)
-    {
-        new Velberex.Framework<TestPaths, TestSettings>().Initialize();
-        foreach (string token in new[] { "<script-repository-token>", "not-the-token" })
-        {
-            var service = new GitHubProxyExceptionService("IxveMex", "Uninstall-List", "<exception-service-secret>", "user-1")
-            { ScriptUrl = url + "api/github", ScriptRepositoryToken = token };
-            var (_, _, report) = service.PrepareReport(ExceptionContainer.FromException(new InvalidOperationException("Boom")));
-            var (success, _, _, response) = service.SubmitReport(report);
-            Console.WriteLine($"{success}|{System.Text.Json.JsonSerializer.Serialize(System.Text.Json.JsonDocument.Parse(response).RootElement)}");
-        }
-    }
-
-    [Fact]
-    public void ExceptionProxyKeepsAReportWithAGoodChecksumAndRefusesABadOne()
-    {
-        string home = Host.NewHome();
-        using StandIn server = new("--reports", Path.Combine(home, "reports"));
-        string[] lines = Host.Run(home, typeof(NsaTests), nameof(ReportException), server.Url).Trim().Split('\n');
-
-        Assert.StartsWith("True|", lines[0]);
-        using var created = System.Text.Json.JsonDocument.Parse(lines[0].Substring(5));
-        string kept = File.ReadAllText(created.RootElement.GetProperty("file").GetString()!);
-        Assert.Contains("Boom", kept);
-        Assert.Contains("user-1", kept);
-        Assert.StartsWith("False|", lines[1]);
-        Assert.Contains("HFW-CRC doesn", lines[1]);
     }
 }

@@ -18,7 +18,9 @@ public class WindowsSystemExceptionInformation : SystemExceptionInformation
         this.HighContrast = System.Windows.Forms.SystemInformation.HighContrast;
         this.ShowSounds = System.Windows.Forms.SystemInformation.ShowSounds;
         this.UiEffectsEnabled = System.Windows.Forms.SystemInformation.UIEffectsEnabled;
-        this.BatteryChargeStatus = System.Windows.Forms.SystemInformation.PowerStatus.BatteryChargeStatus;
+        // Mono has no power status (NotImplementedException): there the charge status stays Unknown.
+        try { this.BatteryChargeStatus = System.Windows.Forms.SystemInformation.PowerStatus.BatteryChargeStatus; }
+        catch (NotImplementedException) { }
     }
 
     public BootMode BootMode { get; init; }

@@ -1,5 +1,10 @@
+using System.IO;
+using System.Text.Json;
 using Velberex;
+using Velberex.Exceptions;
+using Velberex.Exceptions.Services;
 using Velberex.Windows.Forms;
+using Velberex.Windows.Forms.Framework.Exceptions;
 using Xunit;
 
 namespace Tests;
@@ -93,14 +98,81 @@ public class FrameworkTests
         => Assert.Equal(new[] { "True", "Ping on the window's thread: True" },
             Host.Run(Host.NewHome(), typeof(FrameworkTests), nameof(MessageFromASecondCopy)).Trim().Split('\n').Select(l => l.Trim()));
 
-    public static void SafeModeAtLaunch()
+    public static void SecondCopy()
     {
-        Host.WhenOpen<SafeModeForm>(form => Console.WriteLine("SafeModeForm: " + form.Text));
-        var app = Start(SafeModeState.BringUpSafeModeAfterLaunch);
-        Console.WriteLine(app.Options.SafeMode.SafeModeAction);
+        var app = new WindowsFramework<TestPaths, TestSettings>();
+        app.Channels.Enabled = true;
+        app.Initialize();
+        RunWindow(app, form =>
+        {
+            // Another program of the same product and HOME, started while this one runs.
+            using Process second = Process.Start(new ProcessStartInfo("mono", $"\"{typeof(Host).Assembly.Location}\" {typeof(FrameworkTests).FullName} {nameof(ShowAbout)}") { UseShellExecute = false })!;
+            second.WaitForExit();
+            Host.Pump(500);
+            Console.WriteLine(second.ExitCode);
+            Console.WriteLine(app.Log.Items.Any(i => i.Text == "Executing the 'Application.AlreadyRunning' command."));
+        });
     }
 
     [Fact]
-    public void SafeModeRequestedAtLaunchBringsUpTheSafeModeForm()
+    public void ASecondCopyTellsTheRunningOneAndExitsWithAlreadyRunning()
+        => Assert.Equal(new[] { "3", "True" },
+            Host.Run(Host.NewHome(), typeof(FrameworkTests), nameof(SecondCopy)).Trim().Split('\n').Select(l => l.Trim()));
+
+    public static void SafeModeAtLaunch()
+    {
+        // Xvfb lets keys go when its last client leaves: this program is one while xdotool holds Ctrl+Shift.
+        using Form client = new();
+        _ = client.Handle;
+        Process.Start("xdotool", "keydown ctrl+shift")!.WaitForExit();
+        try
+        {
+            Host.WhenOpen<SafeModeForm>(form => Console.WriteLine("SafeModeForm: " + form.Text));
+            var app = Start();
+            Console.WriteLine(app.Options.SafeMode.SafeModeAction);
+        }
+        finally
+        {
+            Process.Start("xdotool", "keyup ctrl+shift")!.WaitForExit();
+        }
+    }
+
+    [Fact]
+    public void CtrlShiftHeldAtLaunchBringsUpTheSafeModeForm()
         => Assert.Contains("SafeModeForm: Velberex Tests", Host.Run(Host.NewHome(), typeof(FrameworkTests), nameof(SafeModeAtLaunch)));
+
+    public static void UnhandledException(string url)
+    {
+        var app = new WindowsFramework<TestPaths, TestSettings>();
+        app.Exceptions.CaptureMode = CaptureMode.ShowUiAlert;
+        app.Exceptions.Service = new GitHubProxyWindowsExceptionService("IxveMex", "Uninstall-List", "<exception-service-secret>", "user-1") { ScriptUrl = url + "api/github" };
+        app.Initialize();
+        var form = new Form();
+        // Thrown from a paint, out of the window's message handling: an unhandled exception of the UI thread.
+        bool thrown = false;
+        form.Paint += (s, e) => { if (!thrown) { thrown = true; throw new InvalidOperationException("Boom"); } };
+        Host.WhenOpen<ExceptionViewer>(viewer =>
+        {
+            Host.WhenOpen<ServerResponse>(_ => { });
+            viewer.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "&Send Report").PerformClick();
+            Console.WriteLine($"{viewer.SubmissionResult.Success}|{viewer.SubmissionResult.Url}");
+            form.BeginInvoke((Action)form.Close);
+        });
+        app.Run(form);
+    }
+
+    [Fact]
+    public void AnUnhandledExceptionOpensTheViewerWhichSendsTheReportToTheProxy()
+    {
+        string home = Host.NewHome();
+        using NsaTests.StandIn server = new("--reports", Path.Combine(home, "reports"));
+        string[] result = Host.Run(home, typeof(FrameworkTests), nameof(UnhandledException), server.Url).Trim().Split(new[] { '|' }, 2);
+
+        Assert.Equal("True", result[0]);
+        using JsonDocument created = JsonDocument.Parse(result[1]);
+        string kept = File.ReadAllText(created.RootElement.GetProperty("file").GetString()!);
+        Assert.Contains("Boom", kept);
+        Assert.Contains("System Information", kept);
+        Assert.Contains("user-1", kept);
+    }
 }

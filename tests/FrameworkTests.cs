@@ -119,6 +119,27 @@ public class FrameworkTests
         => Assert.Equal(new[] { "3", "True" },
             Host.Run(Host.NewHome(), typeof(FrameworkTests), nameof(SecondCopy)).Trim().Split('\n').Select(l => l.Trim()));
 
+    public static void Expired()
+    {
+        var app = new WindowsFramework<TestPaths, TestSettings>();
+        app.Options.ExpiryDate = DateTime.Now.AddDays(-1);
+        Host.WhenOpen<Form>(alert => Console.WriteLine("Alert"));
+        app.Initialize();
+        Console.WriteLine("Still running");
+    }
+
+    public static void StartExpired()
+    {
+        using Process expired = Process.Start(new ProcessStartInfo("mono", $"\"{typeof(Host).Assembly.Location}\" {typeof(FrameworkTests).FullName} {nameof(Expired)}") { UseShellExecute = false })!;
+        expired.WaitForExit();
+        Console.WriteLine(expired.ExitCode);
+    }
+
+    [Fact]
+    public void AnExpiredCopyAlertsAndExitsWithExpired()
+        => Assert.Equal(new[] { "Alert", "2" },
+            Host.Run(Host.NewHome(), typeof(FrameworkTests), nameof(StartExpired)).Trim().Split('\n').Select(l => l.Trim()));
+
     public static void SafeModeAtLaunch()
     {
         // Xvfb lets keys go when its last client leaves: this program is one while xdotool holds Ctrl+Shift.

@@ -214,7 +214,7 @@ public class Framework<PathsType, SettingsType> : IFramework where PathsType : P
         }
 
         // Expiry is checked before the command line is read, so no switch can bypass it. Exit here
-        // is not immediate, so Shutdown runs and Initialize still continues afterwards.
+        // is immediate, so an expired copy goes no further.
         handleApplicationExpiry();
         handleCommandLine();
 
@@ -438,7 +438,7 @@ public class Framework<PathsType, SettingsType> : IFramework where PathsType : P
 
         this.Log.Write($"The application appears to have expired. Exiting. Expiry: {this.Options.ExpiryDate.Value.ToLongDateString()}, Now: {DateTime.Now.ToLongDateString()}.", LogSeverity.Debug);
         Alert($"This copy of {this.Information.Name} has expired.\r\n\r\n{Paths.CompanyUrl}", AlertType.Exclamation);
-        Exit(ExitCodes.Expired);
+        Exit(ExitCodes.Expired, true);
     }
 
     private void handleCommandLine()

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using Velberex.Windows.Forms;
-using Velberex.Windows.Forms.Metro.Themes;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Velberex.Notifications
@@ -53,8 +52,7 @@ namespace Velberex.Notifications
                 {
                     case NotificationType.Information:
                         accentImage = IconographyCache.GetCompositedImage("16;Information:C0,O.6");
-                        // The system theme while none is set (as under the modern render style).
-                        var theme = MetroDesignManager.Theme ?? MetroDesignManager.GetTheme(KnownMetroThemes.System);
+                        var theme = MetroDesignManager.ThemeOrSystem;
                         accentBrush = theme.Accent.BackBrush;
                         accentColor = theme.Accent.BackColor;
                         backColor = theme.Accent.Light8;

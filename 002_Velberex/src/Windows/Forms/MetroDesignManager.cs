@@ -95,6 +95,11 @@ namespace Velberex.Windows.Forms
 			return true;
 		}
 
+		/// <summary>
+		/// The theme set, or the system theme while none is (as under the modern render style).
+		/// </summary>
+		internal static BaseMetroTheme ThemeOrSystem => Theme ?? GetTheme(KnownMetroThemes.System);
+
 		public static MetroColorTable ColorTable { get; private set; }
 		public static ToolStripRenderer ToolRenderer { get; private set; }
 

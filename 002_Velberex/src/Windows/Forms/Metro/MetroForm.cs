@@ -463,7 +463,7 @@ public class MetroForm : Form
     /// <summary>
     /// The theme the chrome is drawn with, falling back to the system theme while none is set.
     /// </summary>
-    private static BaseMetroTheme Theme => MetroDesignManager.Theme ?? MetroDesignManager.GetTheme(KnownMetroThemes.System);
+    private static BaseMetroTheme Theme => MetroDesignManager.ThemeOrSystem;
 
     /// <summary>
     /// The hit-test code for a client point: a sizing edge while the window is normal and not

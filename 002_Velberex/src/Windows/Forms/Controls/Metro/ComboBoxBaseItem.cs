@@ -46,7 +46,7 @@ public abstract class ComboBoxBaseItem
         // If no framework instance exists, the classic system brushes are used.
         if (WindowsFramework.Instance?.Options.RenderStyle == RenderStyle.Modern)
         {
-            BaseMetroTheme theme = MetroDesignManager.Theme ?? MetroDesignManager.GetTheme(KnownMetroThemes.System);
+            BaseMetroTheme theme = MetroDesignManager.ThemeOrSystem;
             backBrush = (e.State & DrawItemState.Selected) == DrawItemState.Selected ? theme.Accent.Light7.ToBrush() : theme.Window.BackBrush;
         }
         else

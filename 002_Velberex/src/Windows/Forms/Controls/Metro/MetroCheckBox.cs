@@ -557,7 +557,7 @@ public class MetroCheckBox : CheckBox
 
         // Enabled: the theme's colours, or its deactivated ones while the form looks deactivated;
         // the hint picks the hover and pressed shades of the box.
-        BaseMetroTheme theme = MetroDesignManager.Theme ?? MetroDesignManager.GetTheme(KnownMetroThemes.System);
+        BaseMetroTheme theme = MetroDesignManager.ThemeOrSystem;
         ColorRange accent = UseDeactivatedStyle ? theme.DeactivatedAccent : theme.Accent;
         activeTextColor = UseDeactivatedStyle ? theme.DeactivatedControlText.BackColor : theme.GetColor(this, _TextColorTheme);
         activeTextDescriptionColor = UseDeactivatedStyle ? theme.DeactivatedSubtitleText.BackColor : theme.GetColor(this, _TextDescriptionColorTheme);

@@ -24,10 +24,9 @@ public class NtTests
     private static string Marker => Path.Combine(Home, "marker");
 
     /// <summary>Writes Settings.json with <paramref name="events"/> as its event list; returns the wake port.</summary>
-    private static int Seed(string events = "", bool welcomeShown = true, bool checkForUpdate = false)
+    private static int Seed(string events = "", bool welcomeShown = true, bool checkForUpdate = false, int port = 0)
     {
-        int port;
-        using (var probe = new UdpClient(0)) port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+        if (port == 0) using (var probe = new UdpClient(0)) port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
         Directory.CreateDirectory(Path.GetDirectoryName(SettingsFile)!);
         File.WriteAllText(SettingsFile, ("{'Session':{'WelcomeScreenShown':" + (welcomeShown ? "true" : "false") + "},'Startup':{'CheckForUpdate':" + (checkForUpdate ? "true" : "false") + "}," +
             $"'Advanced':{{'WakePort':{port},'WakeSendIp':'127.0.0.1'}},'Events':{{'List':[{events}]}}}}").Replace('\'', '"'));
@@ -175,6 +174,25 @@ public class NtTests
     public void WakeDeviceSendsItsPacketsToTheAddressOfTheSettingsAndPingReportsTheReply()
         => Assert.Equal(new[] { "The Wake Device action was executed successfully.", "102 bytes, AA-BB-CC-DD-EE-FF|102 bytes, AA-BB-CC-DD-EE-FF|102 bytes, AA-BB-CC-DD-EE-FF|no more",
             "The Ping action was executed successfully.", "AA:BB:CC:DD:EE:FF|Here [127.0.0.1]" }, RunProgram(nameof(SendAWakeAndAPing)));
+
+    public static void IgnoreOwnWakes()
+    {
+        // Listening on port 9, where the Wake action sends; "ignore own Wake actions" is on by default.
+        Seed(Event("Wake", true, "", Action("Wake", "'MacId':'aa:bb:cc:dd:ee:0f','SendCount':3"), Action("Process", $"'Executable':'{MarkerScript()}'")), port: 9);
+        RunNT(main =>
+        {
+            RunAction(main);
+            Host.Pump(1500);
+            Console.WriteLine(File.Exists(Marker) ? "fired" : "ignored");
+            SendWake(9);
+            PumpUntil(() => File.Exists(Marker));
+            Console.WriteLine(File.Exists(Marker) ? "fired" : "ignored");
+        });
+    }
+
+    [RootFact]
+    public void EachOwnWakePacketIsIgnoredAndAnOutsideOneFiresTheEvent()
+        => Assert.Equal(new[] { "The Wake Device action was executed successfully.", "ignored", "fired" }, RunProgram(nameof(IgnoreOwnWakes)));
 
     public static void PingRunsTheAction()
     {

@@ -83,8 +83,7 @@ public class PingAction : BaseAction
 			// register outgoing ping packet so we can block it properly
 			if (Program.App.Settings.Events.IgnoreOwnPingActions)
 				lock (PingListener.IgnoredPingIps)
-					if (!PingListener.IgnoredPingIps.Contains(remoteIp))
-						PingListener.IgnoredPingIps.Add(remoteIp);
+					PingListener.IgnoredPingIps.AddRange(Enumerable.Repeat(remoteIp, settings.SendCount));
 
 			// SendCount pings are sent using the default timeout. Host names are resolved by
 			// Ping.Send, and failures are logged rather than thrown.

@@ -119,12 +119,11 @@ namespace NT.Core.Actions
                 // make sure the wake listener ignores this WOL packet if it's our own from another rule
                 if (Program.App.Settings.Events.IgnoreOwnWakeActions)
                 {
-                    // The ignore list is shared with the listener, so the check and add run under
-                    // one lock to avoid duplicate entries from parallel rules.
+                    // The ignore list is shared with the listener, so the add runs under its lock;
+                    // one entry for each packet sent.
                     lock (WakeListener.IgnoredWakeMacIds)
                     {
-                        if (!WakeListener.IgnoredWakeMacIds.Contains(wp.MacIdCleaned))
-                            WakeListener.IgnoredWakeMacIds.Add(wp.MacIdCleaned);
+                        WakeListener.IgnoredWakeMacIds.AddRange(Enumerable.Repeat(wp.MacIdCleaned, settings.SendCount));
                     }
                 }
 

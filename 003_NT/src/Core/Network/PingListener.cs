@@ -36,7 +36,7 @@ internal class PingListener
     /// <summary>
     /// A known collection of IP addresses that should be ignored, such as those that come from ourselves.
     /// </summary>
-    internal static readonly HashSet<string> IgnoredPingIps = [];
+    internal static readonly List<string> IgnoredPingIps = [];
 
     #endregion Internal Fields
 
@@ -333,8 +333,8 @@ internal class PingListener
         {
             lock (IgnoredPingIps)
             {
-                // Each entry suppresses a single ping only, because a matched address is removed
-                // so later pings from that host raise events again.
+                // Each entry suppresses a single ping only, because one entry of a matched address is
+                // removed; an action leaves one entry per ping that it sends.
                 if (IgnoredPingIps.Contains(pingData.RemoteIp.Address.ToString()))
                 {
                     Program.App.Log.Write("Encountered a ping event that has an IP that appears to have originated from us; ignoring. " +

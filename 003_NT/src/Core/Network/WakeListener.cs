@@ -35,7 +35,7 @@ internal static class WakeListener
     /// <summary>
     /// A known collection of MAC IDs that should be ignored, such as those that come from ourselves.
     /// </summary>
-    internal static readonly HashSet<string> IgnoredWakeMacIds = new(StringComparer.OrdinalIgnoreCase);
+    internal static readonly List<string> IgnoredWakeMacIds = [];
 
     #endregion Internal Fields
 
@@ -268,12 +268,13 @@ internal static class WakeListener
                 {
                     lock (IgnoredWakeMacIds)
                     {
-                        // One match suppresses one packet, since the MAC ID is removed and the
-                        // next wake for that MAC raises an event.
-                        if (IgnoredWakeMacIds.Contains(packet.MacIdCleaned))
+                        // One match suppresses one packet, since one entry of the MAC ID is removed; an
+                        // action leaves one entry per packet that it sends.
+                        int ignored = IgnoredWakeMacIds.FindIndex(m => m.Equals(packet.MacIdCleaned, StringComparison.OrdinalIgnoreCase));
+                        if (ignored >= 0)
                         {
                             Program.App.Log.Write($"Encountered a wake event that has a MAC ID that appears to have originated from us; ignoring. MAC ID: {packet.MacId}. Disable this feature in Settings - Events.");
-                            IgnoredWakeMacIds.Remove(packet.MacIdCleaned);
+                            IgnoredWakeMacIds.RemoveAt(ignored);
                             weSendIt = false;
                         }
                     }

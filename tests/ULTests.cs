@@ -91,6 +91,26 @@ public class ULTests
         menu.Close();
     });
 
+    public static void DeleteAfterFilter() => RunUL((main, list) =>
+    {
+        list.Items.Cast<ListViewItem>().Single(i => i.Text == "Example App").Selected = true;
+        Application.DoEvents();
+        main.Controls.Find("txtEntry_Filter", true).Single().Text = "tools";
+        Host.Pump(600);
+        ContextMenuStrip menu = Field<ContextMenuStrip>(main, "ctxEntries");
+        menu.Show(list, new Point(5, 5));
+        Application.DoEvents();
+        ToolStripMenuItem delete = Field<ToolStripMenuItem>(main, "ctxEntries_Delete");
+        Console.WriteLine(delete.Enabled);
+        delete.PerformClick();
+        using RegistryKey? key = Registry.CurrentUser.OpenSubKey(UninstallPath + @"\exampleapp");
+        Console.WriteLine(key == null ? "deleted" : "still there");
+    });
+
+    [Fact]
+    public void AnEntryFilteredOutOfTheListIsNoLongerSelectedForDelete()
+        => Assert.Equal(new[] { "False", "still there" }, Host.Run(Host.NewHome(), typeof(ULTests), nameof(DeleteAfterFilter)).Trim().Split('\n').Select(l => l.Trim()));
+
     [Fact]
     public void CopyLocationGivesTheRegistryPathAndDeleteRemovesTheKeyAndRow()
         => Assert.Equal(new[] { "Another Tool", "deleted", @"HKEY_LOCAL_MACHINE\" + UninstallPath + @"\anothertool" },

@@ -257,6 +257,8 @@ public class ListViewEx : ListView
 
 		if (clear)
 		{
+			// Deselecting first raises SelectedIndexChanged, which Mono's Items.Clear does not.
+			SelectedItems.Clear();
 			Items.Clear();
 		}
 

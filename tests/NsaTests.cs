@@ -53,9 +53,17 @@ public class NsaTests
         Host.Pump(300);
         object list = typeof(ComboBox).GetField("listbox_ctrl", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(box)!;
         var item = (Rectangle)list.GetType().GetMethod("GetItemDisplayRectangle", BindingFlags.Instance | BindingFlags.NonPublic)!
-            .Invoke(list, new object[] { box.Items.IndexOf(box.Items.First(i => i.Key == key)), 0 })!;
+            .Invoke(list, new object[] { box.Items.IndexOf(box.Items.First(i => i.Key == key)), list.GetType().GetMethod("FirstVisibleItem")!.Invoke(list, null)! })!;
         list.GetType().GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)!
             .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + 5, item.Y + 2, 0) });
+    }
+
+    /// <summary>Whether the screen shows dark (text) pixels in <paramref name="box"/>'s edit area, left of its button.</summary>
+    private static bool Drawn(Control box)
+    {
+        using var shot = new Bitmap(box.Width - 24, box.Height - 6);
+        using (var graphics = Graphics.FromImage(shot)) graphics.CopyFromScreen(box.PointToScreen(new Point(3, 3)), Point.Empty, shot.Size);
+        return Enumerable.Range(0, shot.Width * shot.Height).Any(i => shot.GetPixel(i % shot.Width, i / shot.Width).GetBrightness() < 0.3f);
     }
 
     /// <summary>Prints the title and text of the next message box (Mono keeps the text in msgbox_text) and closes it; then calls <paramref name="seen"/>.</summary>
@@ -93,12 +101,15 @@ public class NsaTests
         Label availability = Field<Label>(main, "labAvailability"), price = Field<Label>(main, "labPrice");
         Button check = Field<Button>(main, "cmdCheck");
 
-        // Both lists open under the program's render style, and the mouse picks from them.
+        // Both lists open under the program's render style, and the mouse picks from them; the item picked again keeps its text drawn.
         Pick(Field<MetroComboBox>(main, "cboCountry"), "en-gb");
         Pick(sku, "NVGFT480");
+        Pick(sku, "NVGFT480");
+        Host.Pump(300);
+        bool drawn = Drawn(sku);
         check.PerformClick();
         Until(() => main.Text == "NSA [2]");
-        Console.WriteLine($"{availability.Text}|{price.Text}|{Field<Label>(main, "labSku").Text}|{main.Text}");
+        Console.WriteLine($"{availability.Text}|{price.Text}|{Field<Label>(main, "labSku").Text}|{main.Text}|{drawn}");
         // The timer checks again once the interval has passed.
         Velberex.Windows.Forms.Separator result = Field<Velberex.Windows.Forms.Separator>(main, "sepStockCheckResult");
         Until(() => result.TextSubtitle == "Checks: 2");
@@ -127,7 +138,7 @@ public class NsaTests
         using StandIn server = new();
         Assert.Equal(new[]
             {
-                "no stock available|£1,269|NVGFT480_UK|NSA [2]",
+                "no stock available|£1,269|NVGFT480_UK|NSA [2]|True",
                 "Checks: 2|Nvidia Stock Alerter|&check every 2 seconds",
                 "STOCK AVAILABLE|£1,579|True|&check every 2 seconds|True",
                 "An Error has Occurred: Couldn't open the link because: Cannot find the specified file", "", $"Link: {server.Url}product/NVGFT490?locale=en-gb",

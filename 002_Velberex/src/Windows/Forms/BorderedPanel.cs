@@ -85,9 +85,6 @@ public class BorderedPanel : ScrollableControl {
 
 	protected override void OnPaint(PaintEventArgs e) {
 		this.InvokePaintBackground(this, e);
-		// The clip is reset so the border can be drawn across the full client area even when the
-		// paint request covered only part of it.
-		e.Graphics.ResetClip();
 		Rectangle paintRect = new Rectangle(0, 0, this.ClientSize.Width, this.ClientSize.Height);
 		// DrawRectangle draws a width of W as W+1 pixels, so one is taken off to keep the right
 		// and bottom edges inside the client area; on a 100x50 control it spans pixels 0..99 and

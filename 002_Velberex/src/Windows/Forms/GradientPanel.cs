@@ -328,9 +328,9 @@ public class GradientPanel : BorderedPanel
         rectTemp.Y--;
         rectTemp.Width  += 2;
         rectTemp.Height += 2;
-        // SetClip replaces the current clip, so the image and etched lines below are also limited
-        // to this enlarged area.
-        e.Graphics.SetClip( rectTemp );
+        // Intersecting keeps the clip the paint came with, so the image and etched lines below are
+        // limited to this enlarged area and to the area being painted.
+        e.Graphics.SetClip( rectTemp, CombineMode.Intersect );
 
         if ( this.ShowGradient )
         {

@@ -13,7 +13,10 @@ public static class Host
     {
         MethodInfo method = typeof(Host).Assembly.GetType(args[0])!.GetMethod(args[1])!;
         object? result = method.Invoke(null, args.Skip(2).Take(method.GetParameters().Length).ToArray<object>());
-        return result is int code ? code : 0;
+        // Exits without returning from Main: Mono then aborts the thread pool's threads, and it crashed (SIGABRT) once doing so.
+        Console.Out.Flush();
+        System.Environment.Exit(result is int code ? code : 0);
+        return 0;
     }
 
     /// <summary>

@@ -9,14 +9,13 @@ namespace Tests;
 /// </summary>
 public static class Host
 {
-    public static int Main(string[] args)
+    public static void Main(string[] args)
     {
         MethodInfo method = typeof(Host).Assembly.GetType(args[0])!.GetMethod(args[1])!;
         object? result = method.Invoke(null, args.Skip(2).Take(method.GetParameters().Length).ToArray<object>());
         // Exits without returning from Main: Mono then aborts the thread pool's threads, and it crashed (SIGABRT) once doing so.
         Console.Out.Flush();
         System.Environment.Exit(result is int code ? code : 0);
-        return 0;
     }
 
     /// <summary>

@@ -135,7 +135,8 @@ public struct Base64
         try
         {
             // Any decode or image-format error is swallowed and reported as a null image.
-            using var ms = new MemoryStream(ToBytes());
+            // The stream stays open because the image reads from it for its whole lifetime.
+            var ms = new MemoryStream(ToBytes());
             return Image.FromStream(ms);
         }
         catch

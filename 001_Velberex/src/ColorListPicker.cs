@@ -53,15 +53,15 @@ namespace Velberex
             StopInterpolatorPair<T> pair = GetPair(index);
 
             //save computation by doing this
-            double low = pair.Left?.Index ?? 0;
-            // A missing side counts as Index 0 here, but that only matters when one side is null,
-            // which GetPair produces only with a single stop; with one stop both sides can't be
+            double low = pair.Left?.Index ?? pair.Right?.Index ?? 0;
+            // A missing side takes the Index of the side that was found, so the interval is zero;
+            // one side is null only with a single stop, and with one stop both sides can't be
             // set unless they are the same stop.
-            double interval = (pair.Right?.Index ?? 0) - low;
+            double interval = (pair.Right?.Index ?? low) - low;
 
-            // Zero interval means both sides are the same stop, the stops share an Index, or the
-            // list is empty, so a stored value is returned without blending; an empty interpolator
-            // yields default(T).
+            // Zero interval means both sides are the same stop, only one side was found, the stops
+            // share an Index, or the list is empty, so a stored value is returned without blending;
+            // an empty interpolator yields default(T).
             if (interval == 0) //avoid divide by zero
             {
                 if (pair.Left != null)

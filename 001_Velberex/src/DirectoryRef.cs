@@ -133,7 +133,10 @@ public struct DirectoryRef : IPath
         if ((_Location == null) || (_Location.Length == 0) || (startingDirectory._Location == null) || (startingDirectory._Location.Length == 0))
             return _Location;
 
-        if (_Location.StartsWithSameAs(startingDirectory._Location, true))
+        if (_Location.StartsWithSameAs(startingDirectory._Location, true)
+            && (_Location.Length == startingDirectory._Location.Length
+                || _Location[startingDirectory._Location.Length] is '\\' or '/'
+                || startingDirectory._Location.EndsWith("\\") || startingDirectory._Location.EndsWith("/")))
         {
             _Location = _Location.Remove(0, startingDirectory._Location.Length);
             return _Location.TrimStart('\\').TrimStart('/');
@@ -218,12 +221,12 @@ public struct DirectoryRef : IPath
         if (createDestinationDir) destinationDirectory.Create();
 
         // Folders are created before files are copied so every copy target already has its folder.
-        // Destination paths come from replacing the source path text inside each found path.
+        // Destination paths come from replacing the source path prefix of each found path.
         foreach (var dirPath in System.IO.Directory.GetDirectories(_Location, "*", SearchOption.AllDirectories))
-            System.IO.Directory.CreateDirectory(dirPath.Replace(_Location, destinationDirectory));
+            System.IO.Directory.CreateDirectory((string)destinationDirectory + dirPath.Substring(_Location.Length));
 
         foreach (var newPath in System.IO.Directory.GetFiles(_Location, "*.*", SearchOption.AllDirectories))
-            File.Copy(newPath, newPath.Replace(_Location, destinationDirectory), true);
+            File.Copy(newPath, (string)destinationDirectory + newPath.Substring(_Location.Length), true);
     }
     public bool Recurse(string fileSearchPattern, Func<FileRef, bool> fileDelegate) =>
         Recurse("*", fileSearchPattern, null, fileDelegate);
@@ -415,7 +418,7 @@ public struct DirectoryRef : IPath
         if (_Location == null || dir._Location == null) return false;
         return _Location.SameAs(dir._Location, true);
     }
-    public override int GetHashCode() => _Location?.GetHashCode() ?? base.GetHashCode();
+    public override int GetHashCode() => _Location?.ToUpperInvariant().GetHashCode() ?? base.GetHashCode();
     public override string ToString() => _Location;
     #endregion
 }

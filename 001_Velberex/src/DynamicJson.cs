@@ -105,7 +105,7 @@ namespace Velberex
         IEnumerator IEnumerable.GetEnumerator()
         {
             foreach (var item in _list)
-                yield return new DynamicJson(item as IDictionary<string, object>);
+                yield return item is IDictionary<string, object> ? new DynamicJson(item as IDictionary<string, object>) : item;
         }
     }
 }

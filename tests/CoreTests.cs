@@ -148,7 +148,9 @@ public class CoreTests
     {
         Start();
         var service = new GitHubProxyExceptionService("owner", "repo", "token", "user");
-        var (success, error, body) = service.PrepareReport(ExceptionContainer.FromException(new InvalidOperationException("Outer", new ArgumentException("Inner"))));
+        var thrown = new InvalidOperationException("Outer", new ArgumentException("Inner"));
+        thrown.Data["Setting"] = null;
+        var (success, error, body) = service.PrepareReport(ExceptionContainer.FromException(thrown));
         Console.WriteLine($"{success},{error}");
         Console.WriteLine(body);
     }
@@ -161,5 +163,6 @@ public class CoreTests
         using JsonDocument issue = JsonDocument.Parse(lines[1]);
         Assert.Contains("Outer", issue.RootElement.GetProperty("title").GetString());
         Assert.Contains("Inner", issue.RootElement.GetProperty("body").GetString());
+        Assert.Contains("**Setting**: <null>", issue.RootElement.GetProperty("body").GetString());
     }
 }

@@ -208,10 +208,10 @@ public class GitHubExceptionService : IExceptionService
     {
       sb.AppendLine();
       sb.AppendLine("### DATA ITEMS");
-      // Each data entry is written with ToString on key and value, so a null value would throw
-      // here.
+      // Each data entry is written with ToString on key and value; a null value is shown as
+      // "<null>".
       foreach (DictionaryEntry dataEntry in eItem.DataItems)
-        sb.AppendMarkdownHeaderValueLine(dataEntry.Key.ToString(), dataEntry.Value.ToString(), null, 0);
+        sb.AppendMarkdownHeaderValueLine(dataEntry.Key.ToString(), dataEntry.Value?.ToString() ?? "<null>", null, 0);
       
       sb.AppendLine();
     }

@@ -178,7 +178,7 @@ namespace Velberex
                 ms = new MemoryStream();
 
                 // *** Open and read in and decrypt data
-                fs = new FileStream(path, FileMode.Open);
+                fs = new FileStream(path, FileMode.Open, FileAccess.Read);
 
 
                 Cryptography.SymmetricDecryptStream(fs, ms, algorithm, password, salt ?? new Guid("{8D648FE8-CEE5-493C-9E2A-15C08B21EABC}"), iterations);

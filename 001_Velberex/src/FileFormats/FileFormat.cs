@@ -126,7 +126,7 @@ public class FileFormat
         {
             // FileMode.Open fails if the file vanished after the existence check; that error is
             // rethrown to the caller.
-            using (var objFileStream = new FileStream(fileName, FileMode.Open))
+            using (var objFileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 // Identifiers are alternatives: the first one whose start and end both match
                 // returns true.

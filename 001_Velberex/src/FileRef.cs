@@ -347,7 +347,10 @@ namespace Velberex
             }
             // The prefix is matched without regard to case, and the leading backslash is trimmed,
             // so "C:\A\b.txt" minus "C:\A" gives "b.txt".
-            if (StringExtensions.StartsWithSameAs(_Location, startingDirectory._Location, true))
+            if (StringExtensions.StartsWithSameAs(_Location, startingDirectory._Location, true)
+                && (_Location.Length == startingDirectory._Location.Length
+                    || _Location[startingDirectory._Location.Length] is '\\' or '/'
+                    || startingDirectory._Location.EndsWith("\\") || startingDirectory._Location.EndsWith("/")))
             {
                 // Also changes this instance's location, not only the returned value.
                 _Location = _Location.Remove(0, startingDirectory._Location.Length);
@@ -441,6 +444,10 @@ namespace Velberex
 
         public FileStream Create(int bufferSize = 4096, FileOptions options = FileOptions.None, FileSecurity security = null)
         {
+            if (security != null)
+            {
+                return File.Create(_Location, bufferSize, options, security);
+            }
             return File.Create(_Location, bufferSize, options);
         }
 
@@ -776,9 +783,8 @@ namespace Velberex
 
         public override int GetHashCode()
         {
-            // The hash is case-sensitive while equality is not, so paths differing only in case
-            // can hash differently.
-            return _Location?.GetHashCode() ?? base.GetHashCode();
+            // The hash ignores case, as equality does, so paths differing only in case hash alike.
+            return _Location != null ? StringComparer.OrdinalIgnoreCase.GetHashCode(_Location) : base.GetHashCode();
         }
 
         public override string ToString()

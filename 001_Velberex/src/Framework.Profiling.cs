@@ -218,7 +218,8 @@ public static class Benchmark
             unit.Stopwatch.Stop();
             if (doGarbageCollectionManagement)
             {
-                GC.EndNoGCRegion();
+                if (GCSettings.LatencyMode == GCLatencyMode.NoGCRegion)
+                    GC.EndNoGCRegion();
                 GCSettings.LatencyMode = latencyMode;
             }
         }
@@ -256,7 +257,7 @@ public static class Benchmark
         // The identifier column is as wide as the longest identifier plus ten spaces of padding.
         Int32 width = 0;
         foreach (var unit in units)
-            if (unit.Identifier.Length > width)
+            if ((unit.Identifier?.Length ?? 0) > width)
                 width = unit.Identifier.Length;
 
         width += 10;
@@ -285,7 +286,7 @@ public static class Benchmark
         foreach (var unit in units)
         {
             builder.Append("  ");
-            builder.Append(unit.Identifier.PadRight(width));
+            builder.Append((unit.Identifier ?? String.Empty).PadRight(width));
             builder.Append(unit.ToString().PadLeft(13));
             // A unit still running is marked with an asterisk and explained in the footnote below.
             if (unit.Stopwatch.IsRunning)
@@ -442,10 +443,10 @@ public class BenchmarkUnit
     public Int64 MemoryUsed {get;protected internal set;}
 
     /// <summary>
-    /// Returns a new timespan representation with the value of the ticks passed from <see cref="Stopwatch.ElapsedTicks"/>.
+    /// Returns a new timespan representation with the value of the time passed from <see cref="Stopwatch.Elapsed"/>.
     /// </summary>
     public TimeSpan ToTimeSpan()
-        => new(this.Stopwatch.ElapsedTicks);
+        => this.Stopwatch.Elapsed;
 
     /// <summary>
     /// Gets the value of <see cref="ToTimeSpan()"/> converted to a string.
@@ -454,11 +455,11 @@ public class BenchmarkUnit
     {
         var milliseconds = ToTimeSpan();
             
-        // Below one millisecond the raw tick count is printed with a microsecond label.
+        // Below one millisecond the duration is printed in microseconds.
         if (milliseconds.TotalMilliseconds > 1)
             return $@"{milliseconds.TotalMilliseconds:N0} ms";
         else
-            return $@"{milliseconds.Ticks:N0} μs";
+            return $@"{milliseconds.Ticks / 10:N0} μs";
     }
 
     /// <summary>

@@ -29,9 +29,9 @@ public class BetterRandom : RandomNumberGenerator
     /// <param name="maxValue">The exclusive maximum value to output.</param>
     public Int32 Next(Int32 minValue, Int32 maxValue)
     {
-        // Rounding over maxValue - minValue - 1 keeps results below maxValue; for Next(0, 10) the
-        // span is 9, giving 0 to 9.
-        return (Int32)Math.Round(NextDouble() * (maxValue - minValue - 1)) + minValue;
+        // Each value from minValue up to, but not including, maxValue is equally likely; for
+        // Next(0, 10) this gives 0 to 9. NextDouble can return 1.0, which is kept below maxValue.
+        return Math.Min((Int32)(NextDouble() * (maxValue - minValue)) + minValue, maxValue - 1);
     }
 
     /// <summary>

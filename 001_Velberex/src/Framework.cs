@@ -528,12 +528,12 @@ public class Framework<PathsType, SettingsType> : IFramework where PathsType : P
         }
         catch (AbandonedMutexException)
         {
-            // An abandoned mutex is owned by this thread when the exception is thrown, yet
-            // mutexIsOurs stays false, so single-instance mode will treat the copy as a duplicate.
+            // An abandoned mutex is owned by this thread when the exception is thrown; it is
+            // released and waited on again, and mutexIsOurs records the result of that wait.
             try
             {
                 this.mutex.ReleaseMutex();
-                this.mutex.WaitOne(3500, false);
+                this.mutexIsOurs = this.mutex.WaitOne(3500, false);
             }
             catch (Exception) { }
         }

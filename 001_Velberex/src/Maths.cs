@@ -827,7 +827,7 @@ namespace Velberex
             // upper must differ from lower, or distance is 0 and any value outside the range
             // throws DivideByZeroException. Example: lower 0, upper 10, value 13 gives 13 % 10 =
             // 3.
-            return (value % distance) + lower;
+            return (((value - lower) % distance) + distance) % distance + lower;
         }
 
         /// <summary>
@@ -855,7 +855,7 @@ namespace Velberex
             }
 
             // When upper equals lower, distance is 0 and a value outside the range gives NaN.
-            return (value % distance) + lower;
+            return (((value - lower) % distance) + distance) % distance + lower;
         }
 
         /// <summary>
@@ -885,12 +885,12 @@ namespace Velberex
 
             // C# % keeps the sign of the dividend. With bounds 0 and 360, 370 gives 10 but -30
             // gives -30, which the step below turns into 330.
-            value = (value % distance) + lower;
+            value = ((value - lower) % distance) + lower;
 
-            // Shift negative results up by the upper bound.
-            if (value < 0.0f)
+            // Shift results below the lower bound up by the range.
+            if (value < lower)
             {
-                value += upper;
+                value += distance;
             }
 
             return value;
@@ -944,6 +944,8 @@ namespace Velberex
             // infinite lines cross, with 0 at lineAPoint1 and 1 at lineAPoint2. For A from (0,0)
             // to (2,2) and B from (0,2) to (2,0): t = -8 and ua = -4 / -8 = 0.5, so ip = (1,1).
             t = d * a - c * b;
+            if (t == 0.0f)
+                return null;
             ua = (c * f - d * e) / t;
 
             ip.X = lineAPoint1.X + ua * a;
@@ -1015,6 +1017,8 @@ namespace Velberex
                 return null;
 
             t = d * a - c * b;
+            if (t == 0.0f)
+                return null;
             ua = (c * f - d * e) / t;
 
             ip.X = lineAPoint1.X + ua * a;
@@ -1569,6 +1573,10 @@ namespace Velberex
             // ceil 20.
             int q = input / interval;
             int floor = q * interval;
+            if (floor > input && interval > 0)
+            {
+                floor -= interval;
+            }
 
             if (floor == input)
             {

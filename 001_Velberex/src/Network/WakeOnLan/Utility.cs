@@ -26,8 +26,11 @@ namespace Velberex.Network.WakeOnLan
 			if (requiresCorrectForm && length < 102)
 				return (null, "Packet has a length of under 102 bytes.");
 
-			// With requiresCorrectForm false and a length under 12, reading the address at offset
-			// 6 can fail with an out-of-range index.
+			// With requiresCorrectForm false, a buffer under 12 bytes cannot hold the address at
+			// offset 6, so it is rejected here.
+			if (data.Length < 12)
+				return (null, "Packet is too short to contain a MAC address.");
+
 			if (data[0] != 255 || data[1] != 255 || data[2] != 255 || data[3] != 255)
 				return (null, "Packet does not start with magic packet header.");
 

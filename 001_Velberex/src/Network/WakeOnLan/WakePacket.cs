@@ -87,10 +87,8 @@ namespace Velberex.Network.WakeOnLan
 		public WakePacket() { }
 
 		[MemberNotNullWhen(true, nameof(MacId), nameof(MacIdCleaned), nameof(MacIdBytes))]
-		public (bool valid, string? errorMessage) IsValid(WakeOptions? options = WakeOptions.DoNotFragment)
+		public (bool valid, string? errorMessage) IsValid(WakeOptions? options = null)
 		{
-			// The default argument is DoNotFragment, so the Options property is used only when
-			// null is passed in explicitly.
 			WakeOptions wakeOptions = options ?? Options;
 
 			if (!MacId.Populated())
@@ -121,7 +119,7 @@ namespace Velberex.Network.WakeOnLan
 		/// </summary>
 		public (bool isValid, string? errorMessage) SendWake(
 			int totalSends = 1,
-			WakeOptions? options = WakeOptions.DoNotFragment)
+			WakeOptions? options = null)
 		{
 			ThrowIf.Value.IsLowerThan(totalSends, 1, nameof(totalSends));
 			WakeOptions wakeOptions = options ?? Options;

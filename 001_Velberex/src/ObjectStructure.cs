@@ -429,7 +429,7 @@ namespace Velberex
                     var type = GetType(UptoLast(item.DropDown.MethodName, "."));
 
                     var parts = item.DropDown.MethodName.Split('.');
-                    methodInfo = type.GetMethod(parts[parts.Length - 1], BindingFlags.Public | BindingFlags.Static);
+                    methodInfo = type?.GetMethod(parts[parts.Length - 1], BindingFlags.Public | BindingFlags.Static);
                 }
 
                 if (methodInfo != null) 

@@ -113,7 +113,13 @@ public class Plugins : FrameworkSubObject, IEnumerable<PluginContainer> {
 		foreach( PluginContainer plugin in LoadedPlugins ) {
 			// A plugin without a SettingsType gets null here, so it can never be skipped as
 			// disabled.
-			PluginSettings? pluginSettings = LoadPluginSettings( plugin );
+			PluginSettings? pluginSettings;
+			try {
+				pluginSettings = LoadPluginSettings( plugin );
+			} catch( Exception ex ) {
+				Framework.Log.Write( $"Error loading settings for {plugin.Plugin.Name}: {ex.Message}", LogSeverity.Warning );
+				continue; // to next plugin
+			}
 			if( pluginSettings?.Parent?.Enabled == false )
 				continue;
 

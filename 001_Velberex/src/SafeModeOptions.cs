@@ -40,9 +40,9 @@ public class SafeModeOptions
 
         public void Initialize()
         {
-            // Either "safemode" or "safe" on the command line activates safe mode. Nothing here
-            // sets it back to inactive.
-            if(Framework.Instance.CommandLine.Contains("safemode", "safe") == true)
+            // When the user may modify safe mode, either "safemode" or "safe" on the command line
+            // activates safe mode. Nothing here sets it back to inactive.
+            if(AllowUserToModifySafeMode && Framework.Instance.CommandLine.Contains("safemode", "safe") == true)
                 State = SafeModeState.Active;
         }
 }

@@ -134,6 +134,7 @@ namespace Velberex
                 catch (SerializationException serializationException)
                 {
                     serializationException.Alert(true);
+                    return;
                 }
 
                 ms.Seek(0, SeekOrigin.Begin);

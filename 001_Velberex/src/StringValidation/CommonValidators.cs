@@ -1,14 +1,13 @@
 namespace Velberex.StringValidation
 {
 	/// <summary>
-	/// Shared policies reject null, then empty, before the filename check, because
-	/// FilenameValidator reads text.Length without a null check.
+	/// Shared policies reject null, then empty, before the filename check.
 	/// </summary>
 	public static class CommonValidators
 	{
 		/// <summary>
-		/// allowPeriod true, allowUnprintableCharacters true: once the base printable-ASCII check
-		/// passes, invalid filename characters are not checked.
+		/// allowPeriod true, allowUnprintableCharacters true: the printable-ASCII check is skipped,
+		/// invalid filename characters are still rejected.
 		/// </summary>
 		public static StringPolicy UnicodeFilenameValidator { get; private set; } = new StringPolicy(new IsNotNullValidator(), new IsNotEmptyValidator(), new FilenameValidator(true, true));
 		public static StringPolicy FilenameValidator { get; private set; } = new StringPolicy(new IsNotNullValidator(), new IsNotEmptyValidator(), new FilenameValidator(true, false));

@@ -268,13 +268,12 @@ namespace Velberex.StringValidation
         {
             var chars= new HashSet<char>(System.IO.Path.GetInvalidFileNameChars());
 
-            // The printable-ASCII base check runs first, so with AllowUnprintableCharacters set,
-            // only that base check applies.
-            if (base.Validate(text) == false) return false;
-            if (AllowUnprintableCharacters == true) return true;
+            // The printable-ASCII base check runs first unless AllowUnprintableCharacters is set;
+            // the filename character check below always applies.
+            if (AllowUnprintableCharacters == false && base.Validate(text) == false) return false;
+            if (text == null) return true;
 
-            // Reached only after the base check, which returns true for null; a null array would
-            // throw on text.Length here.
+            // Null passes, as in the base check; a null array would throw on text.Length here.
             for (int i = 0, ilen = text.Length; i < ilen; i++)
             {
                 var c = (char)text[i];
@@ -543,7 +542,7 @@ namespace Velberex.StringValidation
 
         public bool Validate(char[] text)
         {
-            return System.Text.RegularExpressions.Regex.IsMatch(new string(text), @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*", System.Text.RegularExpressions.RegexOptions.Singleline);
+            return System.Text.RegularExpressions.Regex.IsMatch(new string(text), @"\A\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*\z", System.Text.RegularExpressions.RegexOptions.Singleline);
         }
     }
 }

@@ -23,7 +23,11 @@ namespace Velberex
         public string Location
         {
             get { return _Location; }
-            set { _Location = value; }
+            set
+            {
+                _Location = value;
+                _uri = value != null ? new Uri(value) : null;
+            }
         }
 
         public bool Exists
@@ -161,10 +165,15 @@ namespace Velberex
                 return _Location;
             }
             // Trims the leading backslash only, not a forward slash.
-            if (StringExtensions.StartsWithSameAs(_Location, startingDirectory._Location, true))
+            if (StringExtensions.StartsWithSameAs(_Location, startingDirectory._Location, true)
+                && (_Location.Length == startingDirectory._Location.Length
+                    || _Location[startingDirectory._Location.Length] is '\\' or '/'
+                    || startingDirectory._Location.EndsWith("\\") || startingDirectory._Location.EndsWith("/")))
             {
                 _Location = _Location.Remove(0, startingDirectory._Location.Length);
-                return _Location.TrimStart('\\');
+                var remainder = new UrlRef(null);
+                remainder._Location = _Location.TrimStart('\\');
+                return remainder;
             }
             return _Location;
         }
@@ -237,7 +246,7 @@ namespace Velberex
 
         public override int GetHashCode()
         {
-            return _Location?.GetHashCode() ?? base.GetHashCode();
+            return _Location != null ? StringComparer.OrdinalIgnoreCase.GetHashCode(_Location) : base.GetHashCode();
         }
 
         public override string ToString()

@@ -37,22 +37,20 @@ namespace Velberex
             float total = stretch - (dynamicCount * spacing);
             // 333500 % 100000 = 33500
             int remainder = (int)total % count;
-            float perItem = total / count;
+            float perItem = (int)total / count;
             float last = 0f;
             float amount = perItem;
 
             // Each pass stores the current amount, then picks the next one, so the first item
             // always gets the plain share and the extra units of the remainder go to the items
             // after it. For example, stretch 1000, spacing 10, count 3 gives total 980, perItem
-            // 326.67 and remainder 2. Durations come out as 326, 327, 327 and positions as 0, 336,
-            // 674.
+            // 326 and remainder 2. Durations come out as 326, 327, 327 and positions as 0, 336,
+            // 673.
             for (int index = 0; index <= dynamicCount; index++)
             {
                 retval.Duration[index] = (int)amount;
                 retval.Positions[index] = (int)last;
 
-                // last stays a float, so fractional parts add up across items and only the stored
-                // value is truncated.
                 last += amount + spacing;
 
                 if (remainder > 0)

@@ -52,9 +52,6 @@ public abstract class BaseAnimation<T>
         this.animationFinishedAction = animationFinishedAction;
         BounceLimit = bounceLimit;
         StopBounceAtEnd = stopBounceAtEnd;
-        // Subscribing here means Update can run on ticks before Start when another animation keeps
-        // the timer on.
-        Animator.AnimationUpdate += tmrUpdateAnimation_Tick;
     }
 
     public event EventHandler<AnimationStartedEventArgs<T>>? AnimationStarted;
@@ -80,7 +77,7 @@ public abstract class BaseAnimation<T>
             return;
         }
         // Any earlier subscription is dropped first so the handler is attached only once.
-        if(!isHookedInAnimator)
+        if(isHookedInAnimator)
         {
             Animator.AnimationUpdate -= tmrUpdateAnimation_Tick;
             Animator.Update();

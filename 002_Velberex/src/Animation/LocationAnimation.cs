@@ -71,10 +71,13 @@ public class LocationAnimation : BaseAnimation<System.Windows.Forms.Control>
             {
                 IsBouncingIn = true;
                 BounceCount++;
-                // Without StopBounceAtEnd it ends on getting back to the start, but Finish still
-                // snaps to end.
+                // Without StopBounceAtEnd it ends on getting back to the start, and stays at the
+                // start.
                 if (!StopBounceAtEnd && BounceLimit > 0 && BounceCount == BounceLimit)
-                    Finish();
+                {
+                    control.Location = start;
+                    base.Finish();
+                }
             }
         }
     }

@@ -89,7 +89,10 @@ public class RectangleAnimation : BaseAnimation<nint>
                 IsBouncingIn = true;
                 BounceCount++;
                 if (!StopBounceAtEnd && BounceLimit > 0 && BounceCount == BounceLimit)
-                    Finish();
+                {
+                    User32.UnsafeNativeMethods.SetWindowPos(handle, Constants.HWND_NOTOPMOST, start.X, start.Y, start.Width, start.Height, Constants.SetWindowPosFlags.DoNotActivate | Constants.SetWindowPosFlags.DoNotChangeOwnerZOrder | Constants.SetWindowPosFlags.IgnoreZOrder);
+                    base.Finish();
+                }
             }
         }
     }

@@ -150,7 +150,7 @@ namespace Velberex
 				{
 					return null;
 				}
-				var base64 = new Base64(Key);
+				var base64 = new Base64(Key[1..]);
 				try
 				{
 					// Undecodable data yields null instead of throwing, so a bad key just draws
@@ -402,8 +402,8 @@ namespace Velberex
 			if (segmentOne.found)
 			{
 				var effectsString = segmentOne.text2.Trim();
-				// An empty text after ':' would throw here.
-				var first = effectsString[0];
+				// An empty text after ':' yields no effects.
+				var first = effectsString.Length > 0 ? effectsString[0] : '\0';
 				if (char.IsDigit(first) || first == '-' || first == '.')
 				{
 					var effectsStringSplit = effectsString.Split(',');

@@ -44,13 +44,12 @@ namespace Velberex
                 animationFinishedAction: animationFinishedAction)
             { Interruptible = interuptible, Easing = easing };
 
-            // With paused set to true the animation is built but never started. This method does
-            // not return it, so the caller has no handle with which to start it.
+            // With paused set to true the animation is built but not started, and the caller
+            // starts it through the returned instance.
             if (paused == false) { animation.Start(); }
 
-            // This returns null even when an animation was created and possibly started, so
-            // callers never receive the LocationAnimation.
-            return null!;
+            // The created LocationAnimation is returned to the caller.
+            return animation;
         }
 
         /// <summary>

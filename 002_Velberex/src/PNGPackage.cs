@@ -67,7 +67,7 @@ public class PNGPackage : IEnumerable<KeyValuePair<string, byte[]>>
 
         if (rawLibrary.TryGetValue(key, out var byteArray))
         {
-            using var ms = new MemoryStream(byteArray);
+            var ms = new MemoryStream(byteArray);
             ret = Image.FromStream(ms);
         }
 

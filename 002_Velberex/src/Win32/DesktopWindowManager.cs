@@ -20,7 +20,7 @@ public static class DesktopWindowManager
     /// Sets various attributes on a window affected by the Desktop Window Manger.
     /// </summary>
     [DllImport("user32.dll")]
-    private static extern int SetWindowCompositionAttribute(HandleRef hWnd, [In] WindowCompositionAttributeData data);
+    private static extern int SetWindowCompositionAttribute(HandleRef hWnd, [In] ref WindowCompositionAttributeData data);
 
     /// <summary>
     /// Gets the current accent color of the system.
@@ -83,13 +83,13 @@ public static class DesktopWindowManager
         // The struct only holds a pointer to accent, a local on this stack frame, so the call must
         // finish before the method returns. Its result is ignored, so true is returned even if the
         // call fails.
-        SetWindowCompositionAttribute(new HandleRef(form, form.Handle),
-            new WindowCompositionAttributeData
-            {
-                Attribute = WCA.ACCENT_POLICY,
-                Data = &accent,
-                DataLength = Marshal.SizeOf<AccentPolicy>()
-            });
+        var data = new WindowCompositionAttributeData
+        {
+            Attribute = WCA.ACCENT_POLICY,
+            Data = &accent,
+            DataLength = Marshal.SizeOf<AccentPolicy>()
+        };
+        SetWindowCompositionAttribute(new HandleRef(form, form.Handle), ref data);
 
         return true;
     }

@@ -22,24 +22,24 @@ public static class Shell32
         var info = new Structures.SHFILEINFO(true);
         var cbFileInfo = Marshal.SizeOf(info);
 
-        // Without SmallIcon, the shell returns the large icon; both variants still rely on
-        // UseFileAttributes.
+        // Without SmallIcon, the shell returns the large icon; both variants read the file itself.
         var flags = small
             ? Constants.ShellGetFileInfo.Icon | 
-              Constants.ShellGetFileInfo.SmallIcon |
-              Constants.ShellGetFileInfo.UseFileAttributes
-            : Constants.ShellGetFileInfo.Icon | Constants.ShellGetFileInfo.UseFileAttributes;
+              Constants.ShellGetFileInfo.SmallIcon
+            : Constants.ShellGetFileInfo.Icon;
             
         try
         {
-            // The value 256 is passed as the file attributes; with UseFileAttributes set, the file
-            // need not exist on disk, and the icon follows from the name and these attributes.
+            // The value 256 is passed as the file attributes; without UseFileAttributes it is ignored,
+            // and the icon is read from the file on disk.
             UnsafeNativeMethods.SHGetFileInfo(fileName, 256, ref info, (uint) cbFileInfo, (uint) flags);
             // if failed
             if (info.hIcon.Equals(IntPtr.Zero)) return null;
             // Icon.FromHandle does not take ownership of hIcon, so the native icon handle is not
             // released when the Icon is disposed.
-            return Icon.FromHandle(info.hIcon);
+            var icon = (Icon) Icon.FromHandle(info.hIcon).Clone();
+            DestroyIcon(info.hIcon);
+            return icon;
         }
         catch (Exception)
         {
@@ -56,6 +56,9 @@ public static class Shell32
     /// <param name="small">Whether or not to use the small icon of the executable.</param>
     public static Image? GetImageFromExecutable(string fileName, bool small = true) => 
         GetIconFromExecutable(fileName, small)?.ToBitmap();
+
+    [DllImport("user32.dll")]
+    private static extern bool DestroyIcon(IntPtr hIcon);
 
     /// <summary>
     /// Contains PInvoke definitions for the Shell32 library.

@@ -147,8 +147,6 @@ public class AboutForm : Form
 		char[] chars = {'/', '\\'};
 		foreach (KeyValuePair<UserVisibleAttribute, UrlRef> url in urls)
 		{
-			rowIndex++;
-
 			Label label = new()
 			              {
 				              Dock = DockStyle.Fill,
@@ -182,7 +180,10 @@ public class AboutForm : Form
 
 			tableLinks.Controls.AddRange(new Control[] {label, linkLabel});
 			tableLinks.SetRow(label, rowIndex);
+			tableLinks.SetRow(linkLabel, rowIndex);
 			tableLinks.SetColumn(linkLabel, 1);
+
+			rowIndex++;
 		}
 	}
 

@@ -142,6 +142,7 @@ namespace Velberex.Windows.Forms
                 _image = value;
                 base.Image = value;
                 GenerateTiledImageBrush();
+                this.RecalculateLayout(true);
                 OnImageChanged();
             }
         }

@@ -499,6 +499,10 @@ namespace Velberex.Windows.Forms
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && WindowsFramework.Instance != null)
+            {
+                WindowsFramework.Instance.Options.MaterialManager.RendererChanged -= MaterialManager_RendererChanged;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

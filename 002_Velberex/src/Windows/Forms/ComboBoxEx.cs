@@ -21,6 +21,7 @@ namespace Velberex.Windows.Forms
         {
             // An unfocused DropDownList box has its text selection cleared on resize, so the text
             // does not stay highlighted. A focused box keeps its selection.
+            base.OnResize(e);
             if (DropDownStyle == ComboBoxStyle.DropDownList && !Focused) SelectionLength = 0;
         }
 

@@ -193,7 +193,7 @@ namespace Velberex.Windows.Forms.Components.Documentation
         {
             if (!this.activeRichTextBox.IsAvailable())
                 return;
-            FontStyle currentStyle = this.activeRichTextBox.SelectionFont.Style;
+            FontStyle currentStyle = this.activeRichTextBox.SelectionFont?.Style ?? FontStyle.Regular;
 
             // Clears the bit when already set, else sets it. Toggling Bold on Bold|Italic gives
             // Italic.
@@ -210,10 +210,10 @@ namespace Velberex.Windows.Forms.Components.Documentation
         {
             if (!this.activeRichTextBox.IsAvailable())
                 return;
-            this.tbrMain_Bold.Checked = this.activeRichTextBox.SelectionFont.Bold;
-            this.tbrMain_Italic.Checked = this.activeRichTextBox.SelectionFont.Italic;
-            this.tbrMain_Underline.Checked = this.activeRichTextBox.SelectionFont.Underline;
-            this.tbrMain_Strikeout.Checked = this.activeRichTextBox.SelectionFont.Strikeout;
+            this.tbrMain_Bold.Checked = this.activeRichTextBox.SelectionFont?.Bold ?? false;
+            this.tbrMain_Italic.Checked = this.activeRichTextBox.SelectionFont?.Italic ?? false;
+            this.tbrMain_Underline.Checked = this.activeRichTextBox.SelectionFont?.Underline ?? false;
+            this.tbrMain_Strikeout.Checked = this.activeRichTextBox.SelectionFont?.Strikeout ?? false;
             this.tbrMain_AlignCentre.Checked = this.activeRichTextBox.SelectionAlignment == HorizontalAlignment.Center;
             this.tbrMain_AlignRight.Checked = this.activeRichTextBox.SelectionAlignment == HorizontalAlignment.Right;
             this.tbrMain_Bullet.Checked = this.activeRichTextBox.SelectionBullet;

@@ -11,7 +11,7 @@ public partial class CompositeImageControl : UserControl
     }
 
     [Browsable(true)]
-    [DefaultValue(true)]
+    [DefaultValue(false)]
     [Category("Appearance")]
     [Description("Determines whether the Recent tab should be hidden, thus preventing the access of previously-edited images. Default: False")]
     public bool HideRecentTab
@@ -973,7 +973,7 @@ public partial class CompositeImageControl : UserControl
     {
         // Imported files are added to the parsed notation rather than to the rows, so the rows are
         // rebuilt afterwards (refreshLayers true). Nothing changes if no file is chosen.
-        var parent = (CompositeImage)notation.Text;
+        var parent = (CompositeImage)notation.Text ?? new CompositeImage { Size = new Size(16, 16) };
         var imported = 0;
         foreach (var x in ImageRequest.RequestDotNetSupportedGraphicsFiles(true))
         {
@@ -1040,13 +1040,14 @@ public partial class CompositeImageControl : UserControl
         {
             if (e.Button.HasFlag(MouseButtons.Left))
             {
-                // The pointer offset since the press goes through Percentage(255) and is added to
-                // the starting position, and the sum is divided by the scale fraction. Example:
-                // start X 10, converted offset 5, scale 50 gives (10 + 5) / 0.5 = 30.
+                // The pointer offset since the press goes through Percentage(255), is divided by
+                // the scale fraction and is added to the starting position. Example: start X 10,
+                // converted offset 5, scale 50 gives 10 + 5 / 0.5 = 20.
                 var moveX = (float)(e.Location.X - mouseDownAt.X).Percentage(255);
                 var moveY = (float)(e.Location.Y - mouseDownAt.Y).Percentage(255);
-                var absoluteX = (layerXAtDown + moveX) / (layerScaleAtDown / 100f);
-                var absoluteY = (layerYAtDown + moveY) / (layerScaleAtDown / 100f);
+                var scaleFraction = layerScaleAtDown > 0 ? layerScaleAtDown / 100f : 1f;
+                var absoluteX = layerXAtDown + moveX / scaleFraction;
+                var absoluteY = layerYAtDown + moveY / scaleFraction;
                 var item = layers.FirstSelectedItem;
                 item.SubItems[1].Text = absoluteX.ToStringInvariant("#.##").IfNotPopulated("0");
                 item.SubItems[2].Text = absoluteY.ToStringInvariant("#.##").IfNotPopulated("0");

@@ -158,8 +158,8 @@ public abstract class BaseMaterialRenderer
                 y = bounds.Height - image.Height + top - bottom;
                 break;
             case ContentAlignment.TopLeft:
-                x = bounds.Left + left;
-                y = bounds.Top + top;
+                x = left;
+                y = top;
                 break;
             default:
                 // Example: bounds 40x30, image 16x16, default padding gives x = 20 - 8 + 4 = 16, y
@@ -170,6 +170,6 @@ public abstract class BaseMaterialRenderer
         }
 
         // The image is drawn at its own size and is never scaled to bounds.
-        g.DrawImage(image, x, y, image.Width, image.Height);
+        g.DrawImage(image, bounds.Left + x, bounds.Top + y, image.Width, image.Height);
     }
 }

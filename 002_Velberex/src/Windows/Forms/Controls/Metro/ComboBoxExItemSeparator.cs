@@ -144,7 +144,7 @@ namespace Velberex.Windows.Forms.Controls.Metro
                 sizeSubtitle = TextRenderer.MeasureText(this.Subtitle, comboBox.Font);
                 // The subtitle is right-aligned 24 px inside the combo box's width, not the item
                 // bounds.
-                TextRenderer.DrawText(e.Graphics, this.Subtitle, comboBox.Font, new Point(comboBox.Width - 24 - sizeSubtitle.Width, e.Bounds.Top + 2), this.SubtitleColor.Equals(Color.Empty) ? SystemColors.Window : this.SubtitleColor);
+                TextRenderer.DrawText(e.Graphics, this.Subtitle, comboBox.Font, new Point(comboBox.Width - 24 - sizeSubtitle.Width, e.Bounds.Top + 2), this.SubtitleColor.Equals(Color.Empty) ? SystemColors.GrayText : this.SubtitleColor);
             }
 
             // SuppressLine still draws the heading and subtitle and skips only the divider.

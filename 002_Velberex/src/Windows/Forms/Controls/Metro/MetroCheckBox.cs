@@ -45,8 +45,8 @@ public class MetroCheckBox : CheckBox
         // Colours are computed once here so the first paint never sees the null fill brush
         // declared above.
         UpdateColors();
-        // The handler is attached to a static event and is not detached in Dispose, so the manager
-        // keeps a reference to this control for as long as it lives.
+        // The handler is attached to a static event and is detached in Dispose, so the manager
+        // keeps a reference to this control only until it is disposed.
         MetroDesignManager.ThemeChanged += MetroDesignManager_ThemeChanged;
     }
 
@@ -453,7 +453,7 @@ public class MetroCheckBox : CheckBox
         // check state
         if (CheckState == CheckState.Indeterminate)
         {
-            e.Graphics.FillPolygon(activeFillBrush, new Point[] { new(xBox + 2, yBox + 2), new(11, xBox + 2), new(xBox + 2, 11) });
+            e.Graphics.FillPolygon(activeFillBrush, new Point[] { new(xBox + 2, yBox + 2), new(xBox + 11, yBox + 2), new(xBox + 2, yBox + 11) });
         }
         else
         {
@@ -575,6 +575,11 @@ public class MetroCheckBox : CheckBox
     /// <param name="disposing">whether or not managed resources should be disposed</param>
     protected override void Dispose(bool disposing)
     {
+        if (disposing)
+        {
+            MetroDesignManager.ThemeChanged -= MetroDesignManager_ThemeChanged;
+        }
+
         if (disposing && components != null)
         {
             components.Dispose();

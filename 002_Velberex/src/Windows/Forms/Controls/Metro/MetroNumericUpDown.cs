@@ -1213,6 +1213,11 @@ namespace Velberex.Windows.Forms.Controls.Metro;
 
     protected override void Dispose(bool disposing)
     {
+        if (disposing)
+        {
+            MetroDesignManager.ThemeChanged -= this.MetroDesignManager_ThemeChanged;
+        }
+
         if (disposing && (this.components is not null))
         {
             this.components.Dispose();

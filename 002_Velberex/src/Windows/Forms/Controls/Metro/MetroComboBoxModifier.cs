@@ -12,11 +12,11 @@ public class MetroComboBoxModifier : IDisposable
     protected virtual void Dispose(bool disposing)
     {
 
-        if (comboBox._IsEditLocked)
+        if (disposing && comboBox._IsEditLocked)
         {
             comboBox.EndUpdate();
-            // Clearing the flag makes later disposal, finalizer included, skip EndUpdate, so each
-            // locked batch ends exactly once.
+            // Clearing the flag makes a later Dispose skip EndUpdate, so each locked batch ends
+            // exactly once. The finalizer never ends it: it runs off the UI thread.
             comboBox._IsEditLocked = false;
         }
     }

@@ -516,6 +516,7 @@ namespace Velberex.Windows.Forms.Controls.Metro
 
         protected override void Dispose(bool disposing)
         {
+            MetroDesignManager.ThemeChanged -= MetroDesignManager_ThemeChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -54,8 +54,8 @@ namespace Velberex.Windows.Forms.Controls.Metro
         public SettingsWindowButton()
         {
             Key = "SETTINGS";
-            // The parameterless constructor picks Android, while the field default and the
-            // DefaultValue attribute both say Ellipse.
+            // The parameterless constructor picks Android, matching the DefaultValue attribute,
+            // while the field default says Ellipse.
             ButtonStyle = SettingsStyle.Android;
             ToolTip = "Settings";
         }
@@ -70,7 +70,7 @@ namespace Velberex.Windows.Forms.Controls.Metro
             ButtonStyleChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        [DefaultValue(SettingsStyle.Ellipse)]
+        [DefaultValue(SettingsStyle.Android)]
         public SettingsStyle ButtonStyle
         {
             get { return _ButtonStyle; }
@@ -143,9 +143,8 @@ namespace Velberex.Windows.Forms.Controls.Metro
                     MetroRenderer.Glyphs.DrawEllipseMenu(gfx, glyphsBackBrush, glyphX + 1, glyphY + 13);
                     break;
                 case SettingsStyle.Dropdown:
-                    // Drawn at fixed coordinates rather than from glyphX and glyphY, so this glyph
-                    // does not follow the button's position.
-                    gfx.DrawDownArrow(glyphsBackBrush, 12, 13, 7, 4);
+                    // Drawn relative to glyphX and glyphY, like the other glyphs.
+                    gfx.DrawDownArrow(glyphsBackBrush, glyphX + 4, glyphY + 6, 7, 4);
                     break;
                 case SettingsStyle.Windows10:
                     MetroRenderer.Glyphs.DrawWindows10Menu(gfx, glyphsBackBrush, glyphX + 3, glyphY + 4, true);

@@ -82,9 +82,8 @@ namespace Velberex.Windows.Forms.Controls.Metro
         {
             base.Draw(gfx);
 
-            // Always DimGray; the ForeColor property set by the constructor is not used when
-            // drawing.
-            Color textColor = Color.DimGray;
+            // The text is drawn in the ForeColor property.
+            Color textColor = ForeColor;
 
             // The caller's hint is saved here and restored after drawing, so the change does not
             // leak to later painting on the same Graphics.
@@ -173,7 +172,7 @@ namespace Velberex.Windows.Forms.Controls.Metro
             LinearGradientMode.Vertical);
 
         /// <summary>
-        /// The handler is never unsubscribed, so the static event keeps every button alive.
+        /// The handler is unsubscribed when the button is disposed.
         /// </summary>
         protected WindowButtonBase() => MetroDesignManager.ThemeChanged += MetroDesignManager_ThemeChanged;
 
@@ -766,12 +765,16 @@ namespace Velberex.Windows.Forms.Controls.Metro
         public void UpdateColors() { }
 
         /// <summary>
-        /// Only marks the object as disposed; none of the brushes it holds are released here.
+        /// Unsubscribes from theme changes and marks the object as disposed; none of the brushes it holds are released here.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
             if (!disposedValue)
             {
+                if (disposing)
+                {
+                    MetroDesignManager.ThemeChanged -= MetroDesignManager_ThemeChanged;
+                }
                 disposedValue = true;
             }
         }

@@ -385,7 +385,7 @@ public partial class WindowButtons : UserControl, IDisposable
             {
                 var textWidth = TextRenderer.MeasureText(TextWindowButton.Text, ParentForm.Font);
                 TextWindowButton.Size = new Size(TextWindowButton.Padding.Left + textWidth.Width + TextWindowButton.Padding.Right,
-                    TextWindowButton.Padding.Top + TextWindowButton.Size.Height + TextWindowButton.Padding.Bottom);
+                    TextWindowButton.Size.Height);
             }
             
             Width += Button.Size.Width;
@@ -435,7 +435,20 @@ public partial class WindowButtons : UserControl, IDisposable
     {
         if (!disposedValue)
         {
+            if (disposing)
+            {
+                if (MetroForm != null && gotParentMetroForm)
+                {
+                    MetroForm.Activated -= MetroForm_Activated;
+                    MetroForm.Deactivate -= MetroForm_Deactivate;
+                    gotParentMetroForm = false;
+                }
+                components?.Dispose();
+                foreach (var button in Buttons)
+                    button.Dispose();
+            }
             disposedValue = true;
+            base.Dispose(disposing);
         }
     }
 

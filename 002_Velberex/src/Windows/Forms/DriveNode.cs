@@ -21,7 +21,7 @@ namespace Velberex.Windows.Forms
                 _DriveInfo = value;
                 // Shows "Label (C:)" style text, with the root's trailing backslash trimmed; null
                 // gives empty text.
-                Text = _DriveInfo != null ? _DriveInfo.VolumeLabel + " (" + _DriveInfo.Name.TrimEnd('\\') + ")" : "";
+                Text = _DriveInfo != null ? (_DriveInfo.IsReady ? _DriveInfo.VolumeLabel : "") + " (" + _DriveInfo.Name.TrimEnd('\\') + ")" : "";
                 if (_DriveInfo != null)
                 {
                     // ImageKey and SelectedImageKey are set together so the icon stays the same

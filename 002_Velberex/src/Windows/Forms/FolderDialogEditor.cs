@@ -64,10 +64,10 @@ namespace Velberex.Windows.Forms {
 
         private void OnDragDrop(ExplorerDragDropUtility utility, List<string> files) {
             if(files?.Count > 0) {
-                // Takes the parent directory of the first dropped item and ignores the rest. For
-                // example, C:\Data\report.txt gives C:\Data, and a dropped folder gives its
-                // parent.
-                this.path.Text = System.IO.Path.GetDirectoryName(files[0]);
+                // Takes the first dropped item and ignores the rest. A dropped file gives its
+                // directory. For example, C:\Data\report.txt gives C:\Data, and a dropped folder
+                // is taken as is.
+                this.path.Text = System.IO.Directory.Exists(files[0]) ? files[0] : System.IO.Path.GetDirectoryName(files[0]);
             }
         }
 

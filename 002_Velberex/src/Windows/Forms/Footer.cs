@@ -418,11 +418,13 @@ namespace Velberex.Windows.Forms
       }
       if (f != null)
       {
-        // DialogResult is set to Cancel even when CancelClosesWindow is false. For a modal dialog,
+        // DialogResult is set to Cancel only when CancelClosesWindow is true. For a modal dialog,
         // setting it alone already ends the dialog.
-        f.DialogResult = DialogResult.Cancel;
         if (CancelClosesWindow)
+        {
+          f.DialogResult = DialogResult.Cancel;
           f.Close();
+        }
       }
     }
 

@@ -135,6 +135,13 @@ namespace Velberex.Windows.Forms.Framework.Update
 
                 if (distro is null)
                 {
+                    if (this.updateCatalog is not null && this.updateCatalog.DistributionPageUrl.Populated())
+                    {
+                        var (_, failure) = ((UrlRef)this.updateCatalog.DistributionPageUrl!).OpenInBrowser();
+                        if (failure is not null) { Alerts.Error("There was a problem launching the download page:" + Environment.NewLine + Environment.NewLine + "  " + failure); }
+                        return;
+                    }
+
                     this.prgDownload.Text = "No distro found!";
                     return;
                 }
@@ -416,9 +423,9 @@ namespace Velberex.Windows.Forms.Framework.Update
                                 .Write(": ");
                             }
 
-                            var lines = change.Text!.SplitLines();
+                            var lines = (change.Text ?? String.Empty).SplitLines();
 
-                            this.rtbChangelog.Write(lines[0]);
+                            if (lines.Count > 0) { this.rtbChangelog.Write(lines[0]); }
                             for (Int32 l = 1; l < lines.Count; l++)
                             {
                                 this.rtbChangelog.WriteLine();

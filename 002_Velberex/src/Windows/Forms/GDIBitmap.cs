@@ -411,6 +411,7 @@ public class GDIBitmap : IDisposable
             // Once the handle is freed here, the finalizer no longer needs to run.
             GC.SuppressFinalize(this);
             DeleteObject(Handle);
+            Handle = IntPtr.Zero;
         }
     }
 }

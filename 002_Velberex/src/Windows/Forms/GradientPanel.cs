@@ -253,10 +253,10 @@ public class GradientPanel : BorderedPanel
     ///     Gets or sets the padding (in pixels) to apply when locating the BackgroundImage of the container near its edges.
     /// </summary>
     [Browsable( true )]
-    [DefaultValue( typeof( Point ), "0,0" )]
+    [DefaultValue( typeof( Point ), "6,6" )]
     [Category( "Appearance" )]
     [Description(
-        "Gets or sets the amount of padding, in pixels, to apply when drawing the BackgroundImage near the container's edge. Default: 0,0" )]
+        "Gets or sets the amount of padding, in pixels, to apply when drawing the BackgroundImage near the container's edge. Default: 6,6" )]
     public Point BackgroundImagePadding
     {
         get { return this.backgroundImagePadding; }

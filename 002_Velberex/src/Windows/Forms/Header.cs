@@ -225,6 +225,8 @@ namespace Velberex.Windows.Forms {
                     if (!(this.ImageRef.IsEmpty)) {
                         // The image is resized to 48×48 to match the picture box size.
                         picture.Image = this.ImageRef.Resize(48, 48);
+                    } else {
+                        picture.Image = null;
                     }
                 }
             }
@@ -237,6 +239,9 @@ namespace Velberex.Windows.Forms {
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {
                 components.Dispose();
+            }
+            if (disposing && WindowsFramework.Instance != null) {
+                WindowsFramework.Instance.Options.MaterialManager.RendererChanged -= MaterialManager_RendererChanged;
             }
             base.Dispose(disposing);
         }

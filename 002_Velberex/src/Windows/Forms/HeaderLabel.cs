@@ -136,6 +136,7 @@ public class HeaderLabel : Label
             // E.g. a member whose value is 3 on a 14 pt base gives 17 pt.
             this.Font = gotRenderer ? this.headerFonts[HeaderSize] :
                 DrawingCache.Fonts.Add( this.baseFont.Name, this.baseFont.Style, this.baseFont.Size + ( int )this.HeaderSize );
+            this.weChangedFont = false;
         }
     }
 
@@ -285,8 +286,13 @@ public class HeaderLabel : Label
 
             this._Themed = value;
             this.OnThemedChanged();
-            // Only repaints. Colours follow the new value on the next RendererChanged, where
+            // Applies the new value to the colours at once through the renderer handler, where
             // _Themed is read.
+            if ( this.animation is not null )
+            {
+                this.MaterialManager_RendererChanged( null, new RendererChangedEventArgs( WindowsFramework.Instance.Options.MaterialManager.Renderer, null ) );
+            }
+
             this.Invalidate();
         }
     }
@@ -296,7 +302,7 @@ public class HeaderLabel : Label
     {
         base.OnParentFontChanged( e );
         // The inherited font becomes the new base, and the current size is applied on top of it.
-        this.baseFont  = this.Font;
+        this.baseFont  = this.Parent?.Font ?? this.Font;
         this.HeaderSize = this.headerSize;
     }
 
@@ -342,6 +348,11 @@ public class HeaderLabel : Label
         if ( disposing && this.components is not null )
         {
             this.components.Dispose();
+        }
+
+        if ( disposing && this.animation is not null )
+        {
+            WindowsFramework.Instance.Options.MaterialManager.RendererChanged -= this.MaterialManager_RendererChanged;
         }
 
         base.Dispose( disposing );

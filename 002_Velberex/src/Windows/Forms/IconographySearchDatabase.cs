@@ -56,6 +56,10 @@ internal static class IconographySearchDatabase
             if (index > -1)
             {
                 keyword = keyword.Substring(0, index);
+                if (keyword.Length > 0 && !KeywordsToIconNames.ContainsKey(keyword))
+                {
+                    KeywordsToIconNames.Add(keyword, entry.Value);
+                }
                 Expand(keyword, entry.Value);
                 // the part before and after the separator gets expanded
                 keyword = entry.Key.Substring(index + 1);
@@ -64,6 +68,10 @@ internal static class IconographySearchDatabase
                     foreach (var c in separators)
                     {
                         keyword = keyword.Replace(c.ToString(), " ");
+                    }
+                    if (!KeywordsToIconNames.ContainsKey(keyword))
+                    {
+                        KeywordsToIconNames.Add(keyword, entry.Value);
                     }
                     Expand(keyword, entry.Value);
                 }

@@ -276,6 +276,7 @@ namespace Velberex.Windows.Forms
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null)) components.Dispose();
+            if (disposing && this.isString && this.actualIsLoaded && this.actualImage != null) { this.picture.Image = null; this.actualImage.Dispose(); this.actualImage = null; this.actualIsLoaded = false; }
             // Disposed whether or not disposing is true, so drag and drop is released on either
             // path.
             if (this.dragDrop != null) { this.dragDrop.Dispose(); this.dragDrop = null; }

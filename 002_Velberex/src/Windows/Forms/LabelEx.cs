@@ -220,6 +220,11 @@ public class LabelEx
 	{
 		if (disposing)
 		{
+			if (WindowsFramework.IsMaterialThemeAvailable)
+			{
+				WindowsFramework.Instance.Options.MaterialManager.RendererChanged -= MaterialManager_RendererChanged;
+			}
+
 			components?.Dispose();
 		}
 

@@ -32,6 +32,7 @@ public class LinkLabelEx
 		if (!DesignMode && WindowsFramework.IsMaterialThemeAvailable)
 		{
 			WindowsFramework.Instance.Options.MaterialManager.RendererChanged += MaterialManager_RendererChanged;
+			rendererSubscribed = true;
 
 			var theme = WindowsFramework.Instance.Options.MaterialManager.Renderer.Theme;
 
@@ -51,6 +52,7 @@ public class LinkLabelEx
 	private readonly AnimationSequence animation;
 	private readonly Action<AnimationSequence> animationAction;
 	private IContainer components;
+	private bool rendererSubscribed;
 
 	/// <summary>Raises the image changed event.</summary>
 	public event EventHandler ImageChanged;
@@ -181,6 +183,12 @@ public class LinkLabelEx
 	{
 		if (disposing)
 		{
+			if (rendererSubscribed)
+			{
+				WindowsFramework.Instance.Options.MaterialManager.RendererChanged -= MaterialManager_RendererChanged;
+				rendererSubscribed = false;
+			}
+
 			components?.Dispose();
 		}
 

@@ -11,7 +11,7 @@ public class ListViewExModifier : IDisposable
     }
     protected virtual void Dispose(bool disposing) {
         // Ends the batched update once; clearing the flag makes later Dispose calls do nothing.
-        if (list._IsEditLocked) {
+        if (disposing && list._IsEditLocked) {
             list.EndUpdate();
             list._IsEditLocked = false;
             // Refit only when a fill column is set.

@@ -15,7 +15,7 @@ public class TreeViewExModifier : IDisposable
     {
         // EndUpdate runs only while the lock is set; clearing it afterwards makes repeated Dispose
         // calls do nothing.
-        if (!list._IsEditLocked) return;
+        if (!disposing || !list._IsEditLocked) return;
 
         list.EndUpdate();
         list._IsEditLocked = false;

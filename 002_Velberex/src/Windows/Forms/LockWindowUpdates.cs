@@ -23,6 +23,10 @@ namespace Velberex.Windows.Forms
         }
         protected virtual void Dispose(bool disposing)
         {
+            if( !disposing)
+            {
+                return;
+            }
             lockCount--;
             if( lockCount <= 0)
             {

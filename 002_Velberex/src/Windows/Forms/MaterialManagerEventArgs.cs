@@ -146,6 +146,14 @@ public class ApplyMetricsEventArgs : EventArgs
                 column.TextAlign = this.GetCustomValue($"{listView.Name}.{column.Name}.TextAlign", column.TextAlign);
             }
         }
+
+        if((options & ListViewColumnMetrics.DisplayIndex) == ListViewColumnMetrics.DisplayIndex) {
+            // Applied in ascending order of the stored index so that each assignment does not
+            // disturb the positions already placed.
+            foreach(ColumnHeader column in listView.Columns.Cast<ColumnHeader>().OrderBy(c => this.GetCustomValue<long>($"{listView.Name}.{c.Name}.DisplayIndex", c.DisplayIndex)).ToList()) {
+                column.DisplayIndex = (int)this.GetCustomValue<long>($"{listView.Name}.{column.Name}.DisplayIndex", column.DisplayIndex);
+            }
+        }
     }
 }
 

@@ -139,6 +139,8 @@ public partial class ThemeEditor : MetroForm
 
     private void lvwThemes_List_ItemDoubleClicked(object sender, ItemDoubleClickedEventArgs e)
     {
+        DialogResult = DialogResult.OK;
+
         Close();
     }
 

@@ -1161,7 +1161,7 @@ namespace Velberex.Windows.Forms
                 UpdateButtonVisibility();
                 return;
             }
-            switch (memberColumnSorting)
+            switch (memberColumnSortingFromAttribute.HasValue ? memberColumnSortingFromAttribute.Value : memberColumnSorting)
             {
                 case ColumnSortingOptions.AutomaticSort:
                     objectList.AutoSort = true;
@@ -1213,14 +1213,15 @@ namespace Velberex.Windows.Forms
 
         protected override void OnLoad(EventArgs e)
         {
+            hasLoaded = true;
             SetColumnSort();
 
             // Raised once at load with the current, possibly empty, selection so subscribers start
             // from a known state.
             OnSelectionChanged(objectList.SelectedItems.Cast<ListViewItem>().ToList());
             splitter.Panel2Collapsed = !memberEditInline;
-            hasLoaded = true;
             this.Materialize();
+            base.OnLoad(e);
         }
 
         private bool hasLoaded = false;

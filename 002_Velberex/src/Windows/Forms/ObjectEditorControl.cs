@@ -1624,8 +1624,8 @@ namespace Velberex.Windows.Forms {
 
         }
         catch {
-          // On a failed cast, a boxed Int32 zero is stored whatever the MappedType is.
-          item.Value = 0;
+          // On a failed cast, a zero of the member's own type is stored.
+          item.Value = Convert.ChangeType(0, item.GetVariableType());
         }
 
         // Fire change and lost focus

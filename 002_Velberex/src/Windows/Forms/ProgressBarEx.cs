@@ -22,7 +22,7 @@ public class ProgressBarEx : UserControl
     // ends up selectable; the later call wins.
     SetStyle(ControlStyles.Selectable, false);
     SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
-    fillRectangle = new RectangleF(0, 0, Width, Height);
+    fillRectangle = new RectangleF(0, 0, 0, Height);
 
     // One pixel is taken off each dimension because DrawRectangle strokes on the right and bottom
     // edges, and a full-size rectangle would be clipped there.
@@ -283,9 +283,8 @@ public class ProgressBarEx : UserControl
     e.Graphics.DrawRectangle(animation.Sequences[SequenceId.Border].CurrentColor.ToPen(), visualRectangle);
 
     string textToDraw = _text;
-    // The percentage is taken against Maximum only, not against the range Maximum - Minimum; with
-    // Minimum 0 this equals the fill fraction.
-    var percent = Maths.PercentageWhole(_value, _maximum);
+    // The percentage is taken against the range Maximum - Minimum, so it equals the fill fraction.
+    var percent = Maths.PercentageWhole(_value - _minimum, _maximum - _minimum);
 
     // Once the bar is about half full, the centered text sits mostly over the fill, so text
     // contrast is chosen against the fill color rather than the background.
@@ -343,8 +342,9 @@ public class ProgressBarEx : UserControl
   private void UpdateProgress()
   {
     // Integer arithmetic is used here. For example, Width 245, Value 50, Minimum 0 and Maximum 100
-    // give 245 * 50 / 100 = 122. A Maximum of 0 makes the division throw.
-    fillRectangle = new RectangleF(0, 0, width: Width * (_value - _minimum) / _maximum, height: Height);
+    // give 245 * 50 / 100 = 122. An empty range draws no fill.
+    var range = _maximum - _minimum;
+    fillRectangle = new RectangleF(0, 0, width: range == 0 ? 0 : Width * (_value - _minimum) / range, height: Height);
     Invalidate();
   }
 

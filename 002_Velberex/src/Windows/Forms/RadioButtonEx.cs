@@ -448,7 +448,7 @@ namespace Velberex.Windows.Forms
                 // control with a 15 px title gives 18,17,81,11, and word breaks wrap inside that
                 // area.
                 var rc = new Rectangle(xloc, yloc, this.visualRectangle.Width - xloc, this.visualRectangle.Height - yloc);
-                TextRenderer.DrawText(e.Graphics, this._TextDescription, this.Font, rc, this.animation.Sequences[SequenceId.Subtitle].CurrentColor, TextFormatFlags.WordBreak);
+                TextRenderer.DrawText(e.Graphics, this._TextDescription, this.Font, rc, this.animation.Sequences[SequenceId.Description].CurrentColor, TextFormatFlags.WordBreak);
             }
 
             // The focus border is drawn only when keyboard cues are on, focus is inside, and a
@@ -502,6 +502,11 @@ namespace Velberex.Windows.Forms
             if(disposing && this.components != null)
             {
                 this.components.Dispose();
+            }
+
+            if(disposing && WindowsFramework.IsMaterialThemeAvailable == true)
+            {
+                WindowsFramework.Instance.Options.MaterialManager.RendererChanged -= this.MaterialManager_RendererChanged;
             }
 
             base.Dispose(disposing);

@@ -214,6 +214,8 @@ public class NsaTests
                 .Invoke(update, new object?[] { null, null });
             Until(() => versions.Items.Count > 0);
             Console.WriteLine(string.Join(",", versions.Items.Cast<ListViewItem>().Select(i => i.Text + (i.Font.Bold ? " (current, bold)" : ""))));
+            // Each release's header starts its own line of the changelog.
+            Console.WriteLine(string.Join(",", Field<Velberex.Windows.Forms.RichTextBoxEx>(update, "rtbChangelog").RichTextBox.Text.Split('\n').Where(l => l.Contains("Release v"))));
         });
         Label availability = Field<Label>(main, "labAvailability");
         Until(() => availability.Text.StartsWith("An update"));
@@ -234,7 +236,7 @@ public class NsaTests
     {
         const string catalog = "updateurl={0}products/nvidia-stock-alerter/update/update.cat.huu";
         using (StandIn server = new())
-            Assert.Equal(new[] { "1.0.0.0 -> 1.1.0.0", "1.1,1.0 (current, bold)", "An update is available; use Menu -> Check for Update above." },
+            Assert.Equal(new[] { "1.0.0.0 -> 1.1.0.0", "1.1,1.0 (current, bold)", "Release v1.1,Release v1.0", "An update is available; use Menu -> Check for Update above." },
                 Host.Run(Host.NewHome(), typeof(NsaTests), nameof(StartupUpdate), server.Url, string.Format(catalog, server.Url)).Trim().Split('\n').Select(l => l.Trim()));
 
         string home = Host.NewHome(), updates = Path.Combine(home, "data", "updates");

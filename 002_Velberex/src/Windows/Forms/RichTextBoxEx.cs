@@ -686,15 +686,19 @@ public class RichTextBoxEx : SW.UserControl
     {
         var bookmarkText = new System.Text.StringBuilder();
 
-        bookmarkText.Append("{\\rtf1}{\\bkmkstart ");
+        bookmarkText.Append("{\\rtf1{\\*\\bkmkstart ");
         bookmarkText.Append(identifier);
         bookmarkText.Append('}');
-        bookmarkText.Append("contents");
-        bookmarkText.Append("{\\bkmkend ");
+        bookmarkText.Append("{\\*\\bkmkend ");
         bookmarkText.Append(identifier);
         bookmarkText.Append("}}");
 
-        RichTextBox.SelectedRtf = bookmarkText.ToString();
+        // Mono's RichTextBox keeps no bookmarks and throws when RTF that adds no text lands on an
+        // empty line.
+        if (Type.GetType("Mono.Runtime") == null)
+        {
+            RichTextBox.SelectedRtf = bookmarkText.ToString();
+        }
         return this;
     }
 
@@ -728,7 +732,7 @@ public class RichTextBoxEx : SW.UserControl
 
         using (var ms = new System.IO.MemoryStream())
         {
-            image.Save(ms, image.RawFormat);
+            image.Save(ms, SD.Imaging.ImageFormat.Png);
             buffer = ms.ToArray();
         }
 
@@ -741,7 +745,8 @@ public class RichTextBoxEx : SW.UserControl
             resultImage.Append(b.ToString("X2"));
         }
 
-        RichTextBox.SelectedRtf = $@"{{pict\pngblip\picw10449\pich3280\picwgoal5924\pichgoal1860 {resultImage}}}";
+        // The goal size is in twips, 15 to a pixel at 96 dpi.
+        RichTextBox.SelectedRtf = $@"{{\rtf1{{\pict\pngblip\picw{image.Width}\pich{image.Height}\picwgoal{image.Width * 15}\pichgoal{image.Height * 15} {resultImage}}}}}";
 
         return this;
     }
@@ -768,9 +773,9 @@ public class RichTextBoxEx : SW.UserControl
         resultLink.Append(color.B);
         resultLink.Append(@";}");
         resultLink.Append(@"{\field{\*\fldinst{HYPERLINK """);
-        resultLink.Append(url);
+        resultLink.Append(escapeRtf(url));
         resultLink.Append(@"""}}{\fldrslt{\ul\cf1");
-        resultLink.Append(friendlyName ?? url);
+        resultLink.Append(escapeRtf(friendlyName ?? url));
         resultLink.Append(@"}}}\f0\fs22");
         resultLink.Append('}');
 
@@ -799,6 +804,11 @@ public class RichTextBoxEx : SW.UserControl
     }
 
 
+
+    private static string escapeRtf(string value)
+    {
+        return value.Replace(@"\", @"\\").Replace("{", @"\{").Replace("}", @"\}");
+    }
 
     /// <summary>
     /// Collapsing the selection before and after moving the start leaves nothing selected, so a
@@ -850,7 +860,6 @@ public class RichTextBoxEx : SW.UserControl
             _fontTitle?.Dispose();
             _fontHeader?.Dispose();
             _fontSubHeader?.Dispose();
-            _fontRegular?.Dispose();
             _fontBold?.Dispose();
             _fontItalic?.Dispose();
             _fontUnderline?.Dispose();
@@ -897,6 +906,12 @@ public class RichTextBoxEx : SW.UserControl
 
     protected override void Dispose(bool disposing)
     {
+        if (disposing)
+        {
+            MetroDesignManager.ThemeChanged -= MetroDesignManager_ThemeChanged;
+            MaterialDesignManager.SchemeChanged -= MaterialDesignManager_SchemeChanged;
+        }
+
         if (disposing && components != null)
         {
             components.Dispose();

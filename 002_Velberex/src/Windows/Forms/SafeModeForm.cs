@@ -118,7 +118,7 @@ public class SafeModeForm
 
     private void lvwItems_ItemChecked(object sender, ItemCheckedEventArgs e)
     {
-        cmdDeleteCheckmarkedItems.Enabled = (lvwItems.CheckedItems.Count > 0);
+        cmdDeleteCheckmarkedItems.Enabled = !IsCleaning && (lvwItems.CheckedItems.Count > 0);
     }
 
     #endregion

@@ -165,7 +165,8 @@ public class VerticalTabControl : UserControl, IMetrics
 	{
 		get
 		{
-			return _activeVerticalTabPageByIndex;
+			int i = this.TabPages.IndexOf(_activeVerticalTabPage);
+			return i > -1 ? i : _activeVerticalTabPageByIndex;
 		}
 		set
 		{
@@ -945,13 +946,13 @@ public class VerticalTabControl : UserControl, IMetrics
 
 	protected override void Dispose(bool disposing)
 	{
-		if (disposing && (components != null))
+		if (disposing)
 		{
 			// Unsubscribes from the theme manager so the manager's event does not keep the
 			// disposed control alive.
 			if (WindowsFramework.Instance != null && WindowsFramework.Instance.Options.MaterialManager.Renderer != null)
 				WindowsFramework.Instance.Options.MaterialManager.RendererChanged -= MaterialManager_RendererChanged;
-			components.Dispose();
+			components?.Dispose();
 		}
 		base.Dispose(disposing);
 	}

@@ -36,6 +36,7 @@ public class WindowsCommands : Commands
 			 () =>
 			 {
 				 WindowsFramework.Instance.Forms.MainForm.Show();
+				 WindowsFramework.Instance.Forms.MainForm.BringToFront();
 
 				 return CommandResult.Successful;
 			 });

@@ -109,12 +109,12 @@ namespace NT.Core.Actions.Application
                 // Assigning a NumericUpDown Value outside its Minimum and Maximum throws
                 // ArgumentOutOfRangeException. Left and Top accept -20000 to 50000, and Width and
                 // Height accept 1 to 50000.
-                this.numPosition_Left.Value = (Decimal)rect.left;
-                this.numPosition_Top.Value = (Decimal)rect.top;
+                this.numPosition_Left.Value = Math.Max(this.numPosition_Left.Minimum, Math.Min(this.numPosition_Left.Maximum, (Decimal)rect.left));
+                this.numPosition_Top.Value = Math.Max(this.numPosition_Top.Minimum, Math.Min(this.numPosition_Top.Maximum, (Decimal)rect.top));
                 // Win32 RECT stores edges, not sizes. For example, left 100 and right 800 give a
                 // width of 700.
-                this.numPosition_Width.Value = (Decimal)(rect.right - rect.left);
-                this.numPosition_Height.Value = (Decimal)(rect.bottom - rect.top);
+                this.numPosition_Width.Value = Math.Max(this.numPosition_Width.Minimum, Math.Min(this.numPosition_Width.Maximum, (Decimal)(rect.right - rect.left)));
+                this.numPosition_Height.Value = Math.Max(this.numPosition_Height.Minimum, Math.Min(this.numPosition_Height.Maximum, (Decimal)(rect.bottom - rect.top)));
             }
         }
 

@@ -59,9 +59,8 @@ public class BaseActionConfig
     /// <param name="action">The parent action that will own this config.</param>
     public BaseActionConfig(BaseAction action)
     {
-        // Assigns the field directly, so Guid keeps its newly generated value rather than taking
-        // the action's Guid.
-        parent = action;
+        // Assigns through the property, so Guid takes the action's Guid.
+        Parent = action;
     }
 
     /// <summary>Creates a new instance of BaseActionConfig with a new UUID and no parent. Make sure to assign the Parent and Guid.</summary>

@@ -6,7 +6,7 @@ namespace NT.Core.Actions;
 public class BaseEventConfig {
 
     public BaseEventConfig(NT.Core.Events.BaseEvent baseEvent) {
-        this.parent = baseEvent;
+        this.Parent = baseEvent;
     }
     public BaseEventConfig() : base() { }
 

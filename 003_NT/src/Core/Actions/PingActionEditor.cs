@@ -130,13 +130,14 @@ public partial class PingActionEditor : BaseSettingsEditor
 	}
 
 	/// <summary>
-	/// The relay checkbox is not loaded here.
+	/// The relay checkbox is loaded here along with the other controls.
 	/// </summary>
 	public override void SettingsToGui()
 	{
 		txtName.Text = settings.Name!;
 		txtIpAddress.Text = settings.IpAddress!;
 		numSendCount.Value = settings.SendCount;
+		chkRelayIpFromPingEvent.Checked = settings.RelayPingEvent;
 	}
 
 	private void Devices_DeviceListChanged()

@@ -121,6 +121,8 @@ public class NtTests
         {
             // The event was off at start; the user ticks it on.
             Find<ListView>(main, "lvwEvents").Items[0].Checked = true;
+            // An empty datagram first: the listener still hears the wake after it.
+            using (var udp = new UdpClient()) udp.Send(new byte[0], 0, new IPEndPoint(IPAddress.Loopback, port));
             SendWake(port);
             PumpUntil(() => File.Exists(Marker) && Find<ListView>(main, "lvwEvent_History_List").Items.Count == 2);
             Console.WriteLine(File.Exists(Marker) ? "action ran" : "no action");

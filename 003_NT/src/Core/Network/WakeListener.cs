@@ -233,6 +233,8 @@ internal static class WakeListener
             Gui.Status(message, StatusSeverity.Error);
             Program.App.Log.Write(message, LogSeverity.Error);
 
+            Shutdown();
+
             return;
         }
 
@@ -241,9 +243,8 @@ internal static class WakeListener
             Common.Forms.AddMonitorEvent($"Received wake {packetSize} bytes; can't do anything with this, so ignoring.", EventType.Wake, endPoint?.ToString());
             Gui.Status($"Detected a network wake event but the packet size is {packetSize} bytes; can't do anything with it, so ignoring.");
 
-            // This re-arm uses BeginReceive rather than BeginReceiveFrom, yet the callback still
-            // calls EndReceiveFrom on its result.
-            Socket.BeginReceive(wakeReadBuffer, 0, wakeReadBuffer.Length, SocketFlags.None, new(ReceivingWakeSocketData), null);
+            // This re-arm uses BeginReceiveFrom, matching the EndReceiveFrom in the callback.
+            Socket.BeginReceiveFrom(wakeReadBuffer, 0, wakeReadBuffer.Length, SocketFlags.None, ref endPoint, new(ReceivingWakeSocketData), null);
             return;
         }
 

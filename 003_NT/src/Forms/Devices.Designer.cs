@@ -155,7 +155,7 @@ namespace NT.Forms
             // 
             this.headerLabel1.AutoSize = true;
             this.headerLabel1.BackColor = System.Drawing.SystemColors.Control;
-            this.headerLabel1.Font = new System.Drawing.Font("Segoe UI", 185.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.headerLabel1.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.headerLabel1.ForeColor = System.Drawing.SystemColors.HotTrack;
             this.headerLabel1.Image = null;
             this.headerLabel1.Location = new System.Drawing.Point(5, 3);

@@ -97,6 +97,8 @@ public class NsaTests
 
     public static void CheckStock(string url) => RunNsa(url, main =>
     {
+        // Under a culture with a decimal comma, the store's prices still read as written.
+        System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
         MetroComboBox sku = Field<MetroComboBox>(main, "cboSku");
         Label availability = Field<Label>(main, "labAvailability"), price = Field<Label>(main, "labPrice");
         Button check = Field<Button>(main, "cmdCheck");
@@ -138,9 +140,9 @@ public class NsaTests
         using StandIn server = new();
         Assert.Equal(new[]
             {
-                "no stock available|£1,269|NVGFT480_UK|NSA [2]|True",
+                "no stock available|£1.269|NVGFT480_UK|NSA [2]|True",
                 "Checks: 2|Nvidia Stock Alerter|&check every 2 seconds",
-                "STOCK AVAILABLE|£1,579|True|&check every 2 seconds|True",
+                "STOCK AVAILABLE|£1.579|True|&check every 2 seconds|True",
                 "An Error has Occurred: Couldn't open the link because: Cannot find the specified file", "", $"Link: {server.Url}product/NVGFT490?locale=en-gb",
                 "NVGFT490|True"
             },

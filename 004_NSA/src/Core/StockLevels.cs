@@ -1,5 +1,6 @@
 using Velberex;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Text.Json.Nodes;
@@ -118,7 +119,7 @@ internal static class StockLevels
 			// A price that will not parse leaves priceDecimal at 0, which StockResult stores as no
 			// price.
 			if ( price.Populated() )
-				decimal.TryParse( price, out priceDecimal );
+				decimal.TryParse( price, NumberStyles.Number, CultureInfo.InvariantCulture, out priceDecimal );
 		}
 		catch ( Exception ex )
 		{

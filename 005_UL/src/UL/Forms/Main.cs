@@ -217,10 +217,16 @@ namespace UL.Forms
                 if (entry.RemoveFromRegistry().success)
                     removedEntries.Add(entry);
 
+            foreach (Entry entry in removedEntries)
+                Entries.List.Remove(entry);
+
             // The view is left as it was when no key was removed.
             using (lvwEntries.EditingLock(false))
-                if (removedEntries.Count > 0)
+                if (removedEntries.Count == SelectedEntries.Count)
                     lvwEntries.RemoveSelectedItemsSelectNext();
+                else
+                    foreach (Entry entry in removedEntries)
+                        entry.ListViewItem?.Remove();
         }
 
         /// <summary>

@@ -97,6 +97,8 @@ public class NsaTests
 
     public static void CheckStock(string url) => RunNsa(url, main =>
     {
+        // Under a culture with a decimal comma, the store's prices still read as written.
+        System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
         MetroComboBox sku = Field<MetroComboBox>(main, "cboSku");
         Label availability = Field<Label>(main, "labAvailability"), price = Field<Label>(main, "labPrice");
         Button check = Field<Button>(main, "cmdCheck");
@@ -138,9 +140,9 @@ public class NsaTests
         using StandIn server = new();
         Assert.Equal(new[]
             {
-                "no stock available|£1,269|NVGFT480_UK|NSA [2]|True",
+                "no stock available|£1.269|NVGFT480_UK|NSA [2]|True",
                 "Checks: 2|Nvidia Stock Alerter|&check every 2 seconds",
-                "STOCK AVAILABLE|£1,579|True|&check every 2 seconds|True",
+                "STOCK AVAILABLE|£1.579|True|&check every 2 seconds|True",
                 "An Error has Occurred: Couldn't open the link because: Cannot find the specified file", "", $"Link: {server.Url}product/NVGFT490?locale=en-gb",
                 "NVGFT490|True"
             },
@@ -214,6 +216,8 @@ public class NsaTests
                 .Invoke(update, new object?[] { null, null });
             Until(() => versions.Items.Count > 0);
             Console.WriteLine(string.Join(",", versions.Items.Cast<ListViewItem>().Select(i => i.Text + (i.Font.Bold ? " (current, bold)" : ""))));
+            // Each release's header starts its own line of the changelog.
+            Console.WriteLine(string.Join(",", Field<Velberex.Windows.Forms.RichTextBoxEx>(update, "rtbChangelog").RichTextBox.Text.Split('\n').Where(l => l.Contains("Release v"))));
         });
         Label availability = Field<Label>(main, "labAvailability");
         Until(() => availability.Text.StartsWith("An update"));
@@ -234,7 +238,7 @@ public class NsaTests
     {
         const string catalog = "updateurl={0}products/nvidia-stock-alerter/update/update.cat.huu";
         using (StandIn server = new())
-            Assert.Equal(new[] { "1.0.0.0 -> 1.1.0.0", "1.1,1.0 (current, bold)", "An update is available; use Menu -> Check for Update above." },
+            Assert.Equal(new[] { "1.0.0.0 -> 1.1.0.0", "1.1,1.0 (current, bold)", "Release v1.1,Release v1.0", "An update is available; use Menu -> Check for Update above." },
                 Host.Run(Host.NewHome(), typeof(NsaTests), nameof(StartupUpdate), server.Url, string.Format(catalog, server.Url)).Trim().Split('\n').Select(l => l.Trim()));
 
         string home = Host.NewHome(), updates = Path.Combine(home, "data", "updates");

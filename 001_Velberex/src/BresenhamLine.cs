@@ -84,8 +84,8 @@ namespace Velberex
                 xStep = -1;
             }
 
-            int yyy;
-            int xxx;
+            int pointX;
+            int pointY;
             while (x != p1.X)
             {
                 x += xStep;
@@ -97,19 +97,18 @@ namespace Velberex
                     y += yStep;
                     error -= deltaX;
                 }
-                // Swaps the axes back for steep lines. Despite their names, yyy holds the X value
-                // and xxx the Y value.
+                // Swaps the axes back for steep lines.
                 if (steep)
                 {
-                    yyy = y;
-                    xxx = x;
+                    pointX = y;
+                    pointY = x;
                 }
                 else
                 {
-                    yyy = x;
-                    xxx = y;
+                    pointX = x;
+                    pointY = y;
                 }
-                yield return new Point(yyy, xxx);
+                yield return new Point(pointX, pointY);
             }
         }
 

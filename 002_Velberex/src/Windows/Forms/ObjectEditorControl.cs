@@ -436,7 +436,7 @@ namespace Velberex.Windows.Forms {
       this.structure = structure;
       this.Controls.Clear();
             
-            int	maxControlRight, maxRight;
+            int	maxControlBottom, maxRight;
 
             // ======================================
       // Tab Control and tabs...
@@ -562,7 +562,7 @@ namespace Velberex.Windows.Forms {
       // Edit valukes
       // ======================================================
 
-      maxControlRight = 1;
+      maxControlBottom = 1;
       maxRight = 0;
 
       // Tabs Second Pass
@@ -715,9 +715,9 @@ namespace Velberex.Windows.Forms {
               controlShift += controlHeight + this.memberControlSpacing;
             }
 
-            // Despite its name, maxControlRight holds the lowest bottom edge seen so far. It
+            // maxControlBottom holds the lowest bottom edge seen so far. It
             // becomes SuggestedSize.Height.
-            maxControlRight = Math.Max(maxControlRight, (item.EditControl as Control).Bottom);
+            maxControlBottom = Math.Max(maxControlBottom, (item.EditControl as Control).Bottom);
 
             if (group.ShowGroupBox) {
               currentBorderBottom += controlShift;
@@ -810,9 +810,9 @@ namespace Velberex.Windows.Forms {
                 }
               }
 
-              maxControlRight = Math.Max(maxControlRight, (item.AdditionalInformationControl as Control).Bottom);
+              maxControlBottom = Math.Max(maxControlBottom, (item.AdditionalInformationControl as Control).Bottom);
             } else {
-              maxControlRight = Math.Max(maxControlRight, (currentControlTop - this.memberControlSpacing));
+              maxControlBottom = Math.Max(maxControlBottom, (currentControlTop - this.memberControlSpacing));
             }
 
             // ======================================================
@@ -863,7 +863,7 @@ namespace Velberex.Windows.Forms {
             // The outer cursor moves past the finished group box, leaving ControlSpacing before
             // whatever comes next.
             currentControlTop += currentBorderBottom + 6 + this.memberControlSpacing;
-            maxControlRight = Math.Max(maxControlRight, (group.GroupBoxControl as GroupBox).Bottom);
+            maxControlBottom = Math.Max(maxControlBottom, (group.GroupBoxControl as GroupBox).Bottom);
           }
         }
 
@@ -872,9 +872,9 @@ namespace Velberex.Windows.Forms {
           // strip plus the frame. It is added so SuggestedSize fits the whole tab control; the
           // first tab's page is used as the reference.
           var borderSize = rootControl.Height - (this.structure.TabsList[0].TabPageControl as Control).ClientSize.Height;
-          memberSuggestedSize = new Size(maxRight, maxControlRight + TabPadding + borderSize);
+          memberSuggestedSize = new Size(maxRight, maxControlBottom + TabPadding + borderSize);
         } else {
-          memberSuggestedSize = new Size(maxRight, maxControlRight);
+          memberSuggestedSize = new Size(maxRight, maxControlBottom);
         }
       }
       // Building is cleared before visibility, focus and tab selection run, so changes made by

@@ -328,7 +328,7 @@ internal class PingListener
 
         Common.Forms.AddMonitorEvent("Received ping.", EventType.Ping, endPoint?.ToString(), pingData, pingData.Size);
 
-        bool weSendIt = true;
+        bool raiseEvent = true;
         if (Program.App.Settings.Events.IgnoreOwnPingActions)
         {
             lock (IgnoredPingIps)
@@ -340,7 +340,7 @@ internal class PingListener
                     Program.App.Log.Write("Encountered a ping event that has an IP that appears to have originated from us; ignoring. " +
                         $"IP: {pingData.RemoteIp.Address}. Disable this feature in Settings - Events.");
                     IgnoredPingIps.Remove(pingData.RemoteIp.Address.ToString());
-                    weSendIt = false;
+                    raiseEvent = false;
                 }
             }
         }
@@ -349,7 +349,7 @@ internal class PingListener
         // below is always re-armed.
         try
         {
-            if (weSendIt)
+            if (raiseEvent)
             {
                 Sounds.Play(SoundType.PingDetected);
 

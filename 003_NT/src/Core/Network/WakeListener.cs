@@ -264,7 +264,7 @@ internal static class WakeListener
         {
             if (packet.MacId.Populated())
             {
-                bool weSendIt = true;
+                bool raiseEvent = true;
                 if (Program.App.Settings.Events.IgnoreOwnWakeActions)
                 {
                     lock (IgnoredWakeMacIds)
@@ -276,12 +276,12 @@ internal static class WakeListener
                         {
                             Program.App.Log.Write($"Encountered a wake event that has a MAC ID that appears to have originated from us; ignoring. MAC ID: {packet.MacId}. Disable this feature in Settings - Events.");
                             IgnoredWakeMacIds.RemoveAt(ignored);
-                            weSendIt = false;
+                            raiseEvent = false;
                         }
                     }
                 }
 
-                if (weSendIt)
+                if (raiseEvent)
                 {
                     Sounds.Play(SoundType.WakeDetected);
 

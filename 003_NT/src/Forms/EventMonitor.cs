@@ -379,31 +379,31 @@ namespace NT.Forms
 
       tbrMain_SendWakeEvent.DropDownItems.Clear();
 
-      foreach (Device catr in Program.App.Settings.Devices.List)
+      foreach (Device device in Program.App.Settings.Devices.List)
       {
-        if (!catr.Enabled)
+        if (!device.Enabled)
         {
           // The address of a disabled device still goes into the cache, so a wake event with that
           // address is not listed on its own.
-          if (catr.MacId.Populated()) macIdCache.Add(catr.MacId);
+          if (device.MacId.Populated()) macIdCache.Add(device.MacId);
           continue;
         }
 
-        if (!catr.MacId.Populated()) continue;
+        if (!device.MacId.Populated()) continue;
 
-        if (!macIdCache.Contains(catr.MacId.ToUpperInvariant()))
+        if (!macIdCache.Contains(device.MacId.ToUpperInvariant()))
         {
-          PopulateWakeDevice(catr.Name, catr.MacId);
-          macIdCache.Add(catr.MacId.ToUpperInvariant());
+          PopulateWakeDevice(device.Name, device.MacId);
+          macIdCache.Add(device.MacId.ToUpperInvariant());
         }
       }
 
-      foreach (BaseEvent frevt in Program.App.Settings.Events.List)
+      foreach (BaseEvent baseEvent in Program.App.Settings.Events.List)
       {
-        if (!(frevt is WakeEvent)) continue;
-        if (!frevt.Enabled) continue;
+        if (!(baseEvent is WakeEvent)) continue;
+        if (!baseEvent.Enabled) continue;
 
-        WakeEventSettings wakeEventSettings = (WakeEventSettings)frevt.Settings;
+        WakeEventSettings wakeEventSettings = (WakeEventSettings)baseEvent.Settings;
 
         if (wakeEventSettings.MacId.Populated() && !macIdCache.Contains(wakeEventSettings.MacId.ToUpperInvariant()))
         {
@@ -458,20 +458,20 @@ namespace NT.Forms
 
       tbrMain_SendPingEvent.DropDownItems.Clear();
 
-      foreach (Device catr in Program.App.Settings.Devices.List)
+      foreach (Device device in Program.App.Settings.Devices.List)
       {
-        if (!catr.Enabled)
+        if (!device.Enabled)
         {
-          if (catr.IpAddress.Populated()) ipAddrCache.Add(catr.IpAddress);
+          if (device.IpAddress.Populated()) ipAddrCache.Add(device.IpAddress);
           continue;
         }
 
-        if (!catr.IpAddress.Populated()) continue;
+        if (!device.IpAddress.Populated()) continue;
               
-        if (!ipAddrCache.Contains(catr.IpAddress.ToUpperInvariant()))
+        if (!ipAddrCache.Contains(device.IpAddress.ToUpperInvariant()))
         {
-          PopulatePingDevice(catr.Name, catr.IpAddress);
-          ipAddrCache.Add(catr.IpAddress.ToUpperInvariant());
+          PopulatePingDevice(device.Name, device.IpAddress);
+          ipAddrCache.Add(device.IpAddress.ToUpperInvariant());
         }       
       }
 

@@ -170,9 +170,9 @@ namespace NT.Forms
 
       // The device menu items are ToolStripMenuItemEx instances that carry the target address in
       // ShortcutKeyDisplayString.
-      var ntm = sender as ToolStripMenuItemEx;
+      var item = sender as ToolStripMenuItemEx;
 
-      WakePacket wakePacket = new WakePacket(ntm.ShortcutKeyDisplayString);
+      WakePacket wakePacket = new WakePacket(item.ShortcutKeyDisplayString);
       wakePacket.SendWake(1, WakeListener.Target(wakePacket, WakeOptions.MacId));
     }
 
@@ -181,9 +181,9 @@ namespace NT.Forms
       if (sender == null)
         return;
 
-      var ntm = sender as ToolStripMenuItemEx;
+      var item = sender as ToolStripMenuItemEx;
 
-      WakePacket wakePacket = new WakePacket(ntm.ShortcutKeyDisplayString);
+      WakePacket wakePacket = new WakePacket(item.ShortcutKeyDisplayString);
       wakePacket.SendWake(1, WakeListener.Target(wakePacket, WakeOptions.MacId));
     }
     #endregion

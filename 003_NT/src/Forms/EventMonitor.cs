@@ -280,9 +280,9 @@ namespace NT.Forms
     {
       if (!Listening) return false;
 
-      Event node = new Event(type, eventText, data, null);
+      Event monitorEvent = new Event(type, eventText, data, null);
       // The Tag holds the Event so that selection and context-menu handlers can read its Data.
-      ListViewItem item = new ListViewItem(node.Time.ToLongTimeString()) {  Tag = node };
+      ListViewItem item = new ListViewItem(monitorEvent.Time.ToLongTimeString()) {  Tag = monitorEvent };
 
       // Subitem order must match the designer columns: Time, Type, Source, Size, Event. A null
       // source or size shows as "-".

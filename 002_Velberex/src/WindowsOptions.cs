@@ -359,7 +359,6 @@ public class WindowsOptions : Options
 
 		// Inform the framework.
 		WindowsFramework.Instance!.OnUserIdleChanged();
-		bool isOwnerComputer = WindowsFramework.Instance.Options.DebugInformation != DebugInformation.None;
 	}
 
 	private void UserIdle_UserWake(object? sender, UserWakeEventArgs e)
@@ -373,7 +372,6 @@ public class WindowsOptions : Options
 
 		// Inform the framework.
 		WindowsFramework.Instance!.OnUserWakeChanged(e.IdleDuration);
-		bool isOwnerComputer = WindowsFramework.Instance.Options.DebugInformation != DebugInformation.None;
 	}
 
 	private void applyResourceBias()

@@ -369,7 +369,7 @@ public partial class Main : MaterialForm
 	private async void mnuHelp_CheckForUpdate_Click(object sender, EventArgs e)
 	{
 		Gui.Status("Please wait, checking for update...", StatusSeverity.Information);
-		(bool updateAvailable, string remoteContent) = await Program.App.Update.CheckForUpdate();
+		(bool updateAvailable, _) = await Program.App.Update.CheckForUpdate();
 		// Ok, we're done.
 		Gui.Status("Please wait, checking for update... done.", StatusSeverity.Information);
 		if (!updateAvailable)

@@ -273,8 +273,8 @@ public struct DirectoryRef : IPath
             // A lambda inside a struct cannot capture this, so the path and a copy of the value
             // are taken into locals first.
             string delete = _Location;
-            DirectoryRef thiss = this;
-            await Task.Run(() => { if (thiss.Exists) System.IO.Directory.Delete(delete, recursive); });
+            DirectoryRef self = this;
+            await Task.Run(() => { if (self.Exists) System.IO.Directory.Delete(delete, recursive); });
 
             return true;
         }
@@ -315,11 +315,11 @@ public struct DirectoryRef : IPath
         });
 
         // The starting folder is deleted last, after the walk has emptied it.
-        var directoryInfo2 = new DirectoryInfo(_Location);
+        var startingDirectory = new DirectoryInfo(_Location);
         try
         {
-            directoryInfo2.Attributes = FileAttributes.Normal;
-            directoryInfo2.Delete();
+            startingDirectory.Attributes = FileAttributes.Normal;
+            startingDirectory.Delete();
         }
         catch (Exception) { success = false; }
         return success;

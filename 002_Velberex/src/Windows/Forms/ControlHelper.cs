@@ -37,7 +37,7 @@ public static class ControlHelper
 	class EnumValue<T>
 	{
 		public T Value { get; set; }
-		public bool Cap { get; set; }
+		public bool SpaceAtCapitals { get; set; }
 
 		/// <summary>
 		/// This item text is what the combo shows; Value keeps the enum itself so no string parsing
@@ -45,7 +45,7 @@ public static class ControlHelper
 		/// </summary>
 		public override string ToString()
 		{
-			if (Cap)
+			if (SpaceAtCapitals)
 				return this.Value.ToString().SpaceAtCapitals();
 			else
 				return this.Value.ToString();
@@ -71,7 +71,7 @@ public static class ControlHelper
 
 		for (int v = 0; v < values.Length; v++)
 		{
-			EnumValue<T> ev = new EnumValue<T>() { Cap = spaceAtCapitals, Value = values[v] };
+			EnumValue<T> ev = new EnumValue<T>() { SpaceAtCapitals = spaceAtCapitals, Value = values[v] };
 
 			combo.Items.Add(ev);
 			if (values[v].Equals(defaultValue))

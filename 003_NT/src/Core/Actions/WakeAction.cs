@@ -83,17 +83,17 @@ namespace NT.Core.Actions
 
             await Task.Run(() =>
             {
-                WakePacket wp;
+                WakePacket wakePacket;
 
                 if (settings.RelayWakeEvent)
                 {
-                    var edt = data.EventArgs;
+                    var eventArgs = data.EventArgs;
                     // Relaying only works when the triggering event came from the wake listener;
                     // any other event falls back to the configured MAC ID.
-                    if (edt != null && edt.BaseEventData is WakeListenerEventArgs wlea)
+                    if (eventArgs != null && eventArgs.BaseEventData is WakeListenerEventArgs wlea)
                     {
                         if (wlea.WakePacket != null && wlea.WakePacket.MacId.Populated())
-                            wp = new WakePacket(wlea.WakePacket.MacId);
+                            wakePacket = new WakePacket(wlea.WakePacket.MacId);
                         else
                         {
                             data.BaseEvent?.WriteHistory($"[Action] Trying to relay a wake packet but no Mac ID seems to be in the received wake packet.", Core.Events.HistoryItemSeverity.Warning);
@@ -102,17 +102,17 @@ namespace NT.Core.Actions
                             return;
                         }
                     }
-                    else wp = new WakePacket(settings.MacId);
+                    else wakePacket = new WakePacket(settings.MacId);
                 }
-                else wp = new WakePacket(settings.MacId);
+                else wakePacket = new WakePacket(settings.MacId);
                     
 
                 // Packets without a checksum pass validation; the same option is used when
                 // sending.
-                var validId = wp.IsValid(WakeOptions.AllowNoChecksum);
+                var validId = wakePacket.IsValid(WakeOptions.AllowNoChecksum);
                 if (!validId.valid)
                 {
-                    data.BaseEvent?.WriteHistory($"[Action] MAC ID does not appear to be valid: {wp.MacId ?? "- none specified -"}", HistoryItemSeverity.Error);
+                    data.BaseEvent?.WriteHistory($"[Action] MAC ID does not appear to be valid: {wakePacket.MacId ?? "- none specified -"}", HistoryItemSeverity.Error);
                     return;
                 }
 
@@ -123,21 +123,21 @@ namespace NT.Core.Actions
                     // one entry for each packet sent.
                     lock (WakeListener.IgnoredWakeMacIds)
                     {
-                        WakeListener.IgnoredWakeMacIds.AddRange(Enumerable.Repeat(wp.MacIdCleaned, settings.SendCount));
+                        WakeListener.IgnoredWakeMacIds.AddRange(Enumerable.Repeat(wakePacket.MacIdCleaned, settings.SendCount));
                     }
                 }
 
                 try
                 {
-                    wp.SendWake(settings.SendCount, WakeListener.Target(wp, WakeOptions.AllowNoChecksum));
+                    wakePacket.SendWake(settings.SendCount, WakeListener.Target(wakePacket, WakeOptions.AllowNoChecksum));
                 }
                 catch (Exception e)
                 {
-                    data.BaseEvent?.WriteHistory($"[Action] Error during wake packet send. MAC ID: {wp.MacId ?? "- none specified -"}. Error: {e.Message}", HistoryItemSeverity.Error);
+                    data.BaseEvent?.WriteHistory($"[Action] Error during wake packet send. MAC ID: {wakePacket.MacId ?? "- none specified -"}. Error: {e.Message}", HistoryItemSeverity.Error);
                     return;
                 }
 
-                data.BaseEvent?.WriteHistory($"[Action] Sent wake to {wp.MacId}", HistoryItemSeverity.Information);
+                data.BaseEvent?.WriteHistory($"[Action] Sent wake to {wakePacket.MacId}", HistoryItemSeverity.Information);
                 success = true;
             });
 

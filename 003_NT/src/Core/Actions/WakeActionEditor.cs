@@ -121,11 +121,11 @@ public class WakeActionEditor : NT.Forms.Editors.BaseSettingsEditor {
             return false;
         }
         // A test sends one packet, whatever send count is set.
-        var newvalid = wake.SendWake(1, NT.Core.Network.WakeListener.Target(wake, Velberex.Network.WakeOnLan.WakeOptions.SKIP_LOCAL_CHECK));
-        if (!newvalid.isValid) {
-            Alerts.Exclamation("There was an error attempting to send the wake event.\r\n\r\n    Error: " + newvalid.errorMessage);
+        var sendResult = wake.SendWake(1, NT.Core.Network.WakeListener.Target(wake, Velberex.Network.WakeOnLan.WakeOptions.SKIP_LOCAL_CHECK));
+        if (!sendResult.isValid) {
+            Alerts.Exclamation("There was an error attempting to send the wake event.\r\n\r\n    Error: " + sendResult.errorMessage);
         }
-        return newvalid.isValid;
+        return sendResult.isValid;
     }
     private void Devices_DeviceListChanged() {
         // Handlers are removed from the old items before clearing, so no item keeps a reference to

@@ -149,19 +149,19 @@ public class HttpsUpdateFetcherService : IUpdateFetcherService
             return (false, null, $"Error during decompression: {result.Message}");
         }
 
-        var result2 = getUpdateFileFromList(archiver.Files);
-        if (result2 == null || result2.HasValue == false)
+        var archiveEntry = getUpdateFileFromList(archiver.Files);
+        if (archiveEntry == null || archiveEntry.HasValue == false)
         {
             return (false, null, "Couldn't determine UpdateCatalog file from archive.");
         }
 
         // The archive entry is relative, so it is joined to the extraction folder to form the full
         // path.
-        FileRef updateCatalogFile = (DirectoryRef)archiver.DecompressDestination + result2.Value;
+        FileRef updateCatalogFile = (DirectoryRef)archiver.DecompressDestination + archiveEntry.Value;
 
         if (updateCatalogFile.Exists != true)
         {
-            return (false, null, $"Extracted UpdateCatalog doesn't seem to exist: {result2}");
+            return (false, null, $"Extracted UpdateCatalog doesn't seem to exist: {archiveEntry}");
         }
 
         // The extracted catalog is queued for deletion; the downloaded archive temp file is not

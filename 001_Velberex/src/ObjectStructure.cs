@@ -171,11 +171,9 @@ namespace Velberex
                         // are left out.
                         if (ReadAttributes(selectedObject, attributes, item))
                         {
-                            ObjectStructureItem nullableObj = (ObjectStructureItem)item;
-
-                            if (nullableObj.DisplayName == null)
+                            if (item.DisplayName == null)
                             {
-                                nullableObj.DisplayName = item.Name;
+                                item.DisplayName = item.Name;
                             }
 
                             // Read-only properties are still listed but shown disabled, overriding
@@ -224,11 +222,9 @@ namespace Velberex
 
                         if (ReadAttributes(selectedObject, attributes, item))
                         {
-                            ObjectStructureItem nullableObj = (ObjectStructureItem)item;
-
-                            if (nullableObj.DisplayName == null)
+                            if (item.DisplayName == null)
                             {
-                                nullableObj.DisplayName = item.Name;
+                                item.DisplayName = item.Name;
                             }
 
                             AddItem(item);

@@ -56,18 +56,18 @@ public class CompositeImageListEditorForm: MaterialForm
     {
         // Thumbnails are keyed by the SHA1 hash of the notation, so equal notations share one
         // image-list entry.
-        string temp = Cryptography.Hash(image.ToString() ?? "",
+        string imageKey = Cryptography.Hash(image.ToString() ?? "",
           HashAlgorithm.SHA1);
 
         // Only the first item with a given notation adds a thumbnail. Later items reuse the same
         // key.
-        if (!this.imageListImages.Images.ContainsKey(temp))
+        if (!this.imageListImages.Images.ContainsKey(imageKey))
         {
-            this.imageListImages.Images.Add(temp,
+            this.imageListImages.Images.Add(imageKey,
               image.Resize(this.size.Width, this.size.Height).GetImage());
         }
 
-        return this.images.AddListViewItem(key, temp, image.ToString(),
+        return this.images.AddListViewItem(key, imageKey, image.ToString(),
           Array.Empty<string>());
     }
 
@@ -313,9 +313,9 @@ public class CompositeImageListEditorForm: MaterialForm
 
         // Names must be unique under SameAs, the same test AddItemByNotation uses when picking a
         // free name.
-        foreach (ListViewItem test in this.images.Items)
+        foreach (ListViewItem other in this.images.Items)
         {
-            if ((test != item) && test.Text.SameAs(e.Label))
+            if ((other != item) && other.Text.SameAs(e.Label))
             {
                 if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {

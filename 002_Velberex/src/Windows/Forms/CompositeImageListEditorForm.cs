@@ -40,7 +40,6 @@ public class CompositeImageListEditorForm: MaterialForm
             return;
         }
 
-        MaterialDesignScheme colors = MaterialDesignManager.Scheme;
         base.OnLoad(e);
 
         this.splitContainer1.Panel1.BackColor =
@@ -128,7 +127,7 @@ public class CompositeImageListEditorForm: MaterialForm
         foreach (ListViewItem item in this.images.Items)
         {
             string key = item.Text;
-            string notation = (string)(item.Tag as string)!;
+            string notation = (item.Tag as string)!;
             // Names can never contain '=' or '|' (see images_AfterLabelEdit), so each entry splits
             // back at its first '='. For example, "Home" and "Back" give "Home=n1|Back=n2".
             strings.Add($"{key}={notation}");

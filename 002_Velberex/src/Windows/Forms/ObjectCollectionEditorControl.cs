@@ -1657,13 +1657,13 @@ namespace Velberex.Windows.Forms
                 if (this.AskBeforeDeleting)
                 {
                     // The single-item prompt names the row by its first column's text.
-                    string asker = "Are you sure you want to delete the selected item: '" + objectList.FirstSelectedItem.Text + "'?";
+                    string question = "Are you sure you want to delete the selected item: '" + objectList.FirstSelectedItem.Text + "'?";
                     if (objectList.SelectedItems.Count > 1)
                     {
-                        asker = "Are you sure you want to delete the " + objectList.SelectedItems.Count.ToString() + " selected items?";
+                        question = "Are you sure you want to delete the " + objectList.SelectedItems.Count.ToString() + " selected items?";
                     }
                     // Only an explicit No cancels.
-                    if (MessageBox.Show(asker, "Delete Item(s)", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                    if (MessageBox.Show(question, "Delete Item(s)", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
                         return;
                     }

@@ -1518,7 +1518,7 @@ namespace Velberex.Windows.Forms
         /// <param name="listItem">The List Item to update.</param>
         public void UpdateItem(ListViewItem listItem)
         {
-            object item = (object)listItem.Tag;
+            object item = listItem.Tag;
             int cnt = 0;
             foreach (CollectionColumnItem ci in columnItems)
             {
@@ -1558,7 +1558,7 @@ namespace Velberex.Windows.Forms
                 var items = value as List<string>;
                 if (items.Count == 1)
                 {
-                    return items[0] as string;
+                    return items[0];
                 }
                 if (items.Count == 0)
                 {

@@ -76,10 +76,10 @@ public partial class EditionsForm : MaterialForm
         {
             if (WindowsFramework.Instance.Information.Editions.TryGetValue(edition, out var editionFeatures))
             {
-                foreach (var efeature in editionFeatures)
+                foreach (var feature in editionFeatures)
                 {
-                    if (!list.Contains(efeature))
-                        list.Add(efeature);
+                    if (!list.Contains(feature))
+                        list.Add(feature);
                 }
             }
         }

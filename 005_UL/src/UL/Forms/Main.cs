@@ -360,7 +360,7 @@ namespace UL.Forms
             components = new System.ComponentModel.Container();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Main));
             lvwEntries = new ListViewEx();
-            lvwEntrries_Entry = new ColumnHeader();
+            lvwEntries_Entry = new ColumnHeader();
             ctxEntries = new ContextMenuStrip(components);
             ctxEntries_CopyLocation = new ToolStripMenuItemEx();
             ctxEntries_OpenLocation = new ToolStripMenuItemEx();
@@ -388,7 +388,7 @@ namespace UL.Forms
             // 
             lvwEntries.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
             lvwEntries.ColumnAutoFillIndex = 0;
-            lvwEntries.Columns.AddRange(new ColumnHeader[] { lvwEntrries_Entry });
+            lvwEntries.Columns.AddRange(new ColumnHeader[] { lvwEntries_Entry });
             lvwEntries.ContextMenuStrip = ctxEntries;
             lvwEntries.Font = new Font("Segoe UI", 9.25F, FontStyle.Regular, GraphicsUnit.Point);
             lvwEntries.FullRowSelect = true;
@@ -403,10 +403,10 @@ namespace UL.Forms
             lvwEntries.ItemChecked += lvwEntries_ItemChecked;
             lvwEntries.SelectedIndexChanged += lvwEntries_SelectedIndexChanged;
             // 
-            // lvwEntrries_Entry
+            // lvwEntries_Entry
             // 
-            lvwEntrries_Entry.Text = "Programs";
-            lvwEntrries_Entry.Width = 230;
+            lvwEntries_Entry.Text = "Programs";
+            lvwEntries_Entry.Width = 230;
             // 
             // ctxEntries
             // 
@@ -592,7 +592,7 @@ namespace UL.Forms
 
         #endregion
         private Velberex.Windows.Forms.ListViewEx lvwEntries;
-        private ColumnHeader lvwEntrries_Entry;
+        private ColumnHeader lvwEntries_Entry;
         private Panel panelEntry;
         private Separator sepInformation;
         private PropertyGrid prpEntry;

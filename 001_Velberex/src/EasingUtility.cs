@@ -388,36 +388,36 @@ public static class EasingUtility
     {
         // Channels are scaled to 0..1 before easing. For example, a red of 255 becomes 1.0 and 128
         // becomes about 0.502.
-        double endr, endg, endb, enda, intr, intg, intb, inta;
-        endr = end.R / 255d;
-        endg = end.G / 255d;
-        endb = end.B / 255d;
-        enda = end.A / 255d;
-        intr = start.R / 255d;
-        intg = start.G / 255d;
-        intb = start.B / 255d;
-        inta = start.A / 255d;
+        double endR, endG, endB, endA, startR, startG, startB, startA;
+        endR = end.R / 255d;
+        endG = end.G / 255d;
+        endB = end.B / 255d;
+        endA = end.A / 255d;
+        startR = start.R / 255d;
+        startG = start.G / 255d;
+        startB = start.B / 255d;
+        startA = start.A / 255d;
         // Each channel is held within 0..1 after easing, because overshooting curves can leave
         // that range. This keeps the later multiply by 255 within 0..255.
         double 
-        red = EaseInterval(intr, endr, interval, easing);
+        red = EaseInterval(startR, endR, interval, easing);
         if (red < 0) red = 0;
         if (red > 1) red = 1;
         double 
-        green = EaseInterval(intg, endg, interval, easing);
+        green = EaseInterval(startG, endG, interval, easing);
         if (green < 0) green = 0;
         if (green > 1) green = 1;
         double 
-        blue = EaseInterval(intb, endb, interval, easing);
+        blue = EaseInterval(startB, endB, interval, easing);
         if (blue < 0) blue = 0;
         if (blue > 1) blue = 1;
         double 
-        alp = EaseInterval(inta, enda, interval, easing);
-        if (alp < 0) alp = 0;
-        if (alp > 1) alp = 1;
+        alpha = EaseInterval(startA, endA, interval, easing);
+        if (alpha < 0) alpha = 0;
+        if (alpha > 1) alpha = 1;
         // Multiplying by 255 and casting to byte truncates rather than rounds. For example, 0.999
         // × 255 = 254.7 becomes 254.
-        return System.Drawing.Color.FromArgb((int)(byte)(alp * 255), (int)(byte)(red * 255), (int)(byte)(green * 255), (int)(byte)(blue * 255));
+        return System.Drawing.Color.FromArgb((int)(byte)(alpha * 255), (int)(byte)(red * 255), (int)(byte)(green * 255), (int)(byte)(blue * 255));
     }
     
     /// <summary>

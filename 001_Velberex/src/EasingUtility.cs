@@ -417,7 +417,7 @@ public static class EasingUtility
         if (alpha > 1) alpha = 1;
         // Multiplying by 255 and casting to byte truncates rather than rounds. For example, 0.999
         // × 255 = 254.7 becomes 254.
-        return System.Drawing.Color.FromArgb((int)(byte)(alpha * 255), (int)(byte)(red * 255), (int)(byte)(green * 255), (int)(byte)(blue * 255));
+        return System.Drawing.Color.FromArgb((byte)(alpha * 255), (byte)(red * 255), (byte)(green * 255), (byte)(blue * 255));
     }
     
     /// <summary>

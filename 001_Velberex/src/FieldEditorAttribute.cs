@@ -32,14 +32,14 @@ namespace Velberex
                     // with no comma throws IndexOutOfRange, and a null name throws
                     // NullReferenceException.
                     var parts = FieldEditorTypeName.Split(',');
-                    var assName = parts[0].Trim();
+                    var assemblyName = parts[0].Trim();
                     var typeName = parts[1].Trim();
-                    var ass = Assembly.Load(assName);
-                    if (ass != null)
+                    var assembly = Assembly.Load(assemblyName);
+                    if (assembly != null)
                     {
                         // GetType returns null when the name is not found, so the getter retries
                         // the load on every later read.
-                        _FieldEditorType = ass.GetType(typeName);
+                        _FieldEditorType = assembly.GetType(typeName);
                     }
                 }
                 return _FieldEditorType;

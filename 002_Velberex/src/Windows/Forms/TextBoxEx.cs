@@ -191,18 +191,18 @@ namespace Velberex.Windows.Forms
 
 			// The separators follow the current culture, so with a comma decimal separator the '.'
 			// key is refused unless it is the group separator.
-			NumberFormatInfo dff = CultureInfo.CurrentCulture.NumberFormat;
-			string ds = dff.NumberDecimalSeparator;
-			string ts = dff.NumberGroupSeparator;
-			string ns = dff.NegativeSign;
-			string ss = e.KeyChar.ToString();
+			NumberFormatInfo numberFormat = CultureInfo.CurrentCulture.NumberFormat;
+			string decimalSeparator = numberFormat.NumberDecimalSeparator;
+			string groupSeparator = numberFormat.NumberGroupSeparator;
+			string negativeSign = numberFormat.NegativeSign;
+			string key = e.KeyChar.ToString();
 
 			// The separator, group and minus keys are accepted wherever they are typed, so text
 			// such as "1-2..3" can still be entered; only single keys are checked.
 			if (Options.HasFlag(TextBoxExOptions.DecimalsOnly) || Options.HasFlag(TextBoxExOptions.DecimalsAndHexadecimalsOnly))
 			{
 				// let the decimal separator through.
-				if (!char.IsDigit(e.KeyChar) && !ss.Equals(ds) && !ss.Equals(ts) && !ss.Equals(ns) && e.KeyChar != 0x8) // backspace key
+				if (!char.IsDigit(e.KeyChar) && !key.Equals(decimalSeparator) && !key.Equals(groupSeparator) && !key.Equals(negativeSign) && e.KeyChar != 0x8) // backspace key
 				{
 					// allow between A through F
 					if (!Options.HasFlag(TextBoxExOptions.DecimalsAndHexadecimalsOnly) || (e.KeyChar < 0x61 || e.KeyChar > 0x66) && (e.KeyChar < 0x41 || e.KeyChar > 0x46)) // Upper and lower

@@ -145,9 +145,9 @@ namespace Velberex
                 {
                     int middle = ((max - min) / 2) + min;
                     var stop = stops[middle];
-                    double midvalue = stop._Index;
+                    double middleIndex = stop._Index;
 
-                    if (midvalue < index)
+                    if (middleIndex < index)
                     {
                         // An index past the last stop clamps to the last stop on both sides,
                         // giving a zero interval and a flat value.
@@ -173,7 +173,7 @@ namespace Velberex
                             min = middle;
                         }
                     }
-                    else if (midvalue > index)
+                    else if (middleIndex > index)
                     {
                         // An index before the first stop clamps to the first stop on both sides.
                         if (middle == 0)

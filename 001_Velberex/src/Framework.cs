@@ -647,15 +647,15 @@ public class Framework<PathsType, SettingsType> : IFramework where PathsType : P
         Json.RegisterCustomType(typeof(Image), (i) => (string)(Base64)(Image)i, (i) => (Image)(Base64)i);
         Json.RegisterCustomType(typeof(Bitmap), (i) => (string)(Base64)(Bitmap)i, (i) => (Bitmap)(Base64)i);
         // Colors are written as hex, with alpha included only when not opaque.
-        Json.RegisterCustomType(typeof(Color), (i) => ((Color)i).ToHex(AlphaMode.OnlyIfNotOpaque), (i) => ((string)i).HexToColor());
+        Json.RegisterCustomType(typeof(Color), (i) => ((Color)i).ToHex(AlphaMode.OnlyIfNotOpaque), (i) => i.HexToColor());
 
         // Values that fail to parse read back as the matching Empty value.
-        Json.RegisterCustomType(typeof(Point), (i) => ((Point)i).ToDelimitedString(), (i) => ((string)i).ToPoint(Point.Empty));
-        Json.RegisterCustomType(typeof(PointF), (i) => ((PointF)i).ToDelimitedString(), (i) => ((string)i).ToPointF(PointF.Empty));
-        Json.RegisterCustomType(typeof(Size), (i) => ((Size)i).ToDelimitedString(), (i) => ((string)i).ToSize(Size.Empty));
-        Json.RegisterCustomType(typeof(SizeF), (i) => ((SizeF)i).ToDelimitedString(), (i) => ((string)i).ToSizeF(SizeF.Empty));
-        Json.RegisterCustomType(typeof(Rectangle), (i) => ((Rectangle)i).ToDelimitedString(), (i) => ((string)i).ToRectangle(Rectangle.Empty));
-        Json.RegisterCustomType(typeof(RectangleF), (i) => ((RectangleF)i).ToDelimitedString(), (i) => ((string)i).ToRectangleF(RectangleF.Empty));
+        Json.RegisterCustomType(typeof(Point), (i) => ((Point)i).ToDelimitedString(), (i) => i.ToPoint(Point.Empty));
+        Json.RegisterCustomType(typeof(PointF), (i) => ((PointF)i).ToDelimitedString(), (i) => i.ToPointF(PointF.Empty));
+        Json.RegisterCustomType(typeof(Size), (i) => ((Size)i).ToDelimitedString(), (i) => i.ToSize(Size.Empty));
+        Json.RegisterCustomType(typeof(SizeF), (i) => ((SizeF)i).ToDelimitedString(), (i) => i.ToSizeF(SizeF.Empty));
+        Json.RegisterCustomType(typeof(Rectangle), (i) => ((Rectangle)i).ToDelimitedString(), (i) => i.ToRectangle(Rectangle.Empty));
+        Json.RegisterCustomType(typeof(RectangleF), (i) => ((RectangleF)i).ToDelimitedString(), (i) => i.ToRectangleF(RectangleF.Empty));
 
         this.Log.Write($"JSON custom types have been registered.", LogSeverity.Debug);
     }

@@ -204,7 +204,7 @@ namespace NT.Core
 
             for (int i = 0; i < baseEvent.Config.Actions.Count; i++)
             {
-                BaseAction action = (BaseAction)baseEvent.Config.Actions[i];
+                BaseAction action = baseEvent.Config.Actions[i];
                 if (!action.Config.Enabled)
                 {
                     continue;

@@ -38,8 +38,8 @@ internal class Gui
 	{
 		// A user override derives a theme from the chosen accent on white; otherwise the first
 		// registered theme is the default.
-		var theme = ((AppSettings)Program.App.Settings).Interface.OverrideAccentColor
-			? BaseMaterialTheme.DeriveFromColor("User", "00000000-0000-0000-0000-000000000001", ((AppSettings)Program.App.Settings).Interface.AccentColor, Color.White)
+		var theme = Program.App.Settings.Interface.OverrideAccentColor
+			? BaseMaterialTheme.DeriveFromColor("User", "00000000-0000-0000-0000-000000000001", Program.App.Settings.Interface.AccentColor, Color.White)
 			: Program.App.Options.MaterialManager.Themes[0];
 
 		// The renderer is replaced as a whole on the manager rather than adjusted, so a changed

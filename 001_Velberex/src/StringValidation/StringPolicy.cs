@@ -163,7 +163,7 @@ namespace Velberex.StringValidation
             // A null array throws here, so a null check must come earlier in the policy.
             for (int i = 0, ilen = text.Length; i < ilen; i++)
             {
-                c = (char)text[i];
+                c = text[i];
                 if (c < 0x30 || c > 0x39)
                 {
                     if (c < 0x41 || c > 0x5A)
@@ -206,7 +206,7 @@ namespace Velberex.StringValidation
             char c;
             for (int i = 0, ilen = text.Length; i < ilen; i++)
             {
-                c = (char)text[i];
+                c = text[i];
                 if (c < MinimumValue || c > MaximumValue)
                 {
                     if (Exceptions.Contains(c) == false)
@@ -276,7 +276,7 @@ namespace Velberex.StringValidation
             // Null passes, as in the base check; a null array would throw on text.Length here.
             for (int i = 0, ilen = text.Length; i < ilen; i++)
             {
-                var c = (char)text[i];
+                var c = text[i];
                 // The && binds tighter than ||, so periods are rejected only when AllowPeriod is
                 // false.
                 if (chars.Contains(c) || AllowPeriod==false && c == '.')

@@ -169,7 +169,7 @@ namespace NT.Forms
         {
             // Check changes raised before Load finishes populating the list are ignored, and so is
             // an event with no item.
-            if ((!userFired) || ((object)e.Item == null))
+            if ((!userFired) || (e.Item == null))
                 return;
             ((Device)e.Item.Tag!).Enabled = e.Item.Checked;
         }

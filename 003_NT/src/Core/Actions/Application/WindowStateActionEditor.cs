@@ -109,12 +109,12 @@ namespace NT.Core.Actions.Application
                 // Assigning a NumericUpDown Value outside its Minimum and Maximum throws
                 // ArgumentOutOfRangeException. Left and Top accept -20000 to 50000, and Width and
                 // Height accept 1 to 50000.
-                this.numPosition_Left.Value = Math.Max(this.numPosition_Left.Minimum, Math.Min(this.numPosition_Left.Maximum, (Decimal)rect.left));
-                this.numPosition_Top.Value = Math.Max(this.numPosition_Top.Minimum, Math.Min(this.numPosition_Top.Maximum, (Decimal)rect.top));
+                this.numPosition_Left.Value = Math.Max(this.numPosition_Left.Minimum, Math.Min(this.numPosition_Left.Maximum, rect.left));
+                this.numPosition_Top.Value = Math.Max(this.numPosition_Top.Minimum, Math.Min(this.numPosition_Top.Maximum, rect.top));
                 // Win32 RECT stores edges, not sizes. For example, left 100 and right 800 give a
                 // width of 700.
-                this.numPosition_Width.Value = Math.Max(this.numPosition_Width.Minimum, Math.Min(this.numPosition_Width.Maximum, (Decimal)(rect.right - rect.left)));
-                this.numPosition_Height.Value = Math.Max(this.numPosition_Height.Minimum, Math.Min(this.numPosition_Height.Maximum, (Decimal)(rect.bottom - rect.top)));
+                this.numPosition_Width.Value = Math.Max(this.numPosition_Width.Minimum, Math.Min(this.numPosition_Width.Maximum, (rect.right - rect.left)));
+                this.numPosition_Height.Value = Math.Max(this.numPosition_Height.Minimum, Math.Min(this.numPosition_Height.Maximum, (rect.bottom - rect.top)));
             }
         }
 
@@ -174,10 +174,10 @@ namespace NT.Core.Actions.Application
             RECT rect = default(RECT);
             if (User32.UnsafeNativeMethods.GetWindowRect(hwnd, ref rect))
             {
-                this.numPosition_Left.Value = (Decimal)rect.left;
-                this.numPosition_Top.Value = (Decimal)rect.top;
-                this.numPosition_Width.Value = (Decimal)(rect.right - rect.left);
-                this.numPosition_Height.Value = (Decimal)(rect.bottom - rect.top);
+                this.numPosition_Left.Value = rect.left;
+                this.numPosition_Top.Value = rect.top;
+                this.numPosition_Width.Value = (rect.right - rect.left);
+                this.numPosition_Height.Value = (rect.bottom - rect.top);
             }
         }
 
@@ -240,14 +240,14 @@ namespace NT.Core.Actions.Application
             // size.
             if (this.settings.Position_Location.HasValue)
             {
-                this.numPosition_Left.Value = (Decimal)this.settings.Position_Location.Value.X;
-                this.numPosition_Top.Value = (Decimal)this.settings.Position_Location.Value.Y;
+                this.numPosition_Left.Value = this.settings.Position_Location.Value.X;
+                this.numPosition_Top.Value = this.settings.Position_Location.Value.Y;
             }
 
             if (this.settings.Position_Size.HasValue)
             {
-                this.numPosition_Width.Value = (Decimal)this.settings.Position_Size.Value.Width;
-                this.numPosition_Height.Value = (Decimal)this.settings.Position_Size.Value.Height;
+                this.numPosition_Width.Value = this.settings.Position_Size.Value.Width;
+                this.numPosition_Height.Value = this.settings.Position_Size.Value.Height;
             }
         }
 

@@ -220,10 +220,10 @@ namespace Velberex
             // value, and otherwise never reaches the larger one. This body matches the ref
             // overload, so both need the same changes.
             return System.Drawing.Color.FromArgb(
-                (byte)Random.Next((int)Math.Min(color1.A, color2.A), (int)System.Math.Max(color1.A, color2.A)),
-                (byte)Random.Next((int)Math.Min(color1.R, color2.R), (int)System.Math.Max(color1.R, color2.R)),
-                (byte)Random.Next((int)Math.Min(color1.G, color2.G), (int)System.Math.Max(color1.G, color2.G)),
-                (byte)Random.Next((int)Math.Min(color1.B, color2.B), (int)System.Math.Max(color1.B, color2.B))
+                (byte)Random.Next(Math.Min(color1.A, color2.A), System.Math.Max(color1.A, color2.A)),
+                (byte)Random.Next(Math.Min(color1.R, color2.R), System.Math.Max(color1.R, color2.R)),
+                (byte)Random.Next(Math.Min(color1.G, color2.G), System.Math.Max(color1.G, color2.G)),
+                (byte)Random.Next(Math.Min(color1.B, color2.B), System.Math.Max(color1.B, color2.B))
             );
         }
 
@@ -243,10 +243,10 @@ namespace Velberex
         {
             // color1 and color2 are only read.
             return System.Drawing.Color.FromArgb(
-                (byte)Random.Next((int)Math.Min(color1.A, color2.A), (int)Math.Max(color1.A, color2.A)),
-                (byte)Random.Next((int)Math.Min(color1.R, color2.R), (int)Math.Max(color1.R, color2.R)),
-                (byte)Random.Next((int)Math.Min(color1.G, color2.G), (int)Math.Max(color1.G, color2.G)),
-                (byte)Random.Next((int)Math.Min(color1.B, color2.B), (int)Math.Max(color1.B, color2.B))
+                (byte)Random.Next(Math.Min(color1.A, color2.A), Math.Max(color1.A, color2.A)),
+                (byte)Random.Next(Math.Min(color1.R, color2.R), Math.Max(color1.R, color2.R)),
+                (byte)Random.Next(Math.Min(color1.G, color2.G), Math.Max(color1.G, color2.G)),
+                (byte)Random.Next(Math.Min(color1.B, color2.B), Math.Max(color1.B, color2.B))
             );
         }
 

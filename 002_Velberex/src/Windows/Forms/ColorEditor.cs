@@ -56,7 +56,7 @@ namespace Velberex.Windows.Forms {
                 if(dlg.ShowDialog() == DialogResult.OK) {
                     // ColorDialog has no alpha, so the spinner's alpha (0..255) is kept and only
                     // RGB is taken from the dialog.
-                    Color c = Color.FromArgb((int)(byte)this.alpha.Value, dlg.Color);
+                    Color c = Color.FromArgb((byte)this.alpha.Value, dlg.Color);
                     this.SetColorAndPreview(c);
                 }
             }

@@ -74,14 +74,14 @@ public class VerticalTabControl : UserControl, IMetrics
 		{
 			WindowsFramework.Instance.Options.MaterialManager.RendererChanged += MaterialManager_RendererChanged;
 			var theme = WindowsFramework.Instance.Options.MaterialManager.Renderer.Theme;
-			animation.AddColorSequence((Enum)SequenceId.FillColor, theme.AccentColor, null, theme.AccentColor, true);
+			animation.AddColorSequence(SequenceId.FillColor, theme.AccentColor, null, theme.AccentColor, true);
 			// Applies the current renderer at once so the colours match the theme before the first
 			// RendererChanged event arrives.
 			MaterialManager_RendererChanged(null, new(WindowsFramework.Instance.Options.MaterialManager.Renderer, null));
 		}
 		else
 		{
-			animation.AddColorSequence((Enum)SequenceId.FillColor, SystemColors.HotTrack, null, SystemColors.HotTrack, true);
+			animation.AddColorSequence(SequenceId.FillColor, SystemColors.HotTrack, null, SystemColors.HotTrack, true);
 		}
 		// Lays out tabs and the inner panel against the initial client size.
 		Refresh2();
@@ -495,7 +495,7 @@ public class VerticalTabControl : UserControl, IMetrics
 	{
 		// Without a theme the accent falls back to SystemColors.MenuHighlight, not the HotTrack
 		// used at startup.
-		animation.UpdateColorSequence((Enum)SequenceId.FillColor, e.IsThemeAvailable ? e.NewRenderer.Theme.AccentColor : SystemColors.MenuHighlight);
+		animation.UpdateColorSequence(SequenceId.FillColor, e.IsThemeAvailable ? e.NewRenderer.Theme.AccentColor : SystemColors.MenuHighlight);
 		BackColor = e.IsThemeAvailable ? e.NewRenderer.Theme.WindowColor : SystemColors.Control;
 		BorderColor = e.IsThemeAvailable ? e.NewRenderer.Theme.WindowColor : SystemColors.ScrollBar;
 		TabStripBackColor = e.IsThemeAvailable ? e.NewRenderer.Theme.WindowColor : Color.FromArgb(249, 249, 249);

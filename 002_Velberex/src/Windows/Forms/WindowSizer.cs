@@ -220,7 +220,7 @@ namespace Velberex.Windows.Forms
 					try
 					{
 						VisualStyleRenderer VisualStyleRenderer = new VisualStyleRenderer(VisualStyleElement.Status.Gripper.Normal);
-						VisualStyleRenderer.DrawBackground((IDeviceContext)e.Graphics,
+						VisualStyleRenderer.DrawBackground(e.Graphics,
 							new Rectangle(Width - 16, Height - 16, 16, 16));
 					}
 					catch (Exception)

@@ -343,8 +343,8 @@ namespace Velberex
 			{
 				return;
 			}
-			float surfaceActualWidth = (float)width;
-			float surfaceActualHeight = (float)height;
+			float surfaceActualWidth = width;
+			float surfaceActualHeight = height;
 
 			// Asks the cache for an image at the already scaled size, so no further resizing
 			// happens when drawing.

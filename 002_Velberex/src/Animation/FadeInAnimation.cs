@@ -45,7 +45,7 @@ public class FadeInAnimation : BaseAnimation<Form>
 
         animationIndex += animationIncrementValue;
         animationValue = EasingUtility.Ease(animationIndex, (float)startOpacity, (float)targetOpacity, Easing);
-        control.Opacity = (double)animationValue;
+        control.Opacity = animationValue;
 
         // The float result is stored, but Form.Opacity may round what it keeps, so the two can
         // differ.

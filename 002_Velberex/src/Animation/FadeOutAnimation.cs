@@ -41,7 +41,7 @@ public class FadeOutAnimation : BaseAnimation<System.Windows.Forms.Form>
         // the target.
         animationValue = EasingUtility.Ease(animationIndex, (float)targetOpacity, 1F, Easing);
 
-        control.Opacity = (double)animationValue;
+        control.Opacity = animationValue;
 
         lastUpdate = animationValue;
 

@@ -19,7 +19,7 @@ public class BetterRandom : RandomNumberGenerator
         r.GetBytes(b);
         // Dividing by 4294967295, the largest UInt32, maps 0 to 0.0 and the maximum to 1.0, both
         // inclusive.
-        return (double)BitConverter.ToUInt32(b, 0)/4294967295.0;
+        return BitConverter.ToUInt32(b, 0) / (double)uint.MaxValue;
     }
 
     /// <summary>

@@ -212,7 +212,6 @@ namespace Velberex.Windows.Forms {
         }
 
         private void MaterialManager_RendererChanged(object sender, RendererChangedEventArgs e) {
-            var newRenderer = e.NewRenderer;
         }
 
         private void RefreshImage() {

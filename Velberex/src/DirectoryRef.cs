@@ -133,10 +133,7 @@ public struct DirectoryRef : IPath
         if ((_Location == null) || (_Location.Length == 0) || (startingDirectory._Location == null) || (startingDirectory._Location.Length == 0))
             return _Location;
 
-        if (_Location.StartsWithSameAs(startingDirectory._Location, true)
-            && (_Location.Length == startingDirectory._Location.Length
-                || _Location[startingDirectory._Location.Length] is '\\' or '/'
-                || startingDirectory._Location.EndsWith("\\") || startingDirectory._Location.EndsWith("/")))
+        if (_Location.StartsWithFolder(startingDirectory._Location))
         {
             _Location = _Location.Remove(0, startingDirectory._Location.Length);
             return _Location.TrimStart('\\').TrimStart('/');

@@ -26,6 +26,11 @@ public static class StringExtensions
     public static bool StartsWithSameAs(this string? value, string? start, bool ignoreCase = true)
         => value != null && start != null && value.StartsWith(start, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
 
+    /// <summary>Whether the path starts with the whole folder, ignoring case: "C:\AB\c" doesn't start with "C:\A".</summary>
+    internal static bool StartsWithFolder(this string? path, string? folder)
+        => path.StartsWithSameAs(folder, true)
+            && (path!.Length == folder!.Length || path[folder.Length] is '\\' or '/' || folder.EndsWith("\\") || folder.EndsWith("/"));
+
     /// <summary>Whether the string ends with any of the given endings.</summary>
     public static bool EndsWith(this string? value, string[] endings, StringComparison comparison)
         => value != null && endings.Any(e => value.EndsWith(e, comparison));

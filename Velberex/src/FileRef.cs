@@ -347,10 +347,7 @@ namespace Velberex
             }
             // The prefix is matched without regard to case, and the leading backslash is trimmed,
             // so "C:\A\b.txt" minus "C:\A" gives "b.txt".
-            if (StringExtensions.StartsWithSameAs(_Location, startingDirectory._Location, true)
-                && (_Location.Length == startingDirectory._Location.Length
-                    || _Location[startingDirectory._Location.Length] is '\\' or '/'
-                    || startingDirectory._Location.EndsWith("\\") || startingDirectory._Location.EndsWith("/")))
+            if (_Location.StartsWithFolder(startingDirectory._Location))
             {
                 // Also changes this instance's location, not only the returned value.
                 _Location = _Location.Remove(0, startingDirectory._Location.Length);

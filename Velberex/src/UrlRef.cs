@@ -165,10 +165,7 @@ namespace Velberex
                 return _Location;
             }
             // Trims the leading backslash only, not a forward slash.
-            if (StringExtensions.StartsWithSameAs(_Location, startingDirectory._Location, true)
-                && (_Location.Length == startingDirectory._Location.Length
-                    || _Location[startingDirectory._Location.Length] is '\\' or '/'
-                    || startingDirectory._Location.EndsWith("\\") || startingDirectory._Location.EndsWith("/")))
+            if (_Location.StartsWithFolder(startingDirectory._Location))
             {
                 _Location = _Location.Remove(0, startingDirectory._Location.Length);
                 var remainder = new UrlRef(null);

@@ -293,22 +293,24 @@ public class NtTests
         string log = Path.Combine(Home, "power.log");
         System.Environment.SetEnvironmentVariable("VELBEREX_WIN32_LOG", log);
         Directory.SetCurrentDirectory(Home);
-        int port = Seed(Event("Wake", true, "", Action("SystemPower", "'UseShutdownTool':false,'PowerAction':8")));
+        // Sleep, with the shutdown tool on as by default, comes first: it suspends (Mono's SetSuspendState does nothing) and never shuts down.
+        int port = Seed(Event("Wake", true, "", Action("SystemPower", "'PowerAction':65"), Action("SystemPower", "'UseShutdownTool':false,'PowerAction':8")));
         RunNT(main =>
         {
-            Assert.False(((SystemPowerActionSettings)NT.Program.App.Settings.Events.List.Single().Config.Actions.Single().Settings).UseShutdownTool);
+            Assert.False(((SystemPowerActionSettings)NT.Program.App.Settings.Events.List.Single().Config.Actions.Last().Settings).UseShutdownTool);
             ShowActions(main, true);
             Field<ContextMenuStrip>(main, "ctxActions").Show(main, Point.Empty);
             Console.WriteLine(Field<ToolStripMenuItem>(main, "ctxActions_RunAction").Enabled ? "can run by hand" : "no manual run");
             SendWake(port);
             PumpUntil(() => File.Exists(log));
-            Console.WriteLine(File.ReadAllText(log));
+            Console.Write(File.ReadAllText(log));
+            Console.WriteLine(NT.Program.App.Settings.Events.List.Single().History.First(h => h.Text.StartsWith("[Action]")).Text);
         });
     }
 
     [Fact]
     public void SystemPowerOnlyWritesThePowerOffToTheStandInLog()
-        => Assert.Equal(new[] { "no manual run", "ExitWindowsEx flags=0x00000008 reason=0x00040000" }, RunProgram(nameof(PowerOff)));
+        => Assert.Equal(new[] { "no manual run", "ExitWindowsEx flags=0x00000008 reason=0x00040000", "[Action] SetSuspendState: Sleep" }, RunProgram(nameof(PowerOff)));
 
     public static void GatedEventMonitor()
     {

@@ -81,7 +81,8 @@ public class SystemPowerAction : BaseAction {
 
         var success = false;
 
-        if (settings.UseShutdownTool) {
+        // The shutdown tool has no sleep switch, so Sleep always goes through the API below.
+        if (settings.UseShutdownTool && settings.PowerAction != PowerAction.Sleep) {
             // The shutdown tool path returns immediately and never reaches ExitWindowsEx. Item1 of
             // the result is reported as success and Item3 as the message.
             var args = settings.PowerActionToShutdownTool(default);
@@ -93,13 +94,15 @@ public class SystemPowerAction : BaseAction {
         }
 
         var exitFlag = settings.PowerActionToExitWindowsFlag(default);
+        // ExitWindowsEx has no flag that keeps the session, so Sleep and Hibernate suspend instead.
+        var suspend = settings.PowerAction is PowerAction.Sleep or PowerAction.Hibernate;
 
-        data.BaseEvent?.WriteHistory($"[Action] ExitWindowsEx flag: {exitFlag}", Events.HistoryItemSeverity.Information);
+        data.BaseEvent?.WriteHistory(suspend ? $"[Action] SetSuspendState: {settings.PowerAction}" : $"[Action] ExitWindowsEx flag: {exitFlag}", Events.HistoryItemSeverity.Information);
 
         try {
             // Runs the blocking native call on a pool thread so the caller's thread is not held
             // while the system processes the request.
-            success = await Task.Run(() => { return UnsafeNativeMethods.ExitWindowsEx(exitFlag, ShutdownReasons.MajorApplication); });
+            success = await Task.Run(() => { return suspend ? WindowsForms.Application.SetSuspendState(settings.PowerAction == PowerAction.Sleep ? PowerState.Suspend : PowerState.Hibernate, settings.ForcePowerAction, false) : UnsafeNativeMethods.ExitWindowsEx(exitFlag, ShutdownReasons.MajorApplication); });
 
             data.BaseEvent?.WriteHistory($"[Action] Executed power action: {success}", Events.HistoryItemSeverity.Information);
         }

@@ -51,7 +51,8 @@ namespace NT.Core.Actions
                     case PowerAction.LogOff: return ExitWindowsFlags.LOGOFF;
                     case PowerAction.Restart: return ExitWindowsFlags.REBOOT;
                     case PowerAction.RestartApps: return ExitWindowsFlags.RESTARTAPPS;
-                    // Hibernate and Sleep map to the same flags.
+                    // Hibernate and Sleep map to the same flags, a hybrid shutdown; the action itself
+                    // suspends through SetSuspendState for them instead.
                     case PowerAction.Hibernate: return ExitWindowsFlags.SHUTDOWN | ExitWindowsFlags.HYBRID_SHUTDOWN;
                     case PowerAction.Sleep: return ExitWindowsFlags.SHUTDOWN | ExitWindowsFlags.HYBRID_SHUTDOWN;
                     case PowerAction.Shutdown: return ExitWindowsFlags.POWEROFF;
@@ -75,8 +76,8 @@ namespace NT.Core.Actions
                     case PowerAction.Restart: sb.Append("/r"); break;
                     case PowerAction.RestartApps: sb.Append("/sg"); break;
                     case PowerAction.Hibernate: sb.Append("/h"); break;
-                    // Sleep adds no mode switch, so the result may hold only " /t 0" or " /f", or
-                    // be empty.
+                    // The tool has no sleep switch, so Sleep adds none and the action does not use the
+                    // tool for it; the result may hold only " /t 0" or " /f", or be empty.
                     case PowerAction.Sleep: sb.Append(""); break;
                     case PowerAction.Shutdown: sb.Append("/s"); break;
                     default: sb.Append("/l"); break;

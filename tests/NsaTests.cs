@@ -110,8 +110,10 @@ public class NsaTests
         Host.Pump(300);
         bool drawn = Drawn(sku);
         check.PerformClick();
+        // The button can't stop checking while a check awaits its answer.
+        bool lockedWhileChecking = !check.Enabled;
         Until(() => main.Text == "NSA [2]");
-        Console.WriteLine($"{availability.Text}|{price.Text}|{Field<Label>(main, "labSku").Text}|{main.Text}|{drawn}");
+        Console.WriteLine($"{availability.Text}|{price.Text}|{Field<Label>(main, "labSku").Text}|{main.Text}|{drawn}|{lockedWhileChecking}");
         // The timer checks again once the interval has passed.
         Velberex.Windows.Forms.Separator result = Field<Velberex.Windows.Forms.Separator>(main, "sepStockCheckResult");
         Until(() => result.TextSubtitle == "Checks: 2");
@@ -140,7 +142,7 @@ public class NsaTests
         using StandIn server = new();
         Assert.Equal(new[]
             {
-                "no stock available|£1.269|NVGFT480_UK|NSA [2]|True",
+                "no stock available|£1.269|NVGFT480_UK|NSA [2]|True|True",
                 "Checks: 2|Nvidia Stock Alerter|&check every 2 seconds",
                 "STOCK AVAILABLE|£1.579|True|&check every 2 seconds|True",
                 "An Error has Occurred: Couldn't open the link because: Cannot find the specified file", "", $"Link: {server.Url}product/NVGFT490?locale=en-gb",

@@ -348,7 +348,6 @@ namespace NSA.Forms
 			cmdCheck.Enabled = false; // disable stop checking cmd during check
 			labAvailability.ForeColor = SystemColors.ControlText;
 			labAvailability.Text = "Checking...";
-			cmdCheck.Enabled = true; // re-enable stop checking cmd
 
 			// Perform stock check
 			var level = await StockLevels.CheckForStock(SelectedSku, SelectedLocale);

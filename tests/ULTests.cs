@@ -43,6 +43,8 @@ public class ULTests
     public static void ScanHives()
     {
         SeedAll();
+        // A value of another type than the entry reads (a size written as text) leaves the entry listed.
+        using (RegistryKey odd = Registry.LocalMachine.CreateSubKey(UninstallPath + @"\anothertool")) odd.SetValue("EstimatedSize", "2048");
         Entries.Scan(Hive.CurrentUser);
         Entries.Scan(Hive.LocalMachine);
         foreach (Entry entry in Entries.List.OrderBy(e => e.KeyName))

@@ -65,16 +65,14 @@ public class GitHubProxyExceptionService : GitHubExceptionService
     ThrowIf.Value.IsNullOrEmpty(userId, nameof(userId), "The value cannot be null or empty; it is required to identify the user for maintainence purposes.");
 
     // ScriptUrl is init-only, but an object initializer runs only after the constructor, so here
-    // it is always still empty and is filled from Paths.ExceptionUrl.
+    // it is always still empty and is filled from Paths.ExceptionUrl. An initializer may still
+    // set it afterwards, so a missing script URL is left for SubmitReport to refuse.
     if (!ScriptUrl.Populated())
     {
       var exceptionUrl = Framework.Instance.Paths.ExceptionUrl;
       if (exceptionUrl.HasValue)
         ScriptUrl = (string)exceptionUrl.Value;
     }
-
-    // Throws when neither an initializer nor the framework paths supplied a script URL.
-    ThrowIf.Value.IsNullOrEmpty(ScriptUrl, nameof(ScriptUrl), "The Paths.ExceptionUrl value cannot be null or empty; it is required as it will be forwarding our GitHub issue onto GitHub itself.");
 
     // ApiKey stays null in this class; the script token is used in its place as the authorization
     // credential.

@@ -87,6 +87,20 @@ public class CoreTests
     }
 
     [Fact]
+    public async Task FilesAreWrittenRecognisedAndNamedAsAsked()
+    {
+        string file = System.IO.Path.GetTempFileName();
+        await ((Base64)Convert.ToBase64String(new byte[] { 0, 0, 0x89, (byte)'P' })).WriteFileAsync(file);
+        // A signature set at an offset is looked for there.
+        var format = new Velberex.FileFormats.FileFormat(Velberex.FileFormats.MetaFormat.Unknown, new[] { "png" }, "PNG");
+        format.BinaryIndentifiers.Add(new Velberex.FileFormats.BinarySequence(new byte[] { 0x89, (byte)'P' }, 2));
+        Assert.True(format.HasBinaryIndentifier(file));
+        // A failed write reaches the caller.
+        await Assert.ThrowsAnyAsync<System.IO.IOException>(() => ((Base64)"AAAA").WriteFileAsync(file + "/inside-a-file"));
+        Assert.Equal(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "/x", Updater.EncodeLocationCodes("%ALLUSERSPROFILE%/x"));
+    }
+
+    [Fact]
     public void EncryptedObjectComesBackOnlyWithItsPassword()
     {
         byte[] encrypted = Serialize.SerializeToBinaryCompressedEncryptedBytes(new List<string> { "secret settings" }, SymmetricAlgorithmType.AES, "pw");
@@ -146,8 +160,9 @@ public class CoreTests
 
     public static void ExceptionReport()
     {
-        Start();
-        var service = new GitHubProxyExceptionService("owner", "repo", "token", "user");
+        // Paths that name no exception URL: the service takes the script URL from its initializer.
+        new Framework<Paths, TestSettings>().Initialize();
+        var service = new GitHubProxyExceptionService("owner", "repo", "token", "user") { ScriptUrl = "http://127.0.0.1:9/api/github" };
         var thrown = new InvalidOperationException("Outer", new ArgumentException("Inner"));
         thrown.Data["Setting"] = null;
         var (success, error, body) = service.PrepareReport(ExceptionContainer.FromException(thrown));

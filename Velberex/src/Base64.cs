@@ -164,7 +164,7 @@ public struct Base64
 
     /// <summary>Writes the base64 encoded data to a file, asynchronously.</summary>
     /// <param name="file">The file path to write to.</param>
-    public async void WriteFileAsync(FileRef file)
+    public async Task WriteFileAsync(FileRef file)
     {
         // A struct cannot be captured by reference in the lambda, so a copy of the current value
         // is taken first.

@@ -197,7 +197,8 @@ public class Updater : FrameworkSubObject
     // Path.GetTempPath ends with a directory separator, while the GetFolderPath values below do
     // not.
     EncodePaths.Add("%TEMP%", Path.GetTempPath());
-    EncodePaths.Add("%ALLUSERSPROFILE%", Environment.GetFolderPath(Environment.SpecialFolder.AdminTools));
+    // %ALLUSERSPROFILE% and %COMMONAPPDATA% resolve to the same folder.
+    EncodePaths.Add("%ALLUSERSPROFILE%", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
     EncodePaths.Add("%APPDATA%", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
     EncodePaths.Add("%CDBURNING%", Environment.GetFolderPath(Environment.SpecialFolder.CDBurning));
     EncodePaths.Add("%COMMONADMINTOOLS%", Environment.GetFolderPath(Environment.SpecialFolder.CommonAdminTools));

@@ -142,9 +142,9 @@ public class FileFormat
                     if (identfier.StartBytes is { Length: > 0 })
                     {
                         startValid = false;
-                        // Start bytes are always compared from offset 0; StartIndex is not applied
-                        // here.
-                        objFileStream.Seek(0, SeekOrigin.Begin);
+                        // Start bytes are compared from StartIndex, the distance from the start of
+                        // the file.
+                        objFileStream.Seek(identfier.StartIndex, SeekOrigin.Begin);
                         var buffer = new Byte[identfier.StartBytes.Length];
                         // A file shorter than the signature leaves trailing zeros in the buffer,
                         // so the comparison fails unless the signature itself ends in zeros.

@@ -31,6 +31,12 @@ public class IconographyTests
         Assert.Equal(new Size(16, 16), image.Size);
         Assert.Equal(new Size(48, 48), IconographyCache.GetImage("Flash", 48, 48).Size);
         Assert.Equal(new Size(8, 8), IconographyCache.GetImage("Flash", 8, 8).Size);
+        // The smaller copy leaves the shared 16px image whole.
+        Assert.Equal(16, image.Width);
+        // SVG text rendered through the cache comes at each size asked for.
+        string svg = "<?xml version=\"1.0\"?><svg xmlns=\"http://www.w3.org/2000/svg\" width=\"16\" height=\"16\"><rect width=\"16\" height=\"16\"/></svg>";
+        Assert.Equal(new Size(20, 20), IconographyCache.GetRenderedImage(svg, 20, 20, true).Size);
+        Assert.Equal(new Size(40, 40), IconographyCache.GetRenderedImage(svg, 40, 40, true).Size);
         // Cached images are shared; one disposed by mistake is rebuilt on the next request.
         IconographyCache.GetImage("Flash").Dispose();
         Assert.Equal(16, IconographyCache.GetImage("Flash").Width);

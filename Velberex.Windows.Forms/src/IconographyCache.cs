@@ -239,9 +239,12 @@ namespace Velberex
 						return null;
 					}
 					var image = png.ResizeImage(width, height, InterpolationMode.HighQualityBicubic, allowNull: false);
-					// This disposes the cached 16px PNG; GetPng16 sees it as disposed and reloads
-					// it on the next request.
-					png.Dispose();
+					// A cached 16px PNG is shared with other callers, so only an uncached one is
+					// disposed here.
+					if (!CachePNGs)
+					{
+						png.Dispose();
+					}
 					if (cacheImage)
 					{
 						svgs[key] = image;
@@ -304,18 +307,17 @@ namespace Velberex
 				return img;
 			}
 		}
-		private static Dictionary<int, Image> renderedCache;
+		private static Dictionary<string, Image> renderedCache;
 		private static SVGLibrary svgLib;
 		public static Image GetRenderedImage(string xml, int width = 16, int height = 16, bool cache = false)
 		{
 			if (svgLib == null)
 			{
 				svgLib = new SVGLibrary();
-				renderedCache = new Dictionary<int, Image>();
+				renderedCache = new Dictionary<string, Image>();
 			}
-			// Entries are keyed by the string hash, so two different strings with the same hash
-			// share an entry. Width and height are not in the key either.
-			int cacheKey = (cache ? xml.GetHashCode() : 0);
+			// Entries are keyed by the size and the whole text, as the SVG entries are.
+			string cacheKey = (cache ? GetSvgKey(xml, width, height) : null);
 
 			if (cache && renderedCache.TryGetValue(cacheKey, out var img))
 			{
@@ -462,7 +464,7 @@ namespace Velberex
 							kvp.Value.Dispose();
 						}
 					}
-					IconographyCache.renderedCache = new Dictionary<int, Image>();
+					IconographyCache.renderedCache = new Dictionary<string, Image>();
 				}
 				if (base64Images)
 				{

@@ -1,3 +1,4 @@
+using Velberex;
 using Velberex.Windows.Forms;
 using Xunit;
 
@@ -47,6 +48,10 @@ public class EditorsTests
         var settings = new EditedSettings();
         var editor = new ObjectEditorControl();
         using Form form = Show(editor);
+        // Material colours go to the editor's controls under the Material render style alone.
+        MaterialDesignManager.SetScheme(KnownMaterialDesignScheme.Teal);
+        int materialized = 0;
+        MaterialDesignManager.MaterializeControl = control => materialized++;
         editor.SelectedObject = settings;
         Application.DoEvents();
 
@@ -61,6 +66,11 @@ public class EditorsTests
 
         Assert.Null(error);
         Assert.Equal(("second", 7, true, Shade.Dark), (settings.Name, settings.Count, settings.Enabled, settings.Shade));
+
+        Assert.Equal(0, materialized);
+        WindowsFramework.Instance.Options.RenderStyle = RenderStyle.Material;
+        editor.SelectedObject = settings;
+        Assert.NotEqual(0, materialized);
     }
 
     [Fact]

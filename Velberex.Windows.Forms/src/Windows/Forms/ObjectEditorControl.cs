@@ -136,7 +136,7 @@ namespace Velberex.Windows.Forms {
 
           this.SetupFromObject(this.memberSelectedObject);
 
-          if (WindowsFramework.Instance.Options.RenderStyle != RenderStyle.Material) {
+          if (WindowsFramework.Instance.Options.RenderStyle == RenderStyle.Material) {
             this.Materialize();
           }
 

@@ -243,6 +243,30 @@ public class ControlsTests
         // The box rewrote "42" unchanged: the next keystroke is typing all the same.
         Assert.Equal(7, Type("7"));
         Assert.Equal(100, Type("500"));
+
+        // Set as a designer sets it, between BeginInit and EndInit, the value shows in its format.
+        var initialised = new MetroNumericUpDown();
+        initialised.BeginInit();
+        initialised.DecimalPlaces = 2;
+        initialised.Value = 5;
+        initialised.EndInit();
+        Assert.Equal(5m.ToString("F2"), initialised.Controls.OfType<TextBox>().Single().Text);
+    }
+
+    [Fact]
+    public void ColorRampLoopsForwardsUpToItsPlayLimit()
+    {
+        using var ramp = new ColorRamp(Color.Black, Color.White, 3) { PlayLimit = 2 };
+        // Read as a property grid reads it, before any brush was made.
+        Assert.Null(ramp.RampBrushes);
+        ramp.StartAnimation();
+        var indexes = new List<int>();
+        while (ramp.IsAnimating)
+        {
+            ramp.AnimationTickForwards();
+            indexes.Add(ramp.RampIndex);
+        }
+        Assert.Equal(new[] { 0, 1, 2, 0, 1, 2 }, indexes);
     }
 
     [Fact]

@@ -63,7 +63,7 @@ namespace Velberex.Windows.Forms
 
             InitializeComponent();
             // The list starts empty, so RampBrushes stays null until CreateRamp runs with
-            // CreateRampBrushes set, and reading RampBrushes before then throws.
+            // CreateRampBrushes set.
             _Ramp = new List<Color>();
             tmrAnimation = new System.Windows.Forms.Timer
             {
@@ -152,8 +152,8 @@ namespace Velberex.Windows.Forms
         public ReadOnlyCollection<SolidBrush> RampBrushes
         {
             // _RampBrushes is null until a ramp has been built with CreateRampBrushes set, and
-            // AsReadOnly then throws.
-            get { return _RampBrushes.AsReadOnly(); }
+            // so is the result then.
+            get { return _RampBrushes?.AsReadOnly(); }
         }
 
         /// <summary>Occurs when the current ramp index has changed.</summary>
@@ -566,10 +566,12 @@ namespace Velberex.Windows.Forms
         public void AnimationTickForwards()
         {
             int lastIndex = _Ramp.Count - 1;
-            // The index stays on the last entry, so with a limit of zero every later tick counts
-            // one more play while showing the same colour.
+            // After the last entry the index wraps back to 0, so a limit of zero or above one
+            // loops the ramp.
             if (_RampIndex < lastIndex)
                 _RampIndex++;
+            else
+                _RampIndex = 0;
             // A play is counted on reaching the last index. With 32 steps and a limit of 1, the
             // timer stops on the tick that lands on index 31.
             if (_RampIndex == lastIndex)

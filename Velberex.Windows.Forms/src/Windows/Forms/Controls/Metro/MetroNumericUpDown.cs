@@ -1207,8 +1207,10 @@ namespace Velberex.Windows.Forms.Controls.Metro;
     {
         this.initialising = false;
         // Clamps a value set during initialisation into the final bounds, and raises ValueChanged
-        // only if clamping changed it.
+        // only if clamping changed it. The text is written here, as it was not formatted while
+        // initialising and an unchanged value writes none.
         this.Value = this.Constrain(this.currentValue);
+        this.UpdateEditText();
     }
 
     protected override void Dispose(bool disposing)

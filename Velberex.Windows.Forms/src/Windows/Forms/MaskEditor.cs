@@ -234,24 +234,21 @@ public class MaskEditor : FieldEditor
         // Every edit is written back to the edited member straight away.
         this.EditorValue = this.txtMask.Text;
 
-        // Without an encode method, the preview is rebuilt by text substitution. Substitution runs
-        // only when the text contains "{"; otherwise the label keeps its previous text.
+        // Without an encode method, the preview is rebuilt by text substitution on every change,
+        // whatever the delimiters; text without tokens previews as itself.
         if (!(this.encodeMethod != null))
         {
-            if (this.txtMask.Text.Contains("{"))
+            var parsedValue = this.txtMask.Text;
+
+            foreach (var item in this.tokenSubstitutes)
             {
-                var parsedValue = this.txtMask.Text;
-
-                foreach (var item in this.tokenSubstitutes)
-                {
-                    // Each known token is replaced with its wrapped form. For example, with "{"
-                    // and "}" as delimiters and Name mapped to "Report", "{Name}.txt" previews as
-                    // "Report.txt".
-                    parsedValue = parsedValue.Replace(this.tokenStart + item.Key + this.tokenEnd, item.Value);
-                }
-
-                this.labPreview.Text = parsedValue;
+                // Each known token is replaced with its wrapped form. For example, with "{"
+                // and "}" as delimiters and Name mapped to "Report", "{Name}.txt" previews as
+                // "Report.txt".
+                parsedValue = parsedValue.Replace(this.tokenStart + item.Key + this.tokenEnd, item.Value);
             }
+
+            this.labPreview.Text = parsedValue;
         }
 
         if (this.encodeMethod == null)

@@ -360,60 +360,60 @@ namespace Velberex.Windows.Forms
 			{
 				case SizingDirection.Top:
 				{
-					// Read Top before zeroing it: moving the form keeps its height, so adding the
-					// old Top back keeps the bottom edge in place. For example, Top 100 and Height
-					// 600 give Top 0 and Height 700.
-					int deltaY = frm.Top;
-					frm.Top = 0;
+					// Read Top before moving it: moving the form keeps its height, so adding the
+					// distance moved keeps the bottom edge in place. For example, Top 100 and Height
+					// 600 on an area starting at 0 give Top 0 and Height 700.
+					int deltaY = frm.Top - screen.WorkingArea.Top;
+					frm.Top = screen.WorkingArea.Top;
 					frm.Height += deltaY;
 					break;
 				}
 				case SizingDirection.TopRight:
 				{
-					int deltaY = frm.Top;
-					frm.Top = 0;
-					frm.Size = new Size(frm.Width + (screen.WorkingArea.Width - frm.Right), frm.Height + deltaY);
+					int deltaY = frm.Top - screen.WorkingArea.Top;
+					frm.Top = screen.WorkingArea.Top;
+					frm.Size = new Size(frm.Width + (screen.WorkingArea.Right - frm.Right), frm.Height + deltaY);
 					break;
 				}
 				case SizingDirection.Right:
 				{
-					// Grows the form so its right edge meets the working-area width. For example,
-					// Right 1500 on a 1920-wide area adds 420. A form already past that edge gets
-					// a negative delta and shrinks.
-					frm.Width += screen.WorkingArea.Width - frm.Right;
+					// Grows the form so its right edge meets the working area's. For example,
+					// Right 1500 on a 1920-wide area starting at 0 adds 420. A form already past
+					// that edge gets a negative delta and shrinks.
+					frm.Width += screen.WorkingArea.Right - frm.Right;
 					break;
 				}
 				case SizingDirection.BottomRight:
 				{
-					frm.Size = new Size(frm.Width + (screen.WorkingArea.Width - frm.Right), frm.Height + (screen.WorkingArea.Height - frm.Bottom));
+					frm.Size = new Size(frm.Width + (screen.WorkingArea.Right - frm.Right), frm.Height + (screen.WorkingArea.Bottom - frm.Bottom));
 					break;
 				}
 				case SizingDirection.Bottom:
 				{
-					frm.Height += screen.WorkingArea.Height - frm.Bottom;
+					frm.Height += screen.WorkingArea.Bottom - frm.Bottom;
 					break;
 				}
 				case SizingDirection.BottomLeft:
 				{
-					int deltaX = frm.Left;
-					frm.Left = 0;
-					frm.Size = new Size(frm.Width + deltaX, frm.Height + (screen.WorkingArea.Height - frm.Bottom));
+					int deltaX = frm.Left - screen.WorkingArea.Left;
+					frm.Left = screen.WorkingArea.Left;
+					frm.Size = new Size(frm.Width + deltaX, frm.Height + (screen.WorkingArea.Bottom - frm.Bottom));
 					break;
 				}
 				case SizingDirection.Left:
 				{
-					int deltaX = frm.Left;
-					frm.Left = 0;
+					int deltaX = frm.Left - screen.WorkingArea.Left;
+					frm.Left = screen.WorkingArea.Left;
 					frm.Width += deltaX;
 					break;
 				}
 				case SizingDirection.TopLeft:
 				{
-					int deltaX = frm.Left;
-					int deltaY = frm.Top;
-					// Both offsets are read first because moving to the origin overwrites Left and
-					// Top.
-					frm.Location = Point.Empty;
+					int deltaX = frm.Left - screen.WorkingArea.Left;
+					int deltaY = frm.Top - screen.WorkingArea.Top;
+					// Both offsets are read first because moving to the area's corner overwrites
+					// Left and Top.
+					frm.Location = screen.WorkingArea.Location;
 					frm.Size = new Size(frm.Width + deltaX, frm.Height + deltaY);
 					break;
 				}

@@ -236,7 +236,7 @@ namespace Velberex.Windows.Forms
             e.Graphics.Clear(BackColor);
             // Subtracting 1 keeps the right and bottom edges of the 1-pixel border inside the
             // drawable area. For example, 258×25 gives a 257×24 rectangle.
-            Rectangle rectangle = new Rectangle(0, 0, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
+            Rectangle rectangle = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
             // The blue border marks that capture is in progress.
             if (this._IsCapturing)
             {
@@ -285,7 +285,9 @@ namespace Velberex.Windows.Forms
             // is created.
             if (args.Cancel) return;
 
-            // A new hook is created for each capture and released in EndCapture.
+            // A new hook is created for each capture and released in EndCapture, or here when a
+            // capture is started again before it ended.
+            this.globalKeyboardHook?.Dispose();
             this.globalKeyboardHook = new GlobalKeyboardHook(null);
             this.globalKeyboardHook.KeyboardPressed += OnKeyPressed;
             this._IsCapturing = true;
